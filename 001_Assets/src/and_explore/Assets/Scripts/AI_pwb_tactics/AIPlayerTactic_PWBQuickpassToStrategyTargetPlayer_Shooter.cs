@@ -1,0 +1,20 @@
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class AIPlayerTactic_PWBQuickpassToStrategyTargetPlayer_Shooter : AIPlayerTactic_PWBQuickpassToStrategyTargetPlayer
+{
+
+	public AIPlayerTactic_PWBQuickpassToStrategyTargetPlayer_Shooter (MatchControl _matchControl, int _team, int _id)
+		: base(_matchControl, _team, _id)
+	{
+
+	}
+
+	public override bool needToGoForHiPass() {
+		return false;
+	}
+
+
+}
