@@ -93,7 +93,7 @@ public class CarreraInfoContainer : MonoBehaviour {
 			{
 				// Verificar si el rival debe ocultarse
 				if(rivalIsUnknown(matchControl.carrera.current_competition, i))
-					team_logos[i] = matchControl.unknown_rival_texture;
+					team_logos[i] = (Texture2D)matchControl.unknown_rival_texture;
 				else
 				{
 					team_logos[i] = new Texture2D( 256, 256, TextureFormat.ARGB32, true);

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-[Serializable]
 public partial class MatchControl : MonoBehaviour {
 
 	public Material test_material;

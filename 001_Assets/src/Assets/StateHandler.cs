@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public class StateHandler {
+public partial class StateHandler {
 	
 	public int estado;
 	public int next_estado;

@@ -9,6 +9,9 @@ public class UserInterface
     public static int CONTROL_AI = 0;
     public static int CONTROL_USER1 = 1;
     public static int CONTROL_USER2 = 2;
+    public static int CONTROL_HUMAN = CONTROL_USER1;
+    public static int TEAM_HOME = 0;
+    public static int TEAM_AWAY = 1;
     public UserInput user_input;
     public int team = 0;
     public int intentionX = 0;

@@ -36,10 +36,10 @@ public class NoTrainingAvailableMsgBoxHandler : MonoBehaviour {
     _y = 0.5f * Screen.height - 0.5f * img_height;
     background_rect = new Rect(_x , _y, img_width, img_height);
 
-    buildLabel1Rect();
+    buildLabelRect();
   }
 
-  public virtual void buildLabel1Rect(){
+  public virtual void buildLabelRect(){
     Vector2 _text_size = new Vector2();
 
     _text_size = matchControl.ingame_emphasis_style.CalcSize(
@@ -54,6 +54,14 @@ public class NoTrainingAvailableMsgBoxHandler : MonoBehaviour {
     );
   }
 
+
+  // sin entrenamientos disponibles: no hay opciones que guardar ni que pagar
+  public virtual void setTrainingOptions(StatsTrainingData[] _options){
+  }
+
+  public virtual bool isSelectedTrainingAffordable(){
+    return false;
+  }
 
   public virtual void OnGUI(){
     if(render_self)this.renderGui();

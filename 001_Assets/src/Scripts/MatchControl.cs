@@ -605,7 +605,7 @@ public partial class MatchControl : MonoBehaviour
                     }
                 }
             }
-            else if (!(Mathf.Abs((_pwb_future_pos.x - _test_player.posX())) < (this.getFIELD_WIDTH() / this.num_jugadores_linea[_test_player.linea_global])))
+            else if (!(Mathf.Abs((_pwb_future_pos.x - _test_player.posX())) < (getFIELD_WIDTH() / this.num_jugadores_linea[_test_player.linea_global])))
             {
                 if (((!((_pwb_future_pos.y * this.getTeamWithoutBallSign()) < (_test_player.posY() * this.getTeamWithoutBallSign() + (6 * 2)))) && (_test_dist_pow2 >= 18) || !(_test_dist_pow2 < (_best_dist_pow2 - 18))))
                 {

@@ -8,6 +8,10 @@ public class CinematicHandler : UnityEngine.MonoBehaviour
     public float sub_cinematic_time;
     public int state;
     [System.NonSerialized]
+    public static int CINEMATIC_ID_NONE = 0;
+    [System.NonSerialized]
+    public static int CINE_NONE = CINEMATIC_ID_NONE;
+    [System.NonSerialized]
     public static int CINEMATIC_ID_GOAL = 2;
     [System.NonSerialized]
     public static int CINEMATIC_ID_OWN_GOAL = 4;

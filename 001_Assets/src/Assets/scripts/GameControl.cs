@@ -6,7 +6,7 @@ public partial class GameControl : MonoBehaviour {
 	public virtual void loadSavedQualifiers2018(string _save_code) {
 		string save_str;
 		string save_key;
-		save_key = GameControl.getSingleSaveKey();
+		save_key = getSingleSaveKey();
 		setSaveGameCode(_save_code);
 		save_str = PlayerPrefs.GetString(save_key + _save_code);
 		matchControl.qualifiers2018 = Qualifiers2018Data.FromString(save_str);

@@ -85,6 +85,9 @@ public class PassData {
 //	BOSS IS_QUICK_PASS_LOW STOP
 	public static float MAX_QUICK_PASS_LOW_DIST = 20;
     public static float MAX_QUICK_PASS_LOW_DIST_POW2 = MAX_QUICK_PASS_LOW_DIST * MAX_QUICK_PASS_LOW_DIST;
+	// limite del desplazamiento del receptor hacia el punto del pase rapido (QuickPassData.limitQuickPassTargetAndSpeed)
+	public static float TRANS_TO_TARGET_MAX_ALLOWED_DIST = QuickPassData.PLAYER_TO_TARGET_MAX_ALLOWED_DIST;
+	public static float MAX_QUICKPASS_DIST = QuickPassData.PLAYER_TO_TARGET_MAX_ALLOWED_DIST;
 	
 //	BOSS HIGH DIVIDED BALL QUICK PASS DIST ALLOWANCE:
 	public static float HI_DIVBALL_QUICK_PASS_DIST_SHORT = 10.0f;

@@ -151,7 +151,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     }
     else
     {
-      float fieldWidth = 0.95f * this.getFIELD_WIDTH();
+      float fieldWidth = 0.95f * getFIELD_WIDTH();
       this.base_dist_between_players[_linea_global] = fieldWidth / ((float) this.num_jugadores_linea[_linea_global] + 1f);
     }
   }

@@ -61,7 +61,7 @@ public partial class StateHandler  {
 						if ( !player_control.isRunning() || ( player_control.intentionX==-start_angle.x && player_control.intentionY==-start_angle.y ) ) {
 							start_intentionX = player_control.intentionX;
 							start_intentionY = player_control.intentionY;
-							player_control.rotation_handler.rotatePlayerToAngles( start_angle.x, start_angle.y, 0.001f );
+							player_control.rotation_handler.rotatePlayerToAngles( start_angle.x, start_angle.y, 0.001f, 0 );
 							if ( player_control.motion_handler.is_running ) 
 								swapState( BallDribblingHandler.getDribleIdFromAnglesIntention_Running( 
 										(int) start_angle.x, (int) start_angle.y, start_intentionX, start_intentionY ) );
@@ -1061,7 +1061,7 @@ public partial class StateHandler  {
 					 !matchControl.getPlayerFromTeam(1-player_control.team,0).state_handler.isInSuccessfullAirInterception() ) {
 					if ( (player_control.intentionX!=0 || player_control.intentionY!=0) ) 
 						player_control.rotation_handler.rotatePlayerToAngles( 
-							new SimpleVector(player_control.intentionX, player_control.intentionY), 0.25f );		
+							new SimpleVector(player_control.intentionX, player_control.intentionY), 0.25f, 0 );		
 					matchControl.checkOffsideCobro( player_control.index );
 					if ( matchControl.gameControl.game_mode==GameControl.GAME_MODE_CARRERA && matchControl.cobro==0 && player_control.team==0 && matchControl.last_pass_sender.getPlayerIndexForStats()==14 ) {
 						if ( matchControl.user_character.field_position==PlayerStats.FIELD_POSITION_MF )
@@ -1300,7 +1300,7 @@ public partial class StateHandler  {
 				else {
 					if ( matchControl.player_with_ball==player_control.index ) {
 						player_control.rotation_handler.rotatePlayerToAngles( 0, player_control.teamSign(), 
-							0.3f ); 		
+							0.3f, 0 ); 		
 						player_control.animation_handler.startStandingAnimation();
 					} else setNextState( ESTADO_WAIT_A_SEC );
 				}
@@ -1360,7 +1360,7 @@ public partial class StateHandler  {
 			}
 		} else if ( estado==ESTADO_ATAJADA_GETUP_BALLHAND || estado==ESTADO_ATAJADA_GETUP_DEFLECTED ) {
 			if ( state_ended ) {
-				player_control.rotation_handler.rotatePlayerToAngles( 0, player_control.teamSign(), 0.3f );
+				player_control.rotation_handler.rotatePlayerToAngles( 0, player_control.teamSign(), 0.3f, 0 );
 				player_control.animation_handler.startStandingAnimation();
 				if ( matchControl.player_with_ball==player_control.index ) matchControl.auto_cobro_handler.startGKBallHand();
 				if ( estado==ESTADO_ATAJADA_GETUP_DEFLECTED && ball_control.deflected ) 

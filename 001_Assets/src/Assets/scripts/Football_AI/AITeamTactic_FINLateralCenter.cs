@@ -346,6 +346,10 @@ public class AITeamTactic_FINLateralCenter : AITeamTactic {
       step = _s;
    }
 
+   public virtual int getStep() {
+      return step;
+   }
+
    public virtual float getCenterPosY() {
       return MatchControl.getFIELD_HALF_HEIGHT() - MatchControl.SMALL_GOAL_AREA_SIZE_Y - 2;
    }

@@ -95,8 +95,8 @@ public partial class MatchControl : MonoBehaviour
 
 	private static float FIELD_WIDTH = 54.4f;
 	private static float FIELD_HEIGHT = 84;
-	private static float FIELD_HALF_WIDTH = FIELD_WIDTH / 2;
-	private static float FIELD_HALF_HEIGHT = FIELD_HEIGHT / 2;
+	public static float FIELD_HALF_WIDTH = FIELD_WIDTH / 2;
+	public static float FIELD_HALF_HEIGHT = FIELD_HEIGHT / 2;
 	private static float FIELD_QUARTER_HEIGHT = FIELD_HALF_HEIGHT / 2;
 	private static float FIELD_CENTER_RADIUS = 9.5f;
 	public static float PENALTY_POINT_DIST_TO_GOAL = 8.8f; 
@@ -126,6 +126,12 @@ public partial class MatchControl : MonoBehaviour
 	public static float MARKING_MID_PRESSURE_START_LINE = 0.3f * GOAL_AREA_LIMIT_Y;
 	public static float MARKING_HI_PRESSURE_START_LINE = GOAL_AREA_LIMIT_Y + 8;
 
+	// equipo del usuario (0) y equipo rival (1)
+	public static int TEAM_LOCAL_PLAYER = 0;
+	public static int TEAM_REMOTE_PLAYER = 1;
+
+	public const int COBRO_NO = 0;
+	public static int COBRO_NORMAL = COBRO_NO;
 	public static int COBRO_SAQUE_INICIAL = 1;
 	public static int COBRO_SAQUE_DE_BANDA = 2;
 	public static int COBRO_TIRO_DE_ESQUINA = 3;
@@ -139,6 +145,9 @@ public partial class MatchControl : MonoBehaviour
 	public static int COBRO_FINAL_PENALTY = 11;
 	public static int COBRO_POSTFIN_PARTIDO = 12;
 	public static int COBRO_SAQUE_TUTORIAL = 13;
+	// el primer pase del saque inicial y del saque despues de gol
+	public static int COBRO_SAQUE_DE_PRIMERO_INICIAL = COBRO_SAQUE_INICIAL;
+	public static int COBRO_SAQUE_DE_PRIMERO_GOAL = COBRO_SAQUE_GOAL;
 
 	public static int ESTADO_COBRO_PITADO = 1;
 	public static int ESTADO_COBRO_PREPARADO = 2;
@@ -391,6 +400,17 @@ public partial class MatchControl : MonoBehaviour
 	public virtual HiPassData getUserControlledHiPassData ()
 	{
 		return null;
+	}
+
+	// el partido comienza cuando termina la carga de recursos (Update, frames_to_call_start_match)
+	public virtual void StartMatch ()
+	{
+		throw new System.NotImplementedException();
+	}
+
+	public static int hlp_team_inverse (int _team)
+	{
+		return 1 - _team;
 	}
 
 	public virtual void TerminateMatch ()

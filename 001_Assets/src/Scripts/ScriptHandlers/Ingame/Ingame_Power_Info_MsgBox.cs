@@ -96,6 +96,17 @@ public class PowerDetailsMsgBox : MonoBehaviour
 		}
 	}
 
+	public virtual void Configure(BuyPowerButton _button)
+	{
+		Configure(_button.power_data);
+	}
+
+	// un cuadro de detalles no compra: solo BuyPowerConfirmMsgBoxHandler lo hace
+	public virtual bool buyPower(int _replace_slot)
+	{
+		return false;
+	}
+
 	public virtual void OnGUI()
 	{
 		if (render_self)

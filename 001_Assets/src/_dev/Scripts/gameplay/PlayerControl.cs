@@ -24,6 +24,7 @@ public class PlayerControl : MonoBehaviour {
 	public SimpleVector anglesXY;
 	public int intentionX, intentionY;
 	public bool runIntention;
+	public bool next_frame_is_run;
 	public ParticleSystem speed_fx;
 	public ParticleSystem moral_fx;
 

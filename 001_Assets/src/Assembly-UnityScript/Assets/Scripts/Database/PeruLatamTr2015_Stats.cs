@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityScript.Lang;
 using Boo.Lang.Runtime;
 using Object = UnityEngine.Object;
+using Array = UnityScript.Lang.Array;
 
 [Serializable]
 public class PeruLatamTr2015_Stats : STUBTeam_Stats{

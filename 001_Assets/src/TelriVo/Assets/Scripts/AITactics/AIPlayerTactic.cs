@@ -60,6 +60,12 @@ public class AIPlayerTactic {
 
 	protected MatchControl matchControl;
 
+	// do_getBestLessBlockedTargetPlayerDataIndex: buscar solo en indexes_list o en toda la lista
+	[System.NonSerialized]
+    public static bool USE_INDEXES_LIST = true;
+	[System.NonSerialized]
+    public static bool NO_USE_INDEXES_LIST = false;
+
 	// IDs de las tacticas
 	[System.NonSerialized]
     public static int NOTHING = -1;

@@ -166,6 +166,9 @@ public class LanguageHandler{
 	public static string TrainPlusVal_TestString = "+ 8";
 	public static string TrainUpgradesLeft_TestString = "Mejoras restantes: 8";
 	public static string TrainNewVal_TestString = "88 / 88";
+	public static string TrainUpgradesTitleString = "Mejoras";
+	public static string TrainMaxUpgrade = "Mejoras restantes: ";
+	public static string TrainSkill_TestString = CarreraPlayerSkills_TestString;
 
 	public static string ReplacePower_Entrenamiento = "Entrenamiento: ";
 

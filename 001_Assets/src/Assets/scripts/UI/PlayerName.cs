@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// GameControl.debug_text
+[System.Serializable]
+public class PlayerName : MonoBehaviour 
+{
+}

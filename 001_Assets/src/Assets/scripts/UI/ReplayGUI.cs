@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// Replay controls (prefab_replay_gui, MatchControl.showReplayGUI)
+[System.Serializable]
+public class ReplayGUI : MonoBehaviour 
+{
+}

@@ -1,0 +1,27 @@
+using Xunit;
+
+// A group-then-elimination competition: which match and rival comes next in each phase.
+public class CompeticionTests
+{
+	[Fact]
+	public void ScheduleFollowsThePhases()
+	{
+		Competicion copa = Competicion.getTestTournament01();
+		Assert.Equal(8, copa.getTotalMatches());
+
+		copa.phase = Competicion.PHASE_GRUPOS;
+		copa.current_group_match = 2;
+		copa.selectCurrentMatch();
+		Assert.Equal(Competicion.PHASE_GRUPOS, copa.selected_phase);
+		Assert.Equal(2, copa.getCurrentRivalId());
+		Assert.True(copa.selectedMatchIsCurrentMatch());
+		Assert.Contains("3/8", copa.getSelectedMatchName());
+
+		copa.phase = Competicion.PHASE_ELIMINACION;
+		copa.current_elimination_match = 1;
+		copa.selectCurrentMatch();
+		Assert.Equal(Competicion.PHASE_ELIMINACION, copa.selected_phase);
+		Assert.Equal(4, copa.getCurrentRivalId());
+		Assert.Contains("7/8", copa.getSelectedMatchName());
+	}
+}
