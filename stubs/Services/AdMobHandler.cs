@@ -16,14 +16,11 @@ public class AdMobHandler
 	// The banner was released (application quit)
 	public bool banner_dropped = false;
 
-	public int request_count = 0;
-
 	public virtual void RequestBanner()
 	{
 		banner_requested = true;
 		banner_visible = true;
 		banner_dropped = false;
-		request_count++;
 	}
 
 	public virtual void hideBanner()

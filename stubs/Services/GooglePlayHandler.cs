@@ -12,9 +12,7 @@ public class GooglePlayHandler
 	public static bool ENABLED = false;
 
 	public static int STATUS_DISCONNECTED = 0;
-	public static int STATUS_CONNECTING = 1;
 	public static int STATUS_CONNECTED = 2;
-	public static int STATUS_FAILED = 3;
 
 	public static int status = STATUS_DISCONNECTED;
 }
