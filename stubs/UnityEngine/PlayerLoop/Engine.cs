@@ -299,13 +299,15 @@ namespace UnityEngine
 		}
 
 		// The root and its descendants whose own active flags are set.
+		// Unity leaves the order of Awake between objects open; here children wake before their parents, so that
+		// what a parent's Awake reads from the scene's scripts below it (the main camera's) is already set up.
 		private static void CollectActiveSubtree(GameObject go, List<GameObject> nodes)
 		{
-			nodes.Add(go);
 			foreach (Transform child in go.transform.ChildList.ToArray())
 			{
 				if (child.gameObject.activeSelf) CollectActiveSubtree(child.gameObject, nodes);
 			}
+			nodes.Add(go);
 		}
 
 		internal static void BehaviourEnabledChanged(Behaviour b)

@@ -1,14 +1,48 @@
 using UnityEngine;
 using System.Collections;
 
-// GameControl: los metodos de pantallas y menus que las otras partes de la clase llaman.
+// GameControl: el arranque, el despacho de los botones y los metodos de pantallas y menus que las otras partes
+// de la clase llaman.
 public partial class GameControl : MonoBehaviour {
 
 	private string save_game_code;
 
+	private GameObject main_menu;
+	private GameObject new_or_advanced_tutorial_menu;
+
 	//-----------------------------------------------------
-	// escala de la GUI y datos generales
+	// arranque
 	//-----------------------------------------------------
+	public virtual void Awake() {
+		matchControl = (MatchControl)GetComponent(typeof(MatchControl));
+		calcScreenScale();
+		team_id = new int[2];
+		team_uniform_data = new UniformData[2];
+		team_gk_uniform_color_code = new int[2];
+
+		first_time_tutorial_done = PlayerPrefs.GetInt(PLAYER_PREF_FT_TUTORIAL_DONE) == 1;
+		first_time_formation_help_done = PlayerPrefs.GetInt(PLAYER_PREF_FT_FORMATION_HELP_DONE) == 1;
+		first_time_cambios_help_done = PlayerPrefs.GetInt(PLAYER_PREF_FT_CAMBIOS_HELP_DONE) == 1;
+		first_time_ingame_options_help_done = PlayerPrefs.GetInt(PLAYER_PREF_FT_INGAME_OPTIONS_HELP) == 1;
+		first_time_carrera_help_done = PlayerPrefs.GetInt(PLAYER_PREF_FT_CARRERA_HELP_DONE) == 1;
+		first_time_training_help_done = PlayerPrefs.GetInt(PLAYER_PREF_FT_TRAINING_HELP_DONE) == 1;
+	}
+
+	public virtual void Start() {
+		matchControl.configureGUI_IfNeeded();
+		loadConfigOptions();
+		UnityAnalyticsWatcher.recordAppStart();
+		Instantiate(prefab_check_connection);
+	}
+
+	// escala de la GUI: la pantalla frente a la resolucion de referencia
+	public virtual void calcScreenScale() {
+		screen_scale_x = Screen.width / SceneBuilder.REFERENCE_WIDTH;
+		screen_scale_y = Screen.height / SceneBuilder.REFERENCE_HEIGHT;
+		screen_scale = Mathf.Min(screen_scale_x, screen_scale_y);
+		max_screen_scale = Mathf.Max(screen_scale_x, screen_scale_y);
+	}
+
 	public virtual float getScreenScale() {
 		return screen_scale;
 	}
@@ -26,55 +60,246 @@ public partial class GameControl : MonoBehaviour {
 		return testInternetConnection();
 	}
 
+	//-----------------------------------------------------
+	// botones: cada id a lo que dice su nombre
+	//-----------------------------------------------------
 	public virtual void notifyButtonClick(MainMenuButton _button) {
-		throw new System.NotImplementedException();
+		int id = _button.button_id;
+
+		// menu principal
+		if (id == BUTTON_ID_MAIN_MENU_AMISTOSO) on_main_menu_amistoso_clic(_button);
+		else if (id == BUTTON_ID_MAIN_MENU_LIGAS) on_main_menu_tournament_clic(_button, SUB_GAME_MODE_NATLEAGUE_2016);
+		else if (id == BUTTON_ID_MAIN_MENU_QUALIFIERS2018) on_main_menu_tournament_clic(_button, SUB_GAME_MODE_QF_LATAM_2018);
+		else if (id == BUTTON_ID_MAIN_MENU_LATAM2015) on_main_menu_latam2015_clic(_button);
+		else if (id == BUTTON_ID_MAIN_MENU_TUTORIAL) {
+			destroyMainMenu();
+			createNewOrAdvancedTutorialMenu();
+		}
+		else if (id == BUTTON_ID_MAIN_MENU_OPCIONES) {
+			destroyMainMenu();
+			createConfigOptionsMenu();
+			((OptionsMenu_MasterMenuHandler)config_options_menu.GetComponent(typeof(OptionsMenu_MasterMenuHandler))).setBackButtonId(BUTTON_ID_MENU_MAIN_OPCIONES_ATRAS);
+		}
+		else if (id == BUTTON_LINK_WEBSITE) Application.OpenURL(WEBSITE_URL);
+		else if (id == BUTTON_LINK_TWITTER) Application.OpenURL(TWITTER_URL);
+		else if (id == BUTTON_LINK_FACEBOOK) Application.OpenURL(FACEBOOK_URL);
+
+		// actualizacion y conexion
+		else if (id == BUTTON_UPDATE_APP_NO) {
+			destroyParentMenu(_button);
+			createMainMenu();
+		}
+		else if (id == BUTTON_UPDATE_APP_YES) {
+			destroyParentMenu(_button);
+			Application.OpenURL(APPLICATION_STORE_URL);
+			createMainMenu();
+		}
+		else if (id == BUTTON_NO_INTERNET_CONTINUE) {
+			destroyParentMenu(_button);
+			createTutorialOrMainMenu();
+		}
+		else if (id == BUTTON_NO_INTERNET_TRY_AGAIN) {
+			destroyParentMenu(_button);
+			Instantiate(prefab_check_connection);
+		}
+
+		// tutorial
+		else if (id == BUTTON_ID_NEWORADVANCED_TUTORIAL_GOTO_BASIC) startTutorial(false);
+		else if (id == BUTTON_ID_NEWORADVANCED_TUTORIAL_GOTO_ADVANCED) startTutorial(true);
+		else if (id == BUTTON_ID_NEWORADVANCED_TUTORIAL_CANCEL) {
+			destroyParentMenu(_button);
+			createMainMenu();
+		}
+
+		// opciones
+		else if (id == BUTTON_ID_MENU_MAIN_OPCIONES_ATRAS) {
+			destroyConfigOptionsMenu();
+			saveConfigOptions();
+			createMainMenu();
+		}
+		else if (id == BUTTON_ID_MENU_PREGAME_OPCIONES_ATRAS) {
+			destroyConfigOptionsMenu();
+			saveConfigOptions();
+			createPreGameMenu();
+		}
+		else if (id == BUTTON_ID_MENU_OPCIONES_CAMARA) {
+			matchControl.cycleCamFocusMode();
+			((OptionsMenu_GeneralMenuHandler)_button.transform.parent.GetComponent(typeof(OptionsMenu_GeneralMenuHandler))).updateButtonCameraModeMsg();
+		}
+		else if (id == BUTTON_ID_MENU_OPCIONES_INVERTIR_CAMARA) {
+			matchControl.setSelectedInvertMode(-matchControl.selected_cam_invert);
+			((OptionsMenu_GeneralMenuHandler)_button.transform.parent.GetComponent(typeof(OptionsMenu_GeneralMenuHandler))).updateButtonCameraInvertMsg();
+		}
+		else if (id == BUTTON_ID_MENU_OPCIONES_DIFICULTAD) {
+			matchControl.cycleGameDifficulty();
+			((OptionsMenu_GeneralMenuHandler)_button.transform.parent.GetComponent(typeof(OptionsMenu_GeneralMenuHandler))).updateButtonDifficultyMsg();
+		}
+		else if (id == BUTTON_ID_MENU_OPCIONES_SONIDO) {
+			matchControl.globalSoundControl.sound_enabled = !matchControl.globalSoundControl.sound_enabled;
+			((OptionsMenu_GeneralMenuHandler)_button.transform.parent.GetComponent(typeof(OptionsMenu_GeneralMenuHandler))).updateButtonSoundMsg();
+		}
+		else if (id == BUTTON_ID_MENU_OPCIONES_TEXTURE_DETAIL) {
+			matchControl.selectNextTextureDetail();
+			((OptionsMenu_PerformanceMenuHandler)_button.transform.parent.GetComponent(typeof(OptionsMenu_PerformanceMenuHandler))).updateTextureButtonMsg();
+		}
+		else if (id == BUTTON_ID_MENU_OPCIONES_LIGHTING_MODE) {
+			matchControl.selectNextLightingMode();
+			((OptionsMenu_PerformanceMenuHandler)_button.transform.parent.GetComponent(typeof(OptionsMenu_PerformanceMenuHandler))).updateLightingButtonMsg();
+		}
+
+		// Latam2015
+		else if (id == BUTTON_ID_LATAM2015_NEW) on_latam2015_new(_button);
+		else if (id == BUTTON_ID_LATAM2015_CONTINUAR) on_latam2015_continuar(_button);
+		else if (id == BUTTON_ID_LATAM2015_MAIN_SALIR) on_latam2015_salir(_button);
+		else if (id == BUTTON_ID_LATAM2015_SELECT_TEAM_CANCEL) on_latam2015_select_team_cancel();
+		else if (id == BUTTON_ID_LATAM2015_TEAM_SUB) on_latam2015_team_sub();
+		else if (id == BUTTON_ID_LATAM2015_TEAM_ADD) on_latam2015_team_add();
+
+		// Qualifiers2018
+		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_SALIR) on_qualifiers2018_mainmenu_salir(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_OK) on_qualifiers2018_mainmenu_ok(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_OPCIONES) on_qualifiers2018_opciones(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_OPCIONES_ATRAS) on_qualifiers2018_opciones_volver(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_DESAFIOS) on_qualifiers2018_desafios(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_ESTRATEGIA) on_qualifiers2018_strategy(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_TEAM_TRAINING) on_qualifiers2018_team_training(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_DETAILS_BACK) on_qualifiers2018_details_back(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_BACK) on_qualifiers2018_team_training_back(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_START) on_qualifiers2018_team_training_start(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_CANCEL) on_qualifiers2018_team_training_cancel(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_OK) on_qualifiers2018_team_training_ok(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_NO_SKILL_POINTS_OK) on_qualifiers2018_no_skill_points_ok(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_AYUDA) on_qualifiers2018_team_training_ayuda(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_FINAL_RESULT_OK) on_qualifiers2018_final_result_ok(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_DESAFIOS_DETALLES_BACK) on_qualifiers2018_desafios_detalles_back(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_DESAFIOS_BACK) on_qualifiers2018_desafios_back(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_DESAFIO_TERMINADO_MSGBOX_OK) on_qualifiers2018_desafio_terminado_msgbox_ok(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_FINAL_FASE1_MSGBOX_OK) on_qualifiers2018_finalfase1_msgbox_ok(_button);
+		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_SPECIALS_TRAINING_START) on_qualifiers2018_special_training_start(_button);
+
+		// calendario y desafios (tambien en carrera)
+		else if (id == BUTTON_ID_CARRERA_DESAFIOS) on_select_challenge_clic(_button);
+		else Debug.Log("notifyButtonClick: boton sin accion " + id);
+	}
+
+	// el boton esta en un menu (su padre): se quita el menu entero
+	public virtual void destroyParentMenu(MainMenuButton _button) {
+		Destroy(_button.transform.parent.gameObject);
 	}
 
 	//-----------------------------------------------------
 	// arranque y menu principal
 	//-----------------------------------------------------
 	public virtual void createTutorialOrMainMenu() {
+		LoadStadiumAdvert load_stadium_advert;
+		if (!first_time_tutorial_done) {
+			createNewOrAdvancedTutorialMenu();
+			return;
+		}
+		// con conexion se revisa si hay una nueva version antes del menu principal (CheckForUpdatesHandler)
+		load_stadium_advert = (LoadStadiumAdvert)transform.parent.GetComponent(typeof(LoadStadiumAdvert));
+		if (load_stadium_advert.status == LoadStadiumAdvert.STATUS_CONNECTED) Instantiate(prefab_check_for_updates);
+		else createMainMenu();
+	}
+
+	public virtual void createNewOrAdvancedTutorialMenu() {
+		new_or_advanced_tutorial_menu = (GameObject)Instantiate(prefab_new_or_advanced_tutorial_menu);
+	}
+
+	public virtual void startTutorial(bool _advanced) {
 		throw new System.NotImplementedException();
 	}
 
 	public virtual void createMainMenu() {
-		throw new System.NotImplementedException();
+		game_mode = GAME_MODE_NO;
+		main_menu = (GameObject)Instantiate(prefab_main_menu);
+		if (main_menu_avatar == null) main_menu_avatar = (GameObject)Instantiate(prefab_main_menu_avatar01);
+		matchControl.cameraControl.doSetFocusMode(CameraControl.FOCUS_MODE_PREGAME_MAINMENU);
+	}
+
+	public virtual void destroyMainMenu() {
+		if (main_menu != null) Destroy(main_menu);
+		main_menu = null;
 	}
 
 	public virtual void destroyMainMenuAvatar() {
+		if (main_menu_avatar != null) Destroy(main_menu_avatar);
+		main_menu_avatar = null;
+	}
+
+	public virtual void on_main_menu_amistoso_clic(MainMenuButton _button) {
 		throw new System.NotImplementedException();
+	}
+
+	// LIGAS y QUALIFIERS2018: el mismo modo de juego con otro sub modo (ver getSavesListKey)
+	public virtual void on_main_menu_tournament_clic(MainMenuButton _button, int _sub_game_mode) {
+		destroyMainMenu();
+		game_mode = GAME_MODE_QUALIFIERS2018;
+		sub_game_mode = _sub_game_mode;
+		StartCoroutine(launchTournamentNew());
 	}
 
 	public virtual void createNetworkErrorMsgBox() {
-		throw new System.NotImplementedException();
+		Instantiate(prefab_network_error_msgbox);
 	}
 
 	public virtual void createLoginProcessMsgBox() {
-		throw new System.NotImplementedException();
+		Instantiate(prefab_login_process_msgbox);
 	}
 
 	public virtual void createLoadingIcon() {
-		throw new System.NotImplementedException();
+		if (loading_icon == null) loading_icon = (GameObject)Instantiate(prefab_loading_icon);
+		is_loading_icon_enabled = true;
 	}
 
 	public virtual void destroyLoadingIcon() {
-		throw new System.NotImplementedException();
+		if (loading_icon != null) Destroy(loading_icon);
+		loading_icon = null;
+		is_loading_icon_enabled = false;
 	}
 
 	public virtual void destroyLoadingTip() {
-		throw new System.NotImplementedException();
+		if (loading_tip != null) Destroy(loading_tip);
+		loading_tip = null;
 	}
 
+	//-----------------------------------------------------
+	// opciones: SVCD-001 camara (modo e inversion), SVCD-002 dificultad, SVCD-003 sonido, SVCD-004 texturas, SVCD-005 luces
+	//-----------------------------------------------------
 	public virtual void createConfigOptionsMenu() {
-		throw new System.NotImplementedException();
+		config_options_menu = (GameObject)Instantiate(prefab_config_options_menu);
 	}
 
 	public virtual void destroyConfigOptionsMenu() {
-		throw new System.NotImplementedException();
+		OptionsMenu_MasterMenuHandler master = (OptionsMenu_MasterMenuHandler)config_options_menu.GetComponent(typeof(OptionsMenu_MasterMenuHandler));
+		if (master.current_options_panel != null) master.destroyCurrentOptionsPanel();
+		Destroy(config_options_menu);
+		config_options_menu = null;
 	}
 
+	// el modo de camara y su inversion (1 o -1) se guardan juntos: (modo + 1) * inversion
 	public virtual void saveConfigOptions() {
-		throw new System.NotImplementedException();
+		PlayerPrefs.SetInt(PLAYER_PREF_FOCUS_MODE, (matchControl.selected_cam_focus_mode + 1) * matchControl.selected_cam_invert);
+		PlayerPrefs.SetInt(PLAYER_PREF_DIFFICULTY, matchControl.game_difficulty);
+		PlayerPrefs.SetInt(PLAYER_PREF_SOUND_ENABLED, matchControl.globalSoundControl.sound_enabled ? 1 : 0);
+		PlayerPrefs.SetInt(PLAYER_PREF_TEXTURES_DETAIL, matchControl.texture_detail);
+		PlayerPrefs.SetInt(PLAYER_PREF_LIGHT_MODE, matchControl.lighting_mode);
+		PlayerPrefs.Save();
+	}
+
+	public virtual void loadConfigOptions() {
+		int focus;
+		if (matchControl.selected_cam_invert == 0) matchControl.selected_cam_invert = 1;
+		if (PlayerPrefs.HasKey(PLAYER_PREF_FOCUS_MODE)) {
+			focus = PlayerPrefs.GetInt(PLAYER_PREF_FOCUS_MODE);
+			matchControl.selected_cam_invert = focus < 0 ? -1 : 1;
+			matchControl.selected_cam_focus_mode = Mathf.Abs(focus) - 1;
+		}
+		if (PlayerPrefs.HasKey(PLAYER_PREF_DIFFICULTY)) matchControl.game_difficulty = PlayerPrefs.GetInt(PLAYER_PREF_DIFFICULTY);
+		if (PlayerPrefs.HasKey(PLAYER_PREF_SOUND_ENABLED)) matchControl.globalSoundControl.sound_enabled = PlayerPrefs.GetInt(PLAYER_PREF_SOUND_ENABLED) == 1;
+		if (PlayerPrefs.HasKey(PLAYER_PREF_TEXTURES_DETAIL)) matchControl.texture_detail = PlayerPrefs.GetInt(PLAYER_PREF_TEXTURES_DETAIL);
+		if (PlayerPrefs.HasKey(PLAYER_PREF_LIGHT_MODE)) matchControl.lighting_mode = PlayerPrefs.GetInt(PLAYER_PREF_LIGHT_MODE);
+		matchControl.configureLightObject();
 	}
 
 	//-----------------------------------------------------

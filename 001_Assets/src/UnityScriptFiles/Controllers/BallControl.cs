@@ -233,7 +233,17 @@ public class BallControl : MonoBehaviour {
 		throw new System.NotImplementedException();
 	}
 
+	// el material del balon segun el modo de luces, sin perder su textura (como PlayerControl)
 	public virtual void updateMaterial_KeepTexture () {
-		throw new System.NotImplementedException();
+		MeshRenderer mesh_renderer = (MeshRenderer)GetComponent (typeof(MeshRenderer));
+		Material ball_material = null;
+
+		if (getMatchControl ().lighting_mode == MatchControl.LIGHTING_DYNAMIC)
+			ball_material = new Material (Shader.Find (LanguageHandler.BallShaderLit));
+		else
+			ball_material = new Material (Shader.Find (LanguageHandler.BallShaderUnLit));
+
+		ball_material.mainTexture = mesh_renderer.material.mainTexture;
+		mesh_renderer.material = ball_material;
 	}
 }

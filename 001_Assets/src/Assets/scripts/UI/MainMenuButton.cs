@@ -4,6 +4,9 @@ using UnityEngine;
 // pos_x, pos_y, button_width, button_height: valores sin escalar; pos_x/pos_y es el centro del boton,
 // relativo al centro de la pantalla (o a su esquina superior izquierda con ANCHOR_SCREEN_COORDINATES).
 // scaled_pos_x/scaled_pos_y: el centro en pixels de pantalla; button_scaled_*, half_button_*: tamaños en pixels.
+// draw_rect: el boton; draw_msg_rect: el mensaje extra (button_extra_msg); draw_extra_texture_rect: la textura extra.
+// Los rects se calculan una vez (has_draw_rect); el menu que los mueve a mano pone has_draw_rect en true.
+// Con render_self en false el boton no se dibuja solo: lo dibuja (y le pasa los clics) su menu con renderGui().
 [System.Serializable]
 public class MainMenuButton : MonoBehaviour
 {
@@ -59,9 +62,10 @@ public class MainMenuButton : MonoBehaviour
 		if( render_self ) renderGui();
 	}
 	
-	// tamaños y centro en pixels a partir de los valores sin escalar
+	// tamaños y centro en pixels a partir de los valores sin escalar (los rects se recalculan al dibujar)
 	public virtual void calcSize()
 	{
+		has_draw_rect = false;
 		float scale = game_control.getScreenScale();
 		button_scaled_width = (int)(button_width * scale);
 		button_scaled_height = (int)(button_height * scale);
@@ -136,25 +140,40 @@ public class MainMenuButton : MonoBehaviour
 		draw_rect = new Rect( getRenderStartPosX(), getRenderStartPosY(), button_scaled_width, button_scaled_height );
 	}
 	
+	// el mensaje extra va centrado en el cuarto inferior del boton
 	public virtual void buildDrawMsgRect()
 	{
-		throw new System.NotImplementedException();
+		draw_msg_rect = new Rect( getRenderStartPosX(), getRenderStartPosY() + 0.75f*button_scaled_height, button_scaled_width, 0 );
 	}
 	
+	// la textura extra (candado, trofeo, icono) cubre el boton
 	public virtual void buildDrawExtraTextureRect()
 	{
-		throw new System.NotImplementedException();
+		draw_extra_texture_rect = new Rect( draw_rect.x, draw_rect.y, draw_rect.width, draw_rect.height );
 	}
 	
 	// dibuja el boton y atiende el clic
 	public virtual void renderGui()
 	{
-		throw new System.NotImplementedException();
+		if( !has_draw_rect )
+		{
+			buildAllDrawRects();
+			has_draw_rect = true;
+		}
+		
+		if( button_texture != null ) GUI.DrawTexture( draw_rect, button_texture );
+		drawButtonMessage();
+		drawAdditionalData();
+		
+		if( GUI.Button( draw_rect, string.Empty, GUIStyle.none ) )
+		{
+			if( is_active ) game_control.notifyButtonClick( this );
+		}
 	}
 	
 	public virtual void drawButtonMessage()
 	{
-		throw new System.NotImplementedException();
+		if( !string.IsNullOrEmpty( button_msg ) ) GUI.Label( draw_rect, button_msg, matchControl.default_white_center_style );
 	}
 	
 	public virtual void drawAdditionalData()
@@ -165,7 +184,7 @@ public class MainMenuButton : MonoBehaviour
 	
 	public virtual void drawExtraMessage()
 	{
-		throw new System.NotImplementedException();
+		if( !string.IsNullOrEmpty( button_extra_msg ) ) GUI.Label( draw_msg_rect, button_extra_msg, matchControl.default_white_center_style );
 	}
 	
 	public virtual void drawExtraTexture()

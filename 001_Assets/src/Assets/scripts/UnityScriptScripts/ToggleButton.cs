@@ -3,7 +3,8 @@ using UnityEngine;
 // Boton de dos estados (OnGUI): cada clic cambia state; su menu lee state.
 // pos_x, pos_y, button_width, button_height, half_button_*: valores sin escalar; pos_x/pos_y es el centro del boton,
 // relativo al centro de la pantalla (o a su esquina superior izquierda con ANCHOR_SCREEN_COORDINATES).
-// button_rect: el boton en pixels de pantalla.
+// button_rect: el boton en pixels de pantalla (se recalcula al dibujar: su menu puede moverlo).
+// No avisa a GameControl: el menu que lo tiene mira state en su Update.
 [System.Serializable]
 public class ToggleButton : MonoBehaviour
 {
@@ -14,6 +15,8 @@ public class ToggleButton : MonoBehaviour
 	public int button_width, button_height;
 	public bool render_self = true;	// false: lo dibuja su menu llamando a renderGui()
 	public bool is_visible = true;
+	public Texture button_texture_on;	// state en true
+	public Texture button_texture_off;	// state en false
 	
 	[HideInInspector]
 	public int anchor;				// 0: centro de la pantalla
@@ -63,6 +66,18 @@ public class ToggleButton : MonoBehaviour
 	// dibuja el boton (si is_visible) y cambia state al pulsarlo (si no esta locked)
 	public virtual void renderGui()
 	{
-		throw new System.NotImplementedException();
+		Texture _texture;
+		
+		if( !is_visible ) return;
+		buildDrawRects();
+		
+		if( state ) _texture = button_texture_on;
+		else _texture = button_texture_off;
+		if( _texture != null ) GUI.DrawTexture( button_rect, _texture );
+		
+		if( GUI.Button( button_rect, string.Empty, GUIStyle.none ) )
+		{
+			if( !locked ) state = !state;
+		}
 	}
 }
