@@ -111,6 +111,35 @@ public partial class GameControl : MonoBehaviour {
 			createMainMenu();
 		}
 
+		// amistoso: equipos, duracion, confirmacion y menu previo al partido
+		else if (id >= BUTTON_ID_AMISTOSO_SELECT_TEAM01_LIGA_SUB && id <= BUTTON_ID_AMISTOSO_SELECT_TEAM02_TEAM_ADD) on_amistoso_select_team_clic(id);
+		else if (id == BUTTON_ID_AMISTOSO_TEAM_SELECTION_DONE) on_amistoso_team_selection_done();
+		else if (id == BUTTON_ID_AMISTOSO_LOCKED_TEAM_ALERT_OK) on_amistoso_locked_team_alert_ok(_button);
+		else if (id == BUTTON_ID_SELECT_TEAM_AMISTOSO_ATRAS) on_amistoso_select_team_atras();
+		else if (id >= BUTTON_ID_SELECT_TIME_1_5 && id <= BUTTON_ID_SELECT_TIME_15) on_select_time_clic(id);
+		else if (id == BUTTON_ID_SELECT_TIME_ATRAS) on_select_time_atras();
+		else if (id == BUTTON_PREGAME_CONFIRM_START_MATCH) on_pregame_confirm_start_match();
+		else if (id == BUTTON_PREGAME_CONFIRM_VOLVER) on_pregame_confirm_volver();
+		else if (id == BUTTON_PREGAME_CONFIRM_CHANGE_DIFFICULTY) {
+			matchControl.cycleGameDifficulty();
+			((PreGameMenu_Confirm)pregame_confirm_menu.GetComponent(typeof(PreGameMenu_Confirm))).updateButtonDifficultyMsg();
+		}
+		else if (id == BUTTON_PREGAME_CONFIRM_CHANGE_DURATION) {
+			matchControl.cycleGameTime();
+			((PreGameMenu_Confirm)pregame_confirm_menu.GetComponent(typeof(PreGameMenu_Confirm))).updateButtonTimeMsg();
+		}
+		else if (id == BUTTON_ID_PREGAME_MENU_JUGAR) on_pregame_menu_jugar();
+		else if (id == BUTTON_ID_PREGAME_MENU_ESTRATEGIA) {
+			createStrategyMenu();
+			destroyPreGameMenu();
+		}
+		else if (id == BUTTON_ID_PREGAME_MENU_OPCIONES) {
+			destroyPreGameMenu();
+			createConfigOptionsMenu();
+			((OptionsMenu_MasterMenuHandler)config_options_menu.GetComponent(typeof(OptionsMenu_MasterMenuHandler))).setBackButtonId(BUTTON_ID_MENU_PREGAME_OPCIONES_ATRAS);
+		}
+		else if (id == BUTTON_ID_PREGAME_MENU_SALIR_DEL_PARTIDO) on_pregame_menu_salir();
+
 		// opciones
 		else if (id == BUTTON_ID_MENU_MAIN_OPCIONES_ATRAS) {
 			destroyConfigOptionsMenu();
@@ -228,7 +257,143 @@ public partial class GameControl : MonoBehaviour {
 	}
 
 	public virtual void on_main_menu_amistoso_clic(MainMenuButton _button) {
-		throw new System.NotImplementedException();
+		destroyMainMenu();
+		destroyMainMenuAvatar();
+		game_mode = GAME_MODE_FRIENDLY;
+		select_team_mode = SELECT_TEAM_FRIENDLY_USER;
+		createAmistosoSelectTeamMenus();
+	}
+
+	//-----------------------------------------------------
+	// amistoso: los dos equipos (menu01 el del usuario, menu02 el rival), la duracion y la confirmacion
+	//-----------------------------------------------------
+	public virtual void createAmistosoSelectTeamMenus() {
+		amistoso_select_team_menu01 = (AmistosoSelectTeamMenu)((GameObject)Instantiate(prefab_amistoso_select_team_menu01)).GetComponent(typeof(AmistosoSelectTeamMenu));
+		amistoso_select_team_menu02 = (AmistosoSelectTeamMenu)((GameObject)Instantiate(prefab_amistoso_select_team_menu02)).GetComponent(typeof(AmistosoSelectTeamMenu));
+		amistoso_select_team_menu02.setShowMode(CarreraEquipoCambiarMenuHandler.SHOW_MODE_FRIENDLY_RIVAL_TEAM);
+		createGuiPlayerAvatar();
+		matchControl.cameraControl.doSetFocusMode(CameraControl.FOCUS_MODE_PREGAME_FRIENDLY);
+	}
+
+	public virtual void destroyAmistosoSelectTeamMenus() {
+		Destroy(amistoso_select_team_menu01.gameObject);
+		Destroy(amistoso_select_team_menu02.gameObject);
+		amistoso_select_team_menu01 = null;
+		amistoso_select_team_menu02 = null;
+		DestroyGuiPlayerAvatar();
+	}
+
+	// 300-303 el equipo del usuario, 304-307 el rival: liga -, liga +, equipo -, equipo +
+	public virtual void on_amistoso_select_team_clic(int _id) {
+		AmistosoSelectTeamMenu menu;
+		BuildPlayerAvatarControl avatar;
+		int action;
+		if (_id < BUTTON_ID_AMISTOSO_SELECT_TEAM02_LIGA_SUB) {
+			menu = amistoso_select_team_menu01;
+			avatar = select_team_friendly_avatar01;
+			action = _id - BUTTON_ID_AMISTOSO_SELECT_TEAM01_LIGA_SUB;
+		}
+		else {
+			menu = amistoso_select_team_menu02;
+			avatar = select_team_friendly_avatar02;
+			action = _id - BUTTON_ID_AMISTOSO_SELECT_TEAM02_LIGA_SUB;
+		}
+		if (!menu.is_enabled) return;
+		if (action == 0) menu.ligaSub();
+		else if (action == 1) menu.ligaAdd();
+		else if (action == 2) menu.teamSub();
+		else menu.teamAdd();
+		avatar.updateFriendlyTeamAvatar();
+	}
+
+	// un equipo bloqueado no juega: el aviso dice como desbloquearlo
+	public virtual void on_amistoso_team_selection_done() {
+		if (!amistoso_select_team_menu01.is_enabled) return;
+		if (!amistoso_select_team_menu01.currentTeamIsAvailable()) createAmistosoLockedTeamAlert(amistoso_select_team_menu01);
+		else if (!amistoso_select_team_menu02.currentTeamIsAvailable()) createAmistosoLockedTeamAlert(amistoso_select_team_menu02);
+		else {
+			destroyAmistosoSelectTeamMenus();
+			selectUniforms();
+			createSelectTimeMenu();
+		}
+	}
+
+	public virtual void createAmistosoLockedTeamAlert(AmistosoSelectTeamMenu _menu) {
+		GameObject alert = (GameObject)Instantiate(prefab_amistoso_locked_team_alert_msgbox);
+		((SimpleMsgBoxHandler)alert.GetComponent(typeof(SimpleMsgBoxHandler))).menu_msg = _menu.str_team_unlock_info;
+		amistoso_select_team_menu01.setEnabled(false);
+		amistoso_select_team_menu02.setEnabled(false);
+	}
+
+	public virtual void on_amistoso_locked_team_alert_ok(MainMenuButton _button) {
+		destroyParentMenu(_button);
+		amistoso_select_team_menu01.setEnabled(true);
+		amistoso_select_team_menu02.setEnabled(true);
+	}
+
+	public virtual void on_amistoso_select_team_atras() {
+		if (!amistoso_select_team_menu01.is_enabled) return;
+		destroyAmistosoSelectTeamMenus();
+		createMainMenu();
+	}
+
+	public virtual void createSelectTimeMenu() {
+		select_time_menu = (GameObject)Instantiate(prefab_select_time_menu);
+	}
+
+	// 40-43: 1'5'', 5', 10', 15' (MatchControl.GAME_TIME_ID_*)
+	public virtual void on_select_time_clic(int _id) {
+		matchControl.game_time = MatchControl.GAME_TIME_ID_1_5 + _id - BUTTON_ID_SELECT_TIME_1_5;
+		Destroy(select_time_menu);
+		select_time_menu = null;
+		createPregameConfirmMenu();
+	}
+
+	public virtual void on_select_time_atras() {
+		Destroy(select_time_menu);
+		select_time_menu = null;
+		createAmistosoSelectTeamMenus();
+	}
+
+	// confirmar: se arman los dos equipos y se cargan sus uniformes y logos (MatchControl.Update); al terminar la
+	// carga MatchControl crea el menu previo al partido (afterloading_create_strategy_menu)
+	public virtual void on_pregame_confirm_start_match() {
+		Destroy(pregame_confirm_menu);
+		pregame_confirm_menu = null;
+		matchControl.gameTimeIdToTimeScale();
+		createLoadingIcon();
+		createLoadingTip();
+		matchControl.createTeams();
+		matchControl.need_to_load_players_hair = true;
+		matchControl.afterloading_create_strategy_menu = true;
+		matchControl.startLoadingResources();
+	}
+
+	// VOLVER: en amistoso, a la duracion
+	public virtual void on_pregame_confirm_volver() {
+		if (game_mode == GAME_MODE_FRIENDLY) {
+			Destroy(pregame_confirm_menu);
+			pregame_confirm_menu = null;
+			createSelectTimeMenu();
+		}
+	}
+
+	public virtual void on_pregame_menu_jugar() {
+		destroyPreGameMenu();
+		Destroy(pregame_background);
+		pregame_background = null;
+		matchControl.frames_to_call_start_match = 2;
+	}
+
+	// sin jugar el partido: los equipos armados se quitan y se vuelve al menu principal
+	public virtual void on_pregame_menu_salir() {
+		destroyPreGameMenu();
+		Destroy(pregame_background);
+		pregame_background = null;
+		matchControl.dropBodyTextures(0);
+		matchControl.dropBodyTextures(1);
+		matchControl.destroyPlayers();
+		createMainMenu();
 	}
 
 	// LIGAS y QUALIFIERS2018: el mismo modo de juego con otro sub modo (ver getSavesListKey)
@@ -256,6 +421,12 @@ public partial class GameControl : MonoBehaviour {
 		if (loading_icon != null) Destroy(loading_icon);
 		loading_icon = null;
 		is_loading_icon_enabled = false;
+	}
+
+	// un consejo al azar de LanguageHandler.loading_tips_msg mientras se carga el partido
+	public virtual void createLoadingTip() {
+		if (loading_tip == null) loading_tip = (GameObject)Instantiate(prefab_loading_tip);
+		((SimpleMsgBoxHandler)loading_tip.GetComponent(typeof(SimpleMsgBoxHandler))).menu_msg = LanguageHandler.loading_tips_msg[Random.Range(0, LanguageHandler.loading_tips_msg.Length)];
 	}
 
 	public virtual void destroyLoadingTip() {
@@ -305,35 +476,63 @@ public partial class GameControl : MonoBehaviour {
 	//-----------------------------------------------------
 	// avatar y uniformes
 	//-----------------------------------------------------
+	// el avatar con el uniforme del equipo en los menus de modo de juego; en amistoso uno por equipo (friendly_team 0 y 1),
+	// a cada lado frente a la camara del amistoso (CameraControl.FOCUS_MODE_PREGAME_FRIENDLY)
 	public virtual void createGuiPlayerAvatar() {
-		throw new System.NotImplementedException();
+		if (game_mode == GAME_MODE_FRIENDLY) {
+			select_team_friendly_avatar01 = (BuildPlayerAvatarControl)((GameObject)Instantiate(prefab_build_player_avatar)).GetComponent(typeof(BuildPlayerAvatarControl));
+			select_team_friendly_avatar02 = (BuildPlayerAvatarControl)((GameObject)Instantiate(prefab_build_player_avatar)).GetComponent(typeof(BuildPlayerAvatarControl));
+			select_team_friendly_avatar02.friendly_team = 1;
+			select_team_friendly_avatar01.transform.position = new Vector3(-0.8f, 0f, 26f);
+			select_team_friendly_avatar02.transform.position = new Vector3(0.8f, 0f, 26f);
+		}
+		else build_player_avatar = (BuildPlayerAvatarControl)((GameObject)Instantiate(prefab_build_player_avatar)).GetComponent(typeof(BuildPlayerAvatarControl));
 	}
 
 	public virtual void DestroyGuiPlayerAvatar() {
-		throw new System.NotImplementedException();
+		if (select_team_friendly_avatar01 != null) Destroy(select_team_friendly_avatar01.gameObject);
+		if (select_team_friendly_avatar02 != null) Destroy(select_team_friendly_avatar02.gameObject);
+		if (build_player_avatar != null) Destroy(build_player_avatar.gameObject);
+		select_team_friendly_avatar01 = null;
+		select_team_friendly_avatar02 = null;
+		build_player_avatar = null;
 	}
 
+	// los dos equipos con su primer uniforme; si el rival tiene el mismo color principal, usa el segundo
 	public virtual void selectUniforms() {
-		throw new System.NotImplementedException();
+		UniformData[] rival_uniforms;
+		selectUserTeamUniform();
+		rival_uniforms = Teams.getTeamUniformDataList(team_id[1]);
+		if (rival_uniforms[0].uniform_main_color_index == team_uniform_data[0].uniform_main_color_index) team_uniform_data[1] = rival_uniforms[1];
+		else team_uniform_data[1] = rival_uniforms[0];
+		team_gk_uniform_color_code[1] = 0;
 	}
 
+	// el equipo del usuario (team_id[0]) con su primer uniforme; el portero con el primero de STUBTeam_Stats.getGKUniformDataList
 	public virtual void selectUserTeamUniform() {
-		throw new System.NotImplementedException();
+		team_uniform_data[0] = Teams.getTeamUniformDataList(team_id[0])[0];
+		team_gk_uniform_color_code[0] = 0;
 	}
 
 	//-----------------------------------------------------
 	// pregame, partido y endgame
 	//-----------------------------------------------------
 	public virtual void createPreGameMenu() {
-		throw new System.NotImplementedException();
+		pregame_menu = (MatchMenu)((GameObject)Instantiate(prefab_pregame_menu)).GetComponent(typeof(MatchMenu));
+	}
+
+	public virtual void destroyPreGameMenu() {
+		if (pregame_menu != null) Destroy(pregame_menu.gameObject);
+		pregame_menu = null;
 	}
 
 	public virtual void createPreGameBackground() {
-		throw new System.NotImplementedException();
+		if (pregame_background == null) pregame_background = (GameObject)Instantiate(prefab_pregame_background);
 	}
 
+	// los equipos del partido con sus logos, la duracion y la dificultad (PreGameMenu_Confirm, MatchTeamLogos)
 	public virtual void createPregameConfirmMenu() {
-		throw new System.NotImplementedException();
+		pregame_confirm_menu = (GameObject)Instantiate(prefab_pregame_confirm_menu);
 	}
 
 	public virtual void createStrategyMenu() {

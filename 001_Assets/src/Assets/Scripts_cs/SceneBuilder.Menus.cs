@@ -85,6 +85,8 @@ public partial class SceneBuilder
 		newButton(p, GameControl.BUTTON_ID_MENU_OPCIONES_TEXTURE_DETAIL, string.Empty, 300, -200, 400, 90);
 		newButton(p, GameControl.BUTTON_ID_MENU_OPCIONES_LIGHTING_MODE, string.Empty, 300, -80, 400, 90);
 		_gc.prefab_ingame_options_performance_menu = p;
+
+		configFriendly(_gc);
 	}
 
 	//-----------------------------------------------------
