@@ -140,6 +140,31 @@ public partial class GameControl : MonoBehaviour {
 		}
 		else if (id == BUTTON_ID_PREGAME_MENU_SALIR_DEL_PARTIDO) on_pregame_menu_salir();
 
+		// descanso y fin del partido
+		else if (id == BUTTON_ID_HALFTIME_BANNER_OK) on_halftime_advert_ok();
+		else if (id == BUTTON_ID_ENDGAME_MENU_REINICIAR_PARTIDO) on_endgame_menu_reiniciar();
+		else if (id == BUTTON_ID_ENDGAME_MENU_SALIR_DEL_PARTIDO) {
+			destroyEndgameMenu();
+			matchEndToMainMenu();
+		}
+
+		// estrategia y equipo rival
+		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_TERMINAR) on_strategy_menu_terminar();
+		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_CHANGE_FW_STYLE) getStrategyMenu().cycleFWStyle();
+		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_CHANGE_MF_STYLE) getStrategyMenu().cycleMFStyle();
+		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_CHANGE_DF_STYLE) getStrategyMenu().cycleDFStyle();
+		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_CHANGE_GEN_STYLE) getStrategyMenu().cycleTeamFormation();
+		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_RESET_STYLE) getStrategyMenu().resetTeamFormation();
+		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_AYUDA) getStrategyMenu().showHelp();
+		else if (id == BUTTON_ID_ESTRATEGIA_PLAYER_POWER_LIST_CLOSE) on_strategy_player_power_list_close(_button);
+		else if (id == BUTTON_ID_ESTRATEGIA_PLAYER_POWER_LIST_SHOW_DETAILS) strategy_player_power_list_handler.showPowerDetails(_button.button_flag);
+		else if (id == BUTTON_ID_ESTRATEGIA_PLAYER_POWER_DETAILS_CLOSE) strategy_player_power_list_handler.hidePowerDetails();
+		else if (id == BUTTON_ID_PREGAME_MENU_RIVAL_TEAM) {
+			createRivalTeamMenu();
+			destroyPreGameMenu();
+		}
+		else if (id == BUTTON_ID_RIVAL_TEAM_MENU_SALIR) on_rival_team_menu_salir();
+
 		// opciones
 		else if (id == BUTTON_ID_MENU_MAIN_OPCIONES_ATRAS) {
 			destroyConfigOptionsMenu();
@@ -385,11 +410,16 @@ public partial class GameControl : MonoBehaviour {
 		matchControl.frames_to_call_start_match = 2;
 	}
 
-	// sin jugar el partido: los equipos armados se quitan y se vuelve al menu principal
+	// sin jugar el partido: los equipos armados se quitan y se vuelve al menu principal; en el descanso se deja el partido
 	public virtual void on_pregame_menu_salir() {
 		destroyPreGameMenu();
 		Destroy(pregame_background);
 		pregame_background = null;
+		if (matchControl.app_state == MatchControl.APP_STATE_INGAME) {
+			UnityAnalyticsWatcher.recordEndMatch(matchControl, true);
+			matchEndToMainMenu();
+			return;
+		}
 		matchControl.dropBodyTextures(0);
 		matchControl.dropBodyTextures(1);
 		matchControl.destroyPlayers();
@@ -535,24 +565,94 @@ public partial class GameControl : MonoBehaviour {
 		pregame_confirm_menu = (GameObject)Instantiate(prefab_pregame_confirm_menu);
 	}
 
+	//-----------------------------------------------------
+	// estrategia (StrategyMenu, equipo 0) y equipo rival (el mismo menu con el equipo 1), antes del partido y en el
+	// descanso (MatchControl.enterHalftimeStrategyMenu vuelve al menu previo)
+	//-----------------------------------------------------
 	public virtual void createStrategyMenu() {
-		throw new System.NotImplementedException();
+		matchControl.updateUserTeamSubstitutionsMsg();
+		strategy_menu = (GameObject)Instantiate(prefab_strategy_menu);
+	}
+
+	public virtual StrategyStubMenu getStrategyMenu() {
+		return (StrategyStubMenu)strategy_menu.GetComponent(typeof(StrategyStubMenu));
+	}
+
+	public virtual void destroyStrategyMenu() {
+		if (strategy_player_power_list_handler != null) on_strategy_player_power_list_close(null as MainMenuButton);
+		if (strategy_menu != null) Destroy(strategy_menu);
+		strategy_menu = null;
+	}
+
+	// TERMINAR: antes del partido y en el descanso, al menu previo
+	public virtual void on_strategy_menu_terminar() {
+		destroyStrategyMenu();
+		if (matchControl.match_phase == MatchControl.MATCH_PHASE_PREGAME) createPreGameMenu();
+	}
+
+	public virtual void createRivalTeamMenu() {
+		rival_team_menu = (GameObject)Instantiate(prefab_rival_team_menu);
+	}
+
+	public virtual void on_rival_team_menu_salir() {
+		if (rival_team_menu != null) Destroy(rival_team_menu);
+		rival_team_menu = null;
+		if (matchControl.match_phase == MatchControl.MATCH_PHASE_PREGAME) createPreGameMenu();
+	}
+
+	// modo DOTACION: los poderes del jugador tocado (StTeam); el menu de estrategia espera a que se cierre la lista
+	public virtual void createStrategyPlayerPowerList(PlayerControl _player) {
+		if (strategy_player_power_list_handler != null) on_strategy_player_power_list_close(null as MainMenuButton);
+		strategy_player_power_list_handler = (StrategyPlayerPowerListHandler)((GameObject)Instantiate(prefab_strategy_player_power_list)).GetComponent(typeof(StrategyPlayerPowerListHandler));
+		strategy_player_power_list_handler.setPlayer(_player);
+		setStrategyMenuEnabled(false);
 	}
 
 	public virtual void on_strategy_player_power_list_close(MainMenuButton _button) {
-		throw new System.NotImplementedException();
+		Destroy(strategy_player_power_list_handler.gameObject);
+		strategy_player_power_list_handler = null;
+		setStrategyMenuEnabled(true);
 	}
 
+	// el menu de estrategia o el del equipo rival, el que este abierto
+	public virtual void setStrategyMenuEnabled(bool _e) {
+		GameObject menu = strategy_menu != null ? strategy_menu : rival_team_menu;
+		if (menu == null) return;
+		((StrategyStubMenu)menu.GetComponent(typeof(StrategyStubMenu))).setEnabled(_e);
+		((StTeam)menu.GetComponentInChildren(typeof(StTeam))).setEnabled(_e);
+	}
+
+	// el gui del partido, una vez (has_gui): el joystick en pantalla (UserInput guarda su TouchJoystick), la barra de
+	// arriba (ingame_score_gui, con el boton de opciones) y los equipos con sus goles (IngameTeamFlags); empieza oculto
+	public virtual void createIngameGui() {
+		if (has_gui) return;
+		onscreen_joystick = (GameObject)Instantiate(prefab_onscreen_joystick);
+		onscreen_joystick_control = (TouchJoystick)onscreen_joystick.GetComponent(typeof(TouchJoystick));
+		has_onscreen_joystick = true;
+		ingame_score_gui = (GameObject)Instantiate(prefab_ingame_score_gui);
+		ingame_options_button = (TextureButton)ingame_score_gui.GetComponent(typeof(TextureButton));
+		ingame_team_flags = new IngameTeamFlags(matchControl);
+		has_gui = true;
+		hideIngameGui();
+	}
+
+	// los equipos y el marcador, el reloj y el boton de opciones; el radar, los nombres y el joystick van con las cinematicas
 	public virtual void showIngameGui() {
-		throw new System.NotImplementedException();
+		ingame_team_flags.setVisible(true);
+		matchControl.clock_handler.setVisible(true);
+		ingame_options_button.visible = true;
 	}
 
 	public virtual void hideIngameGui() {
-		throw new System.NotImplementedException();
+		if (!has_gui) return;
+		ingame_team_flags.setVisible(false);
+		matchControl.clock_handler.setVisible(false);
+		hideIngameOptionsButton();
+		hideOnscreenJoystick();
 	}
 
 	public virtual void hideIngameOptionsButton() {
-		throw new System.NotImplementedException();
+		ingame_options_button.visible = false;
 	}
 
 	public virtual bool hasOnscreenJoystick() {
@@ -564,31 +664,83 @@ public partial class GameControl : MonoBehaviour {
 	}
 
 	public virtual void showOnscreenJoystick() {
-		throw new System.NotImplementedException();
+		onscreen_joystick.SetActive(true);
 	}
 
 	public virtual void hideOnscreenJoystick() {
-		throw new System.NotImplementedException();
+		onscreen_joystick.SetActive(false);
 	}
 
+	// el anuncio del descanso: la imagen del anunciante de turno (LoadStadiumAdvert, se baja al mostrarla) con OK (72).
+	// MatchControl lo pide en cada frame del final de la cinematica del descanso: se crea una vez
 	public virtual void createHalftimeAdvert() {
-		throw new System.NotImplementedException();
+		LoadStadiumAdvert load_stadium_advert;
+		if (halftime_advert != null) return;
+		halftime_advert = (GameObject)Instantiate(prefab_halftime_advert);
+		load_stadium_advert = (LoadStadiumAdvert)transform.parent.GetComponent(typeof(LoadStadiumAdvert));
+		if (LoadStadiumAdvert.advert_loaded && LoadStadiumAdvert.NUM_ADVERTISERS > 0) {
+			((SimpleMsgBoxHandler)halftime_advert.GetComponent(typeof(SimpleMsgBoxHandler))).background = load_stadium_advert.advertisement_halftime_textures[LoadStadiumAdvert.CURRENT_HALFTIME_ADVERTISER];
+			StartCoroutine(load_stadium_advert.downloadNextHalftimeAdvertisement());
+		}
+		UnityAnalyticsWatcher.recordShowAdvert();
 	}
 
+	// el mismo anuncio al final del partido (tras la cinematica del final); su OK lleva al resultado
 	public virtual void createHalftimeAdvert_EndMatch() {
-		throw new System.NotImplementedException();
+		createHalftimeAdvert();
+	}
+
+	// OK del anuncio: el siguiente anunciante para la proxima vez; en el descanso el menu previo a la otra parte
+	// (MatchControl.enterHalftimeStrategyMenu), al final del partido (COBRO_POSTFIN_PARTIDO) el resultado
+	public virtual void on_halftime_advert_ok() {
+		LoadStadiumAdvert load_stadium_advert = (LoadStadiumAdvert)transform.parent.GetComponent(typeof(LoadStadiumAdvert));
+		Destroy(halftime_advert);
+		halftime_advert = null;
+		if (LoadStadiumAdvert.advert_loaded && LoadStadiumAdvert.NUM_ADVERTISERS > 0) load_stadium_advert.cycleHalftimeAdvert();
+		if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO) createEndgameMenu();
+		else matchControl.enterHalftimeStrategyMenu();
 	}
 
 	public virtual void createIngameReconnectMsgBox() {
 		throw new System.NotImplementedException();
 	}
 
+	// el resultado final: los dos equipos con sus goles (y la tanda de penales si la hubo) y si gano el usuario;
+	// REPETIR PARTIDO (60) y SALIR (70)
 	public virtual void createEndgameMenu() {
-		throw new System.NotImplementedException();
+		string msg;
+		endgame_menu = (GameObject)Instantiate(prefab_endgame_menu);
+		msg = LanguageHandler.EndgameTitle + "\n" + matchControl.team_name[0] + " " + matchControl.score[0] + " - " + matchControl.score[1] + " " + matchControl.team_name[1];
+		if (matchControl.match_half == 4) msg += "\n(" + matchControl.penalty_shootout_handler.penalty_score[0] + " - " + matchControl.penalty_shootout_handler.penalty_score[1] + ")";
+		if (matchControl.matchIsDraw()) msg += "\n" + LanguageHandler.EndgameTie;
+		else if (matchControl.teamIsWinningMatch(matchControl.user_controlled_team)) msg += "\n" + matchControl.team_name[matchControl.user_controlled_team] + LanguageHandler.EndgameWin;
+		else msg += "\n" + LanguageHandler.EndgameLoose;
+		((SimpleMsgBoxHandler)endgame_menu.GetComponent(typeof(SimpleMsgBoxHandler))).menu_msg = msg;
+		UnityAnalyticsWatcher.recordEndMatch(matchControl, false);
 	}
 
 	public virtual void destroyEndgameMenu() {
-		throw new System.NotImplementedException();
+		Destroy(endgame_menu);
+		endgame_menu = null;
+	}
+
+	// se deja el partido: MatchControl.TerminateMatch quita los jugadores, el publico y lo del partido
+	public virtual void leaveMatch() {
+		matchControl.app_state = MatchControl.PREGAME_MENU;
+		hideIngameGui();
+		matchControl.TerminateMatch();
+	}
+
+	public virtual void matchEndToMainMenu() {
+		leaveMatch();
+		createMainMenu();
+	}
+
+	// repetir el partido: los mismos equipos, duracion y dificultad, armados y cargados de nuevo hasta el menu previo
+	public virtual void on_endgame_menu_reiniciar() {
+		destroyEndgameMenu();
+		leaveMatch();
+		on_pregame_confirm_start_match();
 	}
 
 	public virtual void on_exit_tutorial(MainMenuButton _button) {

@@ -4,7 +4,8 @@ using UnityEngine;
 public partial class MatchControl : MonoBehaviour
 {
 	// los jugadores de gameControl.team_id[0] y [1] (sus uniformes ya elegidos: GameControl.selectUniforms), en su
-	// formacion y con sus habilidades; luego startLoadingResources carga sus texturas
+	// formacion y con sus habilidades, y sus sustituciones (las del menu de estrategia antes del partido no cuentan);
+	// luego startLoadingResources carga sus texturas
 	public virtual void createTeams ()
 	{
 		int team;
@@ -15,6 +16,8 @@ public partial class MatchControl : MonoBehaviour
 			loadTeamFormation (team);
 			configTeamFormation (team, FormationData.CONFIG_MODE_DEFAULT);
 			configPlayersTeamPositions (team);
+			substitution_queue_count [team] = 0;
+			substitutions_left [team] = substitution_data.Length / 2;
 		}
 		fillAllPlayersStats ();
 	}

@@ -87,6 +87,7 @@ public partial class SceneBuilder
 		_gc.prefab_ingame_options_performance_menu = p;
 
 		configFriendly(_gc);
+		configStrategy(_gc);
 	}
 
 	//-----------------------------------------------------

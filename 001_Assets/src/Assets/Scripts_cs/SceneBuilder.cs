@@ -55,6 +55,7 @@ public partial class SceneBuilder
 		cam_object.AddComponent(typeof(UnityAnalyticsWatcher));
 
 		configMatchControl(match_control);
+		configMatch(match_control, balon);
 		configGameControl(game_control);
 
 		cancha.SetActive(true);

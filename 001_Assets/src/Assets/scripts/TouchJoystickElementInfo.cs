@@ -1,6 +1,8 @@
 using UnityEngine;
 
 // One element of a TouchJoystick: the stick (axis) or a button
+// Su gui_texture es el elemento en pantalla (pixelInset en pixels, origen abajo a la izquierda). El TouchJoystick le
+// pasa en cada frame el toque que cae sobre el (setTouch) o ninguno (release).
 [System.Serializable]
 public class TouchJoystickElementInfo
 {
@@ -13,29 +15,62 @@ public class TouchJoystickElementInfo
 	public bool just_pressed;
 	
 	public bool axis_just_pressed;
+
+	public bool enabled = true;
+	public Vector2 axis;				// stick: posicion del toque respecto al centro, de -1 a 1 en cada eje
+	
+	public TouchJoystickElementInfo( GUITexture _gui_texture )
+	{
+		gui_texture = _gui_texture;
+		center = new SimpleVector( gui_texture.pixelInset.center.x, gui_texture.pixelInset.center.y );
+	}
+	
+	public virtual bool contains( Vector2 _screen_point )
+	{
+		return enabled && gui_texture.pixelInset.Contains( _screen_point );
+	}
+	
+	public virtual void setTouch( Vector2 _screen_point )
+	{
+		just_pressed = state != STATE_PRESSED;
+		axis_just_pressed = just_pressed;
+		state = STATE_PRESSED;
+		axis.x = Mathf.Clamp( 2 * ( _screen_point.x - center.x ) / gui_texture.pixelInset.width, -1, 1 );
+		axis.y = Mathf.Clamp( 2 * ( _screen_point.y - center.y ) / gui_texture.pixelInset.height, -1, 1 );
+	}
+	
+	public virtual void release()
+	{
+		state = 0;
+		just_pressed = false;
+		axis_just_pressed = false;
+		axis = Vector2.zero;
+	}
 	
 	public virtual void setEnabled( bool _enabled )
 	{
-		throw new System.NotImplementedException();
+		enabled = _enabled;
+		gui_texture.enabled = _enabled;
+		if( !_enabled ) release();
 	}
 	
 	public virtual float getDirInputFromUserX()
 	{
-		throw new System.NotImplementedException();
+		return axis.x;
 	}
 	
 	public virtual float getDirInputFromUserY()
 	{
-		throw new System.NotImplementedException();
+		return axis.y;
 	}
 	
 	public virtual float getAxisForce()
 	{
-		throw new System.NotImplementedException();
+		return axis.magnitude;
 	}
 	
 	public virtual Vector2 getAxisPositionNormalized()
 	{
-		throw new System.NotImplementedException();
+		return axis.normalized;
 	}
 }

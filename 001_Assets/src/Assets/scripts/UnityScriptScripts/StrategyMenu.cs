@@ -338,13 +338,13 @@ public class StrategyMenu : StrategyStubMenu {
         {
             if (this.mode == StrategyStubMenu.STRATEGY_MODE_CAMBIOS)
             {
-                first_sub_index = this.matchControl.first_line_player[6 * this.team + 6] + this.matchControl.num_jugadores_linea[6 * this.team + 6] - 1;
+                first_sub_index = this.matchControl.first_line_player[7 * this.team + 6] + this.matchControl.num_jugadores_linea[7 * this.team + 6] - 1;
                 this.draw_team.drawDefaultTShirtFromInFieldPlayer(first_sub_index);
                 this.help_msg_draw_rect[0].x = this.draw_team.getDefaultTShirtFromInFieldPlayer_RenderStartPosX(first_sub_index) - (25 * this.gameControl.getScreenScale());
                 this.help_msg_draw_rect[0].y = this.draw_team.getDefaultTShirtFromInFieldPlayer_RenderStartPosY(first_sub_index);
-                first_sub_index = this.matchControl.first_line_player[6 * this.team + 1];
+                first_sub_index = this.matchControl.first_line_player[7 * this.team + 1];
                 this.draw_team.drawDefaultTShirtFromInFieldPlayer(first_sub_index);
-                first_sub_index = this.matchControl.first_line_player[6 * this.team + 1] + this.matchControl.num_jugadores_linea[6 * this.team + 1] - 1;
+                first_sub_index = this.matchControl.first_line_player[7 * this.team + 1] + this.matchControl.num_jugadores_linea[7 * this.team + 1] - 1;
                 this.draw_team.drawDefaultTShirtFromInFieldPlayer(first_sub_index);
                 this.draw_team.drawDefaultTShirtFromInBenchPlayer(2);
                 UnityEngine.GUI.Label(this.help_msg_draw_rect[0], "toca un jugador para\nvisualizar sus estadísticas", this.matchControl.default_white_right_style);
@@ -354,7 +354,7 @@ public class StrategyMenu : StrategyStubMenu {
                 this.help_msg_draw_rect[2].x = this.button_formation.button_rect.x + 0.6f * this.button_formation.button_rect.width;
                 this.help_msg_draw_rect[2].y = this.button_formation.button_rect.bottom + 0.5f * this.button_formation.button_rect.height;
                 UnityEngine.GUI.Label(this.help_msg_draw_rect[2], "elige la formación\ndel equipo", this.matchControl.default_white_left_style);
-                first_sub_index = this.matchControl.first_line_player[6 * this.team + 6] + this.matchControl.num_jugadores_linea[6 * this.team + 6] - 1;
+                first_sub_index = this.matchControl.first_line_player[7 * this.team + 6] + this.matchControl.num_jugadores_linea[7 * this.team + 6] - 1;
                 this.help_arrow_draw_rect[0].x = 0.5f * (this.draw_team.getDefaultTShirtFromInFieldPlayer_RenderPosX(first_sub_index) + this.player_info1.background_draw_rect.x);
                 this.help_arrow_draw_rect[0].y = this.draw_team.getDefaultTShirtFromInFieldPlayer_RenderPosY(first_sub_index);
                 this.help_arrow_draw_rect[1].x = 0.5f * Screen.width - 0.5f * this.field_background.img_width;
@@ -663,7 +663,7 @@ public class StrategyMenu : StrategyStubMenu {
         this.button_dotacion.setLocked(true);
         if (this.mode == StrategyStubMenu.STRATEGY_MODE_CAMBIOS)
         {
-            first_sub_index = this.matchControl.first_line_player[6 * this.team + 6] + this.matchControl.num_jugadores_linea[6 * this.team + 6] - 1;
+            first_sub_index = this.matchControl.first_line_player[7 * this.team + 6] + this.matchControl.num_jugadores_linea[7 * this.team + 6] - 1;
             if (!this.draw_team.player_selection[first_sub_index])
             {
                 this.draw_team.selectPlayer(first_sub_index);

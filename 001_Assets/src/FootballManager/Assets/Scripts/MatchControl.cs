@@ -402,10 +402,54 @@ public partial class MatchControl : MonoBehaviour
 		return null;
 	}
 
-	// el partido comienza cuando termina la carga de recursos (Update, frames_to_call_start_match)
+	// el partido comienza cuando termina la carga de recursos (Update, frames_to_call_start_match), tras JUGAR en el
+	// menu previo. Un partido nuevo (aun en el menu: app_state) empieza con todo a cero, el equipo del usuario en sus
+	// manos y la entrada de los equipos, que al terminar muestra el gui y llama a startNewHalf. Tras el descanso
+	// (enterHalftimeStrategyMenu ya paso a la parte siguiente) la parte empieza como termina esa entrada
 	public virtual void StartMatch ()
 	{
-		throw new System.NotImplementedException();
+		int team;
+
+		match_phase = MATCH_PHASE_INGAME;
+		assignCobro (COBRO_SAQUE_INICIAL);
+		setEstadoCobro (ESTADO_COBRO_PITADO);
+		if (app_state == APP_STATE_INGAME)
+		{
+			cinematic_handler.finishCinematic ();
+			gameControl.showIngameGui ();
+			startNewHalf ();
+			return;
+		}
+		app_state = APP_STATE_INGAME;
+		match_half = 0;
+		gameControl.createIngameGui ();
+		for (team = 0; team < 2; team++)
+		{
+			score [team] = 0;
+			gameControl.ingame_team_flags.setTextScore (team, 0);
+			foul_count [team] = 0;
+			yellow_card_count [team] = 0;
+			red_card_count [team] = 0;
+			shoot_to_goal_count [team] = 0;
+			ball_posesion_time [team] = 0;
+			gk_dribbled_count [team] = 0;
+			user_interface [team].setup (team, this);
+			user_interface [team].controlled_by = UserInterface.CONTROL_AI;
+			teamAI [team].configure ();
+			playerAI [team].configure ();
+		}
+		user_interface [user_controlled_team].controlled_by = UserInterface.CONTROL_HUMAN;
+		first_kickoff_team = Random.Range (0, 2);
+		tap_handler.setTouchJoystickControl (gameControl.onscreen_joystick_control);
+		createCrowd ();
+		createTackleParticleSystem ();
+		loadRadarDots ();
+		radar_handler.Configure (gameControl.getScreenScale ());
+		clock_handler.Configure ();
+		calcCurrentAiBonusProgression ();
+		UnityAnalyticsWatcher.recordStartMatch (this);
+		cinematic_handler.addPendingCinematic (CinematicHandler.CINEMATIC_ID_ENTER_MATCH);
+		cinematic_handler.activate (CinematicHandler.CINEMATIC_ID_ENTER_MATCH);
 	}
 
 	public static int hlp_team_inverse (int _team)
