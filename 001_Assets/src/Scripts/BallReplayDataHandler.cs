@@ -118,8 +118,8 @@ public class BallReplayDataHandler : MonoBehaviour {
 			}else {
 				last_record_index--;
 				if (last_record_index == -1) {
-					if (start_replay_data_total < ReplayDataHandler.NUM_START_REPLAY_RECORDS) last_record_index = position_index;
-					else last_record_index = ReplayDataHandler.NUM_START_REPLAY_RECORDS;
+					if (position_data_total < ReplayDataHandler.NUM_REPLAY_RECORDS) last_record_index = position_index;
+					else last_record_index = ReplayDataHandler.NUM_REPLAY_RECORDS - 1;
 				}
 			}
 		}

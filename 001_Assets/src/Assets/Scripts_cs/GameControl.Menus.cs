@@ -678,7 +678,7 @@ public partial class GameControl : MonoBehaviour {
 		if (halftime_advert != null) return;
 		halftime_advert = (GameObject)Instantiate(prefab_halftime_advert);
 		load_stadium_advert = (LoadStadiumAdvert)transform.parent.GetComponent(typeof(LoadStadiumAdvert));
-		if (LoadStadiumAdvert.advert_loaded && LoadStadiumAdvert.NUM_ADVERTISERS > 0) {
+		if (load_stadium_advert.advertisement_halftime_textures != null) {
 			((SimpleMsgBoxHandler)halftime_advert.GetComponent(typeof(SimpleMsgBoxHandler))).background = load_stadium_advert.advertisement_halftime_textures[LoadStadiumAdvert.CURRENT_HALFTIME_ADVERTISER];
 			StartCoroutine(load_stadium_advert.downloadNextHalftimeAdvertisement());
 		}
@@ -696,7 +696,7 @@ public partial class GameControl : MonoBehaviour {
 		LoadStadiumAdvert load_stadium_advert = (LoadStadiumAdvert)transform.parent.GetComponent(typeof(LoadStadiumAdvert));
 		Destroy(halftime_advert);
 		halftime_advert = null;
-		if (LoadStadiumAdvert.advert_loaded && LoadStadiumAdvert.NUM_ADVERTISERS > 0) load_stadium_advert.cycleHalftimeAdvert();
+		if (load_stadium_advert.advertisement_halftime_textures != null) load_stadium_advert.cycleHalftimeAdvert();
 		if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO) createEndgameMenu();
 		else matchControl.enterHalftimeStrategyMenu();
 	}
@@ -724,10 +724,9 @@ public partial class GameControl : MonoBehaviour {
 		endgame_menu = null;
 	}
 
-	// se deja el partido: MatchControl.TerminateMatch quita los jugadores, el publico y lo del partido
+	// se deja el partido: MatchControl.TerminateMatch quita los jugadores, el publico y el gui del partido
 	public virtual void leaveMatch() {
 		matchControl.app_state = MatchControl.PREGAME_MENU;
-		hideIngameGui();
 		matchControl.TerminateMatch();
 	}
 

@@ -1,0 +1,382 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// A friendly match played by the game's own code (MatchControl.StartMatch and the flow it reaches), driven like a player
+// who only taps where the game waits for a tap: the kickoffs, the adverts' OK, JUGAR after half time, the shooter of a
+// set piece and the side of a penalty. Then the rules the flow rests on: goals, throw-ins, offside and the halves.
+public class MatchTests
+{
+	static MatchControl mc;
+
+	// a friendly of 1'5'' (Atlántico against Nariño), loaded and waiting in the pre-game menu
+	static void toPreGameMenu(int _seed)
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		Engine.Reset();
+		Engine.SetPlayerPrefsPath(prefs);
+		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
+		PlayerPrefs.Save();
+		Engine.Reset();
+		Engine.SetPlayerPrefsPath(prefs);
+		Engine.SetRandomSeed(_seed);
+		Engine.SetScreenSize(1280, 720);
+		Program.PointUrlsAt(Program.ServerBase(null));
+		SceneBuilder.loadScene();
+		Engine.RunFrames(60);
+		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		press("AMISTOSO");
+		press("button_307");	// rival: equipo + (Nariño)
+		press("LISTO");
+		press("button_40");		// 1' 5''
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		Assert.True(shows("JUGAR"));
+	}
+
+	// the match under way: past the entrance of the teams and the first kickoff
+	static void toPlay(int _seed)
+	{
+		toPreGameMenu(_seed);
+		jugar();
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO && mc.estado_cobro == MatchControl.ESTADO_COBRO_NO, 1000));
+	}
+
+	static GuiRecord find(string text)
+	{
+		return Engine.GuiRecords.FirstOrDefault(r => (r.Text != null && r.Text.Contains(text)) || (r.TextureName != null && r.TextureName.Contains(text)));
+	}
+
+	static bool shows(string text)
+	{
+		return find(text) != null;
+	}
+
+	static void tap(Rect r)
+	{
+		Engine.Tap(r.x + 0.5f * r.width, r.y + 0.5f * r.height);
+		Engine.RunFrames(2);
+	}
+
+	static void press(string text)
+	{
+		tap(find(text).Rect);
+	}
+
+	// JUGAR: the match starts a few frames later (frames_to_call_start_match)
+	static void jugar()
+	{
+		press("JUGAR");
+		Engine.RunFrames(2);
+	}
+
+	// the game waits for a tap to kick off (MatchControl.startKickoffIfNeeded)
+	static bool waitingForKickoff()
+	{
+		return mc.match_phase == MatchControl.MATCH_PHASE_INGAME && (mc.cobro == MatchControl.COBRO_SAQUE_INICIAL || mc.cobro == MatchControl.COBRO_SAQUE_GOAL)
+			&& mc.cinematic_handler.cinematic_id == CinematicHandler.CINEMATIC_ID_NONE && mc.canKickBallAfterCobro() && Time.realtimeSinceStartup > mc.next_touch_allowed_time;
+	}
+
+	// frames of the match, tapping only where the game waits for it, until _done (false after _max frames)
+	static bool play(Func<bool> _done, int _max)
+	{
+		GuiRecord title;
+		for (int f = 0; f < _max; f++)
+		{
+			if (_done()) return true;
+			if (waitingForKickoff()) tap(new Rect(640, 300, 0, 0));
+			else if (shows("button_72")) press("OK");
+			else if (mc.app_state == MatchControl.APP_STATE_INGAME && mc.match_phase == MatchControl.MATCH_PHASE_PREGAME && mc.frames_to_call_start_match <= 0 && shows("JUGAR")) press("JUGAR");
+			else if ((title = find(IngameSelectShooter.TITLE)) != null) tap(Engine.GuiRecords.First(r => r.Kind == GuiRecordKind.Button && r.Rect.y > title.Rect.y).Rect);
+			else if (mc.dpad_penalty != null && mc.auto_cobro_handler.state == AutoCobroHandler.STATE_DISABLED && mc.penalty_duel_handler.side_selection[mc.user_controlled_team] == PenaltyDuelHandler.SIDE_UNDEFINED) press("IZQUIERDA");
+			else Engine.RunFrame();
+		}
+		return _done();
+	}
+
+	//-----------------------------------------------------
+	// the whole match
+	//-----------------------------------------------------
+
+	// the friendly of seed 7 to its end menu, with the two halves run to the end of the clock
+	static void playToTheEndMenu()
+	{
+		float[] half_clock = new float[2];
+
+		toPreGameMenu(7);
+		// a level score would go on to extra time and penalties (FINISH_MODE_PENALES): the two halves are enough here
+		mc.match_finish_mode = MatchControl.FINISH_MODE_SECOND_HALF;
+		jugar();
+		Assert.Equal(MatchControl.APP_STATE_INGAME, mc.app_state);
+		Assert.Equal(MatchControl.MATCH_PHASE_INGAME, mc.match_phase);
+		Assert.Equal(CinematicHandler.CINEMATIC_ID_ENTER_MATCH, mc.cinematic_handler.cinematic_id);
+		Assert.Equal(UserInterface.CONTROL_HUMAN, mc.user_interface[0].controlled_by);
+		Assert.Equal(UserInterface.CONTROL_AI, mc.user_interface[1].controlled_by);
+
+		Assert.True(play(() =>
+		{
+			if (mc.match_half < 2) half_clock[mc.match_half] = Mathf.Max(half_clock[mc.match_half], mc.match_time);
+			return shows(LanguageHandler.EndgameTitle);
+		}, 12000));
+
+		// both halves ran to the end of the clock (45' each, a little more if the ball was near a goal)
+		Assert.Equal(1, mc.match_half);
+		Assert.True(half_clock[0] >= 2700);
+		Assert.True(half_clock[1] >= 2700);
+		Assert.Equal(MatchControl.COBRO_POSTFIN_PARTIDO, mc.cobro);
+		Assert.Equal(CinematicHandler.CINEMATIC_ID_ENDMATCH, mc.cinematic_handler.cinematic_id);
+		Assert.True(shows(mc.team_name[0] + " " + mc.score[0] + " - " + mc.score[1] + " " + mc.team_name[1]));
+		Assert.True(shows(mc.score[0] == mc.score[1] ? LanguageHandler.EndgameTie : mc.score[0] > mc.score[1] ? LanguageHandler.EndgameWin : LanguageHandler.EndgameLoose));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void AShortFriendlyIsPlayedToTheEndMenuAndSalirLeadsToTheMainMenu()
+	{
+		playToTheEndMenu();
+		press("SALIR");
+		Assert.True(shows("AMISTOSO"));
+		Assert.False(shows(LanguageHandler.EndgameTitle));
+		Assert.Equal(MatchControl.PREGAME_MENU, mc.app_state);
+		Assert.Equal(MatchControl.MATCH_PHASE_PREGAME, mc.match_phase);
+		Assert.Null(mc.players[0]);
+		Assert.Null(mc.crowd_object);
+
+		// the next friendly starts as a new match
+		press("AMISTOSO");
+		press("LISTO");
+		press("button_40");
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		jugar();
+		Assert.Equal(0, mc.match_half);
+		Assert.Equal(new int[] { 0, 0 }, mc.score);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1000));
+		Engine.RunFrames(30);
+		Assert.True(mc.match_time > 0);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void RepetirPartidoLoadsTheTeamsAgainAndSalirAtHalfTimeLeavesTheMatch()
+	{
+		playToTheEndMenu();
+		press(LanguageHandler.EndgameRetry.ToUpper());
+		Engine.RunFrames(60);
+		Assert.True(shows("JUGAR"));
+		Assert.Equal(MatchControl.PREGAME_MENU, mc.app_state);
+		jugar();
+		Assert.Equal(0, mc.match_half);
+		Assert.Equal(new int[] { 0, 0 }, mc.score);
+
+		// to the menu of half time
+		Assert.True(play(() => mc.match_phase == MatchControl.MATCH_PHASE_PREGAME, 4000));
+		Assert.Equal(1, mc.match_half);
+		Assert.True(shows("JUGAR"));
+		press("SALIR");
+		Assert.True(shows("AMISTOSO"));
+		Assert.Equal(MatchControl.PREGAME_MENU, mc.app_state);
+		Assert.Null(mc.players[0]);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	//-----------------------------------------------------
+	// the rules the flow rests on
+	//-----------------------------------------------------
+
+	// the match in play, the ball free, and the play until the referee calls something (cobro)
+	static void freeBall()
+	{
+		mc.setPlayerWithBall(-1, BallDribblingHandler.BALL_CONTROL_NO);
+		mc.ball_control.deAttach();
+	}
+
+	static void runUntilCobro()
+	{
+		for (int f = 0; f < 90 && mc.cobro == MatchControl.COBRO_NO; f++) Engine.RunFrame();
+	}
+
+	// a shot of team 0 from 6 m at the goal of team 1 (y positive), aimed at (_x, _h) on its goal line; the players of
+	// team 1 (the keeper too) are away on the half-way line
+	[Theory]
+	[InlineData(0f, 1.2f, true)]	// the middle of the goal
+	[InlineData(3.2f, 0.5f, true)]	// just inside a post
+	[InlineData(-1f, 2.2f, true)]	// just under the bar
+	[InlineData(5f, 1f, false)]		// wide of a post: goal kick
+	[InlineData(-5f, 1f, false)]
+	[InlineData(0f, 3.5f, false)]	// over the bar: goal kick
+	public void AGoalCountsBetweenThePostsAndUnderTheBarOnly(float _x, float _h, bool _goal)
+	{
+		PlayerControl shooter;
+
+		toPlay(3);
+		shooter = mc.getPlayerFromTeam(0, 9);
+		for (int i = 0; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-20 + 4 * i, 0);
+		freeBall();
+		shooter.setPosXY(0, MatchControl.getFIELD_HALF_HEIGHT() - 7);
+		mc.ball_control.setPosXYStop(0, MatchControl.getFIELD_HALF_HEIGHT() - 6);
+		mc.setTeamWithBall(0);
+		mc.setLastPlayerToTouchBall(shooter.index);
+		mc.shoot_target_control.moveTo_ShootMode(_x, _h);
+		mc.ball_control.shoot(shooter, false);
+		runUntilCobro();
+
+		if (_goal)
+		{
+			// the goal, and the kickoff for the team that conceded it
+			Assert.Equal(MatchControl.COBRO_SAQUE_GOAL, mc.cobro);
+			Assert.Equal(new int[] { 1, 0 }, mc.score);
+			Assert.True(shows(mc.team_short_name[0]));
+		}
+		else
+		{
+			Assert.Equal(MatchControl.COBRO_SAQUE_DE_META, mc.cobro);
+			Assert.Equal(new int[] { 0, 0 }, mc.score);
+		}
+		Assert.Equal(1, mc.cobro_team);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// the ball leaves over a side line: the throw-in is for the team that did not touch it last, where it left, and it is
+	// taken (by the AI, or for the user's team by the automatic cobro)
+	[Theory]
+	[InlineData(0, 1f)]
+	[InlineData(1, -1f)]
+	public void ABallOverASideLineGivesTheThrowInToTheOtherTeam(int _last_team, float _side)
+	{
+		PlayerControl last;
+
+		toPlay(3);
+		last = mc.getPlayerFromTeam(_last_team, 7);
+		freeBall();
+		last.setPosXY(_side * (MatchControl.FIELD_HALF_WIDTH - 3), 10);
+		mc.ball_control.setPosXYStop(_side * (MatchControl.FIELD_HALF_WIDTH - 2), 10);
+		mc.setLastPlayerToTouchBall(last.index);
+		mc.ball_control.sendDeflect(last, new Vector3(_side, 0, 0.2f).normalized);
+		runUntilCobro();
+
+		Assert.Equal(MatchControl.COBRO_SAQUE_DE_BANDA, mc.cobro);
+		Assert.Equal(1 - _last_team, mc.cobro_team);
+		Assert.Equal(_side * MatchControl.FIELD_HALF_WIDTH, mc.cobroTarget.x);
+		Assert.InRange(mc.cobroTarget.y, 9f, 11f);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1500));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// when a pass leaves the foot, a teammate of the passer beyond the last outfield defender of the rival is offside
+	// (not from a throw-in); if he receives the ball the rival gets a free kick where he is
+	[Fact]
+	public void APlayerBeyondTheLastDefenderWhenThePassLeavesIsOffside()
+	{
+		PlayerControl passer, ahead, level;
+
+		toPlay(3);
+		passer = mc.getPlayerFromTeam(0, 6);
+		ahead = mc.getPlayerFromTeam(0, 9);
+		level = mc.getPlayerFromTeam(0, 10);
+		for (int i = 1; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-10 + 2 * i, i == 5 ? 10 : 6);
+		mc.getPlayerFromTeam(1, 0).setPosXY(0, 40);
+		mc.helper_check_team_offside(0);
+		Assert.Equal(10f, mc.getOffsideLine(1));
+		passer.setPosXY(0, 0);
+		ahead.setPosXY(0, 15);
+		level.setPosXY(5, 10);
+		mc.setLastPassSender(passer);
+
+		mc.assignCobro(MatchControl.COBRO_SAQUE_DE_BANDA);
+		mc.checkOffsidePosition();
+		Assert.False(ahead.in_offside);
+		mc.assignCobro(MatchControl.COBRO_NO);
+		mc.checkOffsidePosition();
+		Assert.True(ahead.in_offside);
+		Assert.False(level.in_offside);
+		Assert.False(passer.in_offside);
+
+		mc.checkOffsideCobro(level.index);
+		Assert.Equal(MatchControl.COBRO_NO, mc.cobro);
+		mc.checkOffsideCobro(ahead.index);
+		Assert.Equal(MatchControl.COBRO_OFFSIDE, mc.cobro);
+		Assert.Equal(1, mc.cobro_team);
+		Assert.Equal(new Vector2(0, 15), mc.cobroTarget);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1500));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// the clock stands at the kickoff and runs in play (60 match seconds a second in 1' 5''); at 45' the half ends with
+	// the break; the second half starts from 0 with the kickoff for the other team
+	[Fact]
+	public void TheClockRunsInPlayAndEachHalfEndsAt45Minutes()
+	{
+		int kickoff_team;
+		float half_end;
+
+		toPreGameMenu(3);
+		jugar();
+		Assert.True(play(waitingForKickoff, 1000));
+		Engine.RunFrames(60);
+		Assert.Equal(MatchControl.COBRO_SAQUE_INICIAL, mc.cobro);
+		Assert.Equal(0f, mc.match_time);
+		kickoff_team = mc.cobro_team;
+		Assert.Equal(mc.first_kickoff_team, kickoff_team);
+		Assert.True(shows(LanguageHandler.ClockText_FirstHalf));
+
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 200));
+		Engine.RunFrames(1);
+		half_end = mc.match_time;
+		Engine.RunFrames(30);
+		Assert.Equal(MatchControl.COBRO_NO, mc.cobro);
+		Assert.InRange(mc.match_time - half_end, 59f, 61f);
+
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_FIN_PARTIDO, 3000));
+		Assert.InRange(mc.match_time, 2700f, 3400f);
+		Assert.Equal(0, mc.match_half);
+		Assert.Equal(CinematicHandler.CINEMATIC_ID_HALFTIME_BREAK, mc.cinematic_handler.cinematic_id);
+		half_end = mc.match_time;
+		Engine.RunFrames(60);
+		Assert.Equal(half_end, mc.match_time);
+
+		Assert.True(play(() => mc.match_half == 1 && mc.match_phase == MatchControl.MATCH_PHASE_INGAME, 1000));
+		Assert.Equal(0f, mc.match_time);
+		Assert.Equal(MatchControl.COBRO_SAQUE_INICIAL, mc.cobro);
+		Assert.Equal(1 - kickoff_team, mc.cobro_team);
+		Engine.RunFrames(1);
+		Assert.True(shows(LanguageHandler.ClockText_SecondHalf));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// the end of a half ends the match by the finish mode: after the second half, after extra time if still level, or
+	// after the penalty shoot-out (a friendly keeps FINISH_MODE_PENALES)
+	[Fact]
+	public void TheMatchEndsAfterTheSecondHalfOrGoesOnToExtraTimeAndPenalties()
+	{
+		toPreGameMenu(3);
+		Assert.Equal(MatchControl.FINISH_MODE_PENALES, mc.match_finish_mode);
+		mc.score[0] = 1;
+		mc.score[1] = 1;
+		mc.match_half = 0;
+		Assert.False(mc.matchIsFinished());
+		mc.match_half = 1;
+		Assert.False(mc.matchIsFinished());
+		mc.match_half = 3;
+		Assert.False(mc.matchIsFinished());
+		mc.score[0] = 2;
+		Assert.True(mc.matchIsFinished());
+		mc.match_half = 1;
+		Assert.True(mc.matchIsFinished());
+
+		mc.match_finish_mode = MatchControl.FINISH_MODE_SECOND_HALF;
+		mc.score[0] = 1;
+		Assert.True(mc.matchIsFinished());
+		mc.match_half = 0;
+		Assert.False(mc.matchIsFinished());
+
+		mc.match_finish_mode = MatchControl.FINISH_MODE_ADDITIONAL_TIME;
+		mc.match_half = 1;
+		Assert.False(mc.matchIsFinished());
+		mc.match_half = 3;
+		Assert.True(mc.matchIsFinished());
+		Assert.Equal(LanguageHandler.ClockText_SecondAddHalf, mc.getMatchHalfText());
+	}
+}
