@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -90,7 +91,7 @@ public class MatchTests
 			else if (shows("button_72")) press("OK");
 			else if (mc.app_state == MatchControl.APP_STATE_INGAME && mc.match_phase == MatchControl.MATCH_PHASE_PREGAME && mc.frames_to_call_start_match <= 0 && shows("JUGAR")) press("JUGAR");
 			else if ((title = find(IngameSelectShooter.TITLE)) != null) tap(Engine.GuiRecords.First(r => r.Kind == GuiRecordKind.Button && r.Rect.y > title.Rect.y).Rect);
-			else if (mc.dpad_penalty != null && mc.auto_cobro_handler.state == AutoCobroHandler.STATE_DISABLED && mc.penalty_duel_handler.side_selection[mc.user_controlled_team] == PenaltyDuelHandler.SIDE_UNDEFINED) press("IZQUIERDA");
+			else if (mc.dpad_penalty != null && mc.auto_cobro_handler.state == AutoCobroHandler.STATE_DISABLED && mc.penalty_duel_handler.side_selection[mc.user_controlled_team] == PenaltyDuelHandler.SIDE_UNDEFINED && shows("IZQUIERDA")) press("IZQUIERDA");
 			else Engine.RunFrame();
 		}
 		return _done();
@@ -182,6 +183,62 @@ public class MatchTests
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
+	// the friendly of seed 2 ends level after extra time: the penalty shoot-out, one penalty of each team a round (the
+	// shooters from the last player of the line-up back), each penalty ending scored or missed (over the line, or saved
+	// and the ball stopped), until one team cannot be caught; its winner is shown on the end menu
+	[Fact]
+	public void ADrawnFriendlyGoesToThePenaltyShootoutAndItsWinnerIsShownOnTheEndMenu()
+	{
+		PenaltyShootoutHandler shootout;
+		List<int> shooters = new List<int>();
+		int record;
+		int failed = 0;
+		int[] scored = new int[2];
+
+		toPreGameMenu(2);
+		Assert.Equal(MatchControl.FINISH_MODE_PENALES, mc.match_finish_mode);
+		jugar();
+		shootout = mc.penalty_shootout_handler;
+		Assert.True(play(() =>
+		{
+			if (mc.match_half == 4 && mc.cobro == MatchControl.COBRO_PENALTY && mc.estado_cobro == MatchControl.ESTADO_COBRO_PREPARADO
+				&& (shooters.Count == 0 || shooters[shooters.Count - 1] != mc.player_with_ball)) shooters.Add(mc.player_with_ball);
+			return shows(LanguageHandler.EndgameTitle);
+		}, 15000));
+
+		// level after the two halves and extra time, then the shoot-out to a winner
+		Assert.Equal(4, mc.match_half);
+		Assert.Equal(mc.score[0], mc.score[1]);
+		Assert.NotEqual(-1, shootout.winner_team);
+		Assert.True(shootout.penalty_score[shootout.winner_team] > shootout.penalty_score[1 - shootout.winner_team]);
+		Assert.False(shootout.sudden_death);
+
+		// the teams took turns, the first shooter's team first, each with a new shooter
+		Assert.Equal(2 * shootout.current_penalty_round, shooters.Count);
+		for (int i = 0; i < shooters.Count; i++)
+		{
+			Assert.Equal((shootout.first_shooter_team + i) % 2, mc.players[shooters[i]].team);
+			Assert.Equal(10 - i / 2, mc.players[shooters[i]].getIndexByTeam());
+		}
+		// every penalty of the rounds played ended scored or missed, and the misses count
+		for (int r = 0; r < PenaltyShootoutHandler.DEFAULT_PENALTY_ROUNDS; r++)
+			for (int t = 0; t < 2; t++)
+			{
+				record = shootout.getPenaltyRecord(t, r);
+				Assert.Equal(r < shootout.current_penalty_round, record != PenaltyShootoutHandler.NOT_SHOOTED);
+				if (record == PenaltyShootoutHandler.SCORED) scored[t]++;
+				if (record == PenaltyShootoutHandler.FAILED) failed++;
+			}
+		Assert.Equal(scored, shootout.penalty_score);
+		Assert.True(failed > 0);
+
+		// the end menu: the match, the shoot-out and the user's result
+		Assert.Equal(MatchControl.COBRO_POSTFIN_PARTIDO, mc.cobro);
+		Assert.True(shows(mc.team_name[0] + " " + mc.score[0] + " - " + mc.score[1] + " " + mc.team_name[1] + "\n(" + shootout.penalty_score[0] + " - " + shootout.penalty_score[1] + ")"));
+		Assert.True(shows(shootout.winner_team == mc.user_controlled_team ? LanguageHandler.EndgameWin : LanguageHandler.EndgameLoose));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
 	//-----------------------------------------------------
 	// the rules the flow rests on
 	//-----------------------------------------------------
@@ -265,42 +322,76 @@ public class MatchTests
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
-	// when a pass leaves the foot, a teammate of the passer beyond the last outfield defender of the rival is offside
-	// (not from a throw-in); if he receives the ball the rival gets a free kick where he is
-	[Fact]
-	public void APlayerBeyondTheLastDefenderWhenThePassLeavesIsOffside()
+	// when a pass leaves the foot, a teammate of the passer beyond the last outfield defender of the rival is offside; if
+	// he receives the ball the rival gets a free kick where he is. Behind that defender he receives it and play goes on
+	[Theory]
+	[InlineData(15f, true)]
+	[InlineData(7f, false)]
+	public void APlayerBeyondTheLastDefenderWhenThePassLeavesIsOffside(float _y, bool _offside)
 	{
-		PlayerControl passer, ahead, level;
+		PlayerControl passer, receiver;
 
 		toPlay(3);
 		passer = mc.getPlayerFromTeam(0, 6);
-		ahead = mc.getPlayerFromTeam(0, 9);
-		level = mc.getPlayerFromTeam(0, 10);
-		for (int i = 1; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-10 + 2 * i, i == 5 ? 10 : 6);
+		receiver = mc.getPlayerFromTeam(0, 9);
+		// the rival's outfield players on y 6, the last one on y 10, its keeper far behind; the pass goes along the left
+		for (int i = 1; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-8 + 2 * i, i == 10 ? 10 : 6);
 		mc.getPlayerFromTeam(1, 0).setPosXY(0, 40);
-		mc.helper_check_team_offside(0);
-		Assert.Equal(10f, mc.getOffsideLine(1));
-		passer.setPosXY(0, 0);
-		ahead.setPosXY(0, 15);
-		level.setPosXY(5, 10);
-		mc.setLastPassSender(passer);
+		passer.setPosXY(-16, 0);
+		receiver.setPosXY(-16, _y);
+		mc.ball_control.setPosXYStop(-16, 0.5f);
+		mc.setTeamWithBall(0);
+		mc.setPlayerWithBall(passer.index, BallDribblingHandler.BALL_CONTROL_DRIBBLING);
+		mc.setLastPassSender(mc.getPlayerFromTeam(0, 4));	// the ball came to him from a teammate
+		mc.addQuickPass(0, new QuickPassData(receiver, new SimpleVector(-16, _y)));
+		for (int f = 0; f < 90 && mc.cobro == MatchControl.COBRO_NO && mc.player_with_ball != receiver.index; f++) Engine.RunFrame();
 
-		mc.assignCobro(MatchControl.COBRO_SAQUE_DE_BANDA);
-		mc.checkOffsidePosition();
-		Assert.False(ahead.in_offside);
-		mc.assignCobro(MatchControl.COBRO_NO);
-		mc.checkOffsidePosition();
-		Assert.True(ahead.in_offside);
-		Assert.False(level.in_offside);
-		Assert.False(passer.in_offside);
+		Assert.Equal(passer, mc.last_pass_sender);
+		Assert.Equal(_offside, receiver.in_offside);
+		if (_offside)
+		{
+			Assert.Equal(MatchControl.COBRO_OFFSIDE, mc.cobro);
+			Assert.Equal(1, mc.cobro_team);
+			Assert.InRange(mc.cobroTarget.x, -17f, -15f);
+			Assert.InRange(mc.cobroTarget.y, _y - 1, _y + 1);
+			Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1500));
+		}
+		else
+		{
+			Assert.Equal(MatchControl.COBRO_NO, mc.cobro);
+			Assert.Equal(receiver.index, mc.player_with_ball);
+		}
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
 
-		mc.checkOffsideCobro(level.index);
+	// a throw-in is not judged for offside: its receiver, beyond the last defender and still marked from an earlier pass of
+	// his team, takes the ball and play goes on
+	[Fact]
+	public void TheReceiverOfAThrowInIsNotOffside()
+	{
+		PlayerControl last, receiver;
+
+		toPlay(3);
+		last = mc.getPlayerFromTeam(1, 7);
+		freeBall();
+		last.setPosXY(-(MatchControl.FIELD_HALF_WIDTH - 3), 10);
+		mc.ball_control.setPosXYStop(-(MatchControl.FIELD_HALF_WIDTH - 2), 10);
+		mc.setLastPlayerToTouchBall(last.index);
+		mc.ball_control.sendDeflect(last, new Vector3(-1, 0, 0.2f).normalized);
+		runUntilCobro();
+		Assert.Equal(MatchControl.COBRO_SAQUE_DE_BANDA, mc.cobro);
+		Assert.Equal(0, mc.cobro_team);
+		Assert.True(play(() => mc.estado_cobro == MatchControl.ESTADO_COBRO_PREPARADO, 600));
+
+		// the automatic cobro throws the ball to the controlled player
+		receiver = mc.getTeamWithBallControlledPlayer();
+		receiver.setPosXY(-(MatchControl.FIELD_HALF_WIDTH - 5), mc.getOffsideLine(1) + 3);
+		receiver.in_offside = true;
+		mc.setLastPassSender(mc.getPlayerFromTeam(0, 4));
+		Assert.True(play(() => mc.player_with_ball == receiver.index || mc.cobro == MatchControl.COBRO_OFFSIDE, 1200));
+
+		Assert.False(receiver.in_offside);
 		Assert.Equal(MatchControl.COBRO_NO, mc.cobro);
-		mc.checkOffsideCobro(ahead.index);
-		Assert.Equal(MatchControl.COBRO_OFFSIDE, mc.cobro);
-		Assert.Equal(1, mc.cobro_team);
-		Assert.Equal(new Vector2(0, 15), mc.cobroTarget);
-		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1500));
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 

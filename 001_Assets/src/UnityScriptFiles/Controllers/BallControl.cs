@@ -282,6 +282,9 @@ public class BallControl : MonoBehaviour {
 
 		if (parabolic_motion_control.isFlying()) replay_data_handler.addReplayStartParabolicMotionRecord();
 		else if (parabolic_motion_control.isRolling()) replay_data_handler.addReplayStartRollingMotionRecord();
+
+		// al salir el pase, quien queda en fuera de juego (antes de finalizeCobro: no en corners ni saques de banda)
+		getMatchControl().checkOffsidePosition();
 	}
 
 	// tiro a la porteria rival, al punto del shoot_target_control (x, altura), a la velocidad de tiro del jugador
@@ -493,7 +496,8 @@ public class BallControl : MonoBehaviour {
 		}
 	}
 
-	// (MatchControl, con el juego en marcha) si el balon acaba de salir del campo: gol, corner, saque de meta o de banda
+	// (MatchControl, con el juego en marcha) si el balon acaba de salir del campo: gol, corner, saque de meta o de banda;
+	// en la tanda de penaltis tambien si se ha parado
 	public virtual void checkCobroOutField () {
 		MatchControl match_control = getMatchControl();
 		PlayerControl last_player = match_control.getLastPlayerToTouchBallControl();
@@ -519,6 +523,9 @@ public class BallControl : MonoBehaviour {
 				match_control.activateCobro(posX(), Mathf.Sign(posY()) * MatchControl.getFIELD_HALF_HEIGHT(), last_team, MatchControl.COBRO_SAQUE_DE_META);
 		} else if (Mathf.Abs(posX()) > limit_x && Mathf.Abs(last_pos.x) <= limit_x) {
 			match_control.activateCobro(Mathf.Sign(posX()) * MatchControl.getFIELD_HALF_WIDTH(), posY(), last_team, MatchControl.COBRO_SAQUE_DE_BANDA);
+		} else if (match_control.match_half == 4 && !parabolic_motion_control.isFlying() && !parabolic_motion_control.isRolling()) {
+			// en la tanda de penaltis el balon parado (atajado, rechazado o fuera) es el penalti fallado
+			match_control.activateCobro(posX(), posY(), last_team, MatchControl.COBRO_PENALTY);
 		}
 	}
 

@@ -157,6 +157,7 @@ public partial class MatchControl : MonoBehaviour {
 				return;
 			}
 			fouler_team = this.team_with_ball;
+			if ( foul_id == MatchControl.COBRO_PENALTY ) this.penalty_shootout_handler.registerPenalty( fouler_team, false );
 		}
 		this.ball_control.cancelActiveCatchings();
 		this.clearAllPassData();
