@@ -25,6 +25,9 @@ public class MatchTests
 		Engine.SetRandomSeed(_seed);
 		Engine.SetScreenSize(1280, 720);
 		Program.PointUrlsAt(Program.ServerBase(null));
+		// the game's statics as the program starts: the adverts not yet loaded
+		LoadStadiumAdvert.advert_loaded = false;
+		StadiumAdvertRotator.total_adverts = 0;
 		SceneBuilder.loadScene();
 		Engine.RunFrames(60);
 		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));

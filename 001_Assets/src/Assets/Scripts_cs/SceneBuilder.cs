@@ -63,6 +63,7 @@ public partial class SceneBuilder
 		balon.SetActive(true);
 		light_shafts.SetActive(true);
 		cam.SetActive(true);
+		buildStadium(load_stadium_advert);
 		return cam;
 	}
 

@@ -1,0 +1,187 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The stadium and its adverts from the game server (stubs/gameserver/advert: 2 advertisers, the stadium texture of
+// 512x512), and the crowd's emotion following the match.
+public class StadiumTests
+{
+	static MatchControl mc;
+	static LoadStadiumAdvert load_stadium_advert;
+
+	// a friendly of 1'5'' in the pre-game menu, from a fresh start of the program (the adverts not yet loaded)
+	static void toPreGameMenu(int _seed)
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		Engine.Reset();
+		Engine.SetPlayerPrefsPath(prefs);
+		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
+		PlayerPrefs.Save();
+		Engine.Reset();
+		Engine.SetPlayerPrefsPath(prefs);
+		Engine.SetRandomSeed(_seed);
+		Engine.SetScreenSize(1280, 720);
+		Program.PointUrlsAt(Program.ServerBase(null));
+		// the game's statics as the program starts: the adverts not yet loaded
+		LoadStadiumAdvert.advert_loaded = false;
+		StadiumAdvertRotator.total_adverts = 0;
+		SceneBuilder.loadScene();
+		Engine.RunFrames(60);
+		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		load_stadium_advert = (LoadStadiumAdvert)Camera.main.transform.parent.GetComponent(typeof(LoadStadiumAdvert));
+		press("AMISTOSO");
+		press("button_307");
+		press("LISTO");
+		press("button_40");
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		Assert.True(shows("JUGAR"));
+	}
+
+	static GuiRecord find(string text)
+	{
+		return Engine.GuiRecords.FirstOrDefault(r => (r.Text != null && r.Text.Contains(text)) || (r.TextureName != null && r.TextureName.Contains(text)));
+	}
+
+	static bool shows(string text)
+	{
+		return find(text) != null;
+	}
+
+	static void tap(Rect r)
+	{
+		Engine.Tap(r.x + 0.5f * r.width, r.y + 0.5f * r.height);
+		Engine.RunFrames(2);
+	}
+
+	static void press(string text)
+	{
+		tap(find(text).Rect);
+	}
+
+	static bool waitingForKickoff()
+	{
+		return mc.match_phase == MatchControl.MATCH_PHASE_INGAME && (mc.cobro == MatchControl.COBRO_SAQUE_INICIAL || mc.cobro == MatchControl.COBRO_SAQUE_GOAL)
+			&& mc.cinematic_handler.cinematic_id == CinematicHandler.CINEMATIC_ID_NONE && mc.canKickBallAfterCobro() && Time.realtimeSinceStartup > mc.next_touch_allowed_time;
+	}
+
+	// frames of the match, tapping where the game waits for a tap (the kickoffs, JUGAR after half time; the adverts'
+	// OK through _on_advert), until _done
+	static bool play(Func<bool> _done, int _max, Action _on_advert)
+	{
+		for (int f = 0; f < _max; f++)
+		{
+			if (_done()) return true;
+			if (waitingForKickoff()) tap(new Rect(640, 300, 0, 0));
+			else if (shows("button_72")) { _on_advert(); press("OK"); }
+			else if (mc.app_state == MatchControl.APP_STATE_INGAME && mc.match_phase == MatchControl.MATCH_PHASE_PREGAME && mc.frames_to_call_start_match <= 0 && shows("JUGAR")) press("JUGAR");
+			else Engine.RunFrame();
+		}
+		return _done();
+	}
+
+	static SimpleMsgBoxHandler halftimeAdvert()
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(SimpleMsgBoxHandler)).Cast<SimpleMsgBoxHandler>().Single(h => h.gameObject.activeInHierarchy && h.gameObject.name.StartsWith("prefab_halftime_advert"));
+	}
+
+	// the stadium's boards show the server's advert texture (512x512, not the 1024x128 placeholder) and turn from one
+	// advertiser to the next in play; the half-time advert shows the advertiser of the index kept in PlayerPrefs, and
+	// its OK moves the index on, back to 0 past the advert count (2): at half time 0 -> 1, at the end 1 -> 0
+	[Fact]
+	public void TheServersAdvertsAreShownAndTheHalftimeAdvertIndexMovesOnAndWraps()
+	{
+		Material publicidad;
+		System.Collections.Generic.List<int> shown = new System.Collections.Generic.List<int>();
+		System.Collections.Generic.List<int> saved = new System.Collections.Generic.List<int>();
+		float offset_y;
+		bool turned = false;
+
+		toPreGameMenu(7);
+		Assert.True(LoadStadiumAdvert.advert_loaded);
+		Assert.Equal(2, LoadStadiumAdvert.NUM_ADVERTISERS);
+		Assert.Equal(2, StadiumAdvertRotator.total_adverts);
+		Assert.Equal(512, load_stadium_advert.advertisement_stadium_texture.width);
+		Assert.Equal(512, load_stadium_advert.advertisement_stadium_texture.height);
+		Assert.Equal(2, load_stadium_advert.advertisement_url.Length);
+		Assert.All(load_stadium_advert.advertisement_url, u => Assert.False(string.IsNullOrEmpty(u)));
+		publicidad = ((MeshRenderer)GameObject.Find("Publicidad").GetComponent(typeof(MeshRenderer))).sharedMaterial;
+		Assert.Same(load_stadium_advert.advertisement_stadium_texture, publicidad.mainTexture);
+		Assert.Equal(0, LoadStadiumAdvert.CURRENT_HALFTIME_ADVERTISER);
+
+		mc.match_finish_mode = MatchControl.FINISH_MODE_SECOND_HALF;
+		press("JUGAR");
+		offset_y = publicidad.mainTextureOffset.y;
+		Assert.True(play(() =>
+		{
+			turned |= publicidad.mainTextureOffset.y != offset_y;
+			return shows(LanguageHandler.EndgameTitle);
+		}, 12000, () =>
+		{
+			// the advert shown is the current advertiser's, downloaded from the server (256x256)
+			Assert.Same(load_stadium_advert.advertisement_halftime_textures[LoadStadiumAdvert.CURRENT_HALFTIME_ADVERTISER], halftimeAdvert().background);
+			shown.Add(LoadStadiumAdvert.CURRENT_HALFTIME_ADVERTISER);
+			Engine.RunFrames(5);
+			Assert.Equal(256, load_stadium_advert.advertisement_halftime_textures[LoadStadiumAdvert.CURRENT_HALFTIME_ADVERTISER].width);
+			Engine.RunFrame();
+		}));
+		saved.Add(PlayerPrefs.GetInt(LoadStadiumAdvert.PLAYER_PREF_CURRENT_HALFTIME_ADVERT_INDEX));
+
+		Assert.True(turned);
+		Assert.Equal(new int[] { 0, 1 }, shown.ToArray());
+		Assert.Equal(0, LoadStadiumAdvert.CURRENT_HALFTIME_ADVERTISER);
+		Assert.Equal(new int[] { 0 }, saved.ToArray());
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// the crowd's emotion (SoundControl.emotion_fader) rises while the ball is near the rival's goal in play, and after
+	// the goal, with the ball waiting for the kickoff, it falls back to silence
+	[Fact]
+	public void TheCrowdsEmotionRisesNearTheGoalAndFallsBackAfterIt()
+	{
+		PlayerControl shooter;
+		SoundFader emotion;
+		float max_volume = 0;
+
+		toPreGameMenu(3);
+		press("JUGAR");
+		Engine.RunFrames(2);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO && mc.estado_cobro == MatchControl.ESTADO_COBRO_NO, 1000, () => { }));
+		Assert.NotNull(mc.crowd_object);
+		emotion = mc.globalSoundControl.emotion_fader;
+		Assert.Equal(SoundFader.STATE_STOPPED, emotion.state);
+
+		// team 0 with the ball 8 m from the goal of team 1, whose players are away on the half-way line
+		shooter = mc.getPlayerFromTeam(0, 9);
+		for (int i = 0; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-20 + 4 * i, 0);
+		mc.setPlayerWithBall(-1, BallDribblingHandler.BALL_CONTROL_NO);
+		mc.ball_control.deAttach();
+		shooter.setPosXY(0, MatchControl.getFIELD_HALF_HEIGHT() - 9);
+		mc.ball_control.setPosXYStop(0, MatchControl.getFIELD_HALF_HEIGHT() - 8);
+		mc.setTeamWithBall(0);
+		mc.setLastPlayerToTouchBall(shooter.index);
+		Engine.RunFrames(10);
+		Assert.Equal(SoundFader.STATE_FADING_IN, emotion.state);
+		Assert.True(emotion.audio_source.isPlaying);
+		Assert.True(emotion.audio_source.volume > 0);
+
+		// the shot and the goal
+		mc.shoot_target_control.moveTo_ShootMode(0, 1.2f);
+		mc.ball_control.shoot(shooter, false);
+		for (int f = 0; f < 90 && mc.cobro == MatchControl.COBRO_NO; f++)
+		{
+			Engine.RunFrame();
+			max_volume = Mathf.Max(max_volume, emotion.audio_source.volume);
+		}
+		Assert.Equal(MatchControl.COBRO_SAQUE_GOAL, mc.cobro);
+		Assert.Equal(new int[] { 1, 0 }, mc.score);
+		Assert.True(max_volume > 0.3f);
+		Engine.RunFrames(45);
+		Assert.Equal(SoundFader.STATE_STOPPED, emotion.state);
+		Assert.Equal(0f, emotion.audio_source.volume);
+		Assert.False(emotion.audio_source.isPlaying);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+}
