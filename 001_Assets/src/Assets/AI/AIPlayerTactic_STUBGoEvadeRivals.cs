@@ -175,7 +175,7 @@ public class AIPlayerTactic_STUBGoEvadeRivals:AIPlayerTactic
         }
         
         
-        if(ai_controlled_player.posY()*team_sign<=matchControl.offside_line[1-team]*team_sign)
+        if(ai_controlled_player.posY()*team_sign>matchControl.offside_line[1-team]*team_sign)
             getTeamControlObject().setAiPhase(AITeamControl.PHASE_FINALIZATION);
     }
     
