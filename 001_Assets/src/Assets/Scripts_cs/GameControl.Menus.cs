@@ -148,6 +148,18 @@ public partial class GameControl : MonoBehaviour {
 			matchEndToMainMenu();
 		}
 
+		// pausa en el partido: el boton de opciones, el menu de pausa y las confirmaciones de reiniciar y salir
+		else if (id == BUTTON_ID_INGAME_OPTIONS) createIngameOptionsMenu();
+		else if (id == BUTTON_ID_INGAME_MENU_JUGAR) on_ingame_menu_jugar();
+		else if (id == BUTTON_ID_INGAME_MENU_REINICIAR_PARTIDO) on_ingame_menu_confirm(prefab_restart_match_confirm_msgbox);
+		else if (id == BUTTON_ID_INGAME_MENU_SALIR_DEL_PARTIDO) on_ingame_menu_confirm(prefab_exit_match_confirm_msgbox);
+		else if (id == BUTTON_ID_SALIR_DEL_PARTIDO_CONFIRM_CANCEL || id == BUTTON_ID_REINICIAR_PARTIDO_CONFIRM_CANCEL) {
+			destroyParentMenu(_button);
+			createIngameOptionsMenu();
+		}
+		else if (id == BUTTON_ID_SALIR_DEL_PARTIDO_CONFIRM_OK) on_salir_del_partido_confirm_ok(_button);
+		else if (id == BUTTON_ID_REINCIIAR_PARTIDO_CONFIRM_OK) on_reiniciar_partido_confirm_ok(_button);
+
 		// estrategia y equipo rival
 		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_TERMINAR) on_strategy_menu_terminar();
 		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_CHANGE_FW_STYLE) getStrategyMenu().cycleFWStyle();
@@ -740,6 +752,49 @@ public partial class GameControl : MonoBehaviour {
 		destroyEndgameMenu();
 		leaveMatch();
 		on_pregame_confirm_start_match();
+	}
+
+	// pausa: el tiempo se detiene (PauseHandler, PAUSE_MODE_OPTIONS) y el menu de pausa (InGamePauseButtonSlide, 20-25)
+	// toma el lugar del boton de opciones
+	public virtual void createIngameOptionsMenu() {
+		if (ingame_options_menu != null) return;
+		matchControl.pause_handler.setPauseMode(PauseHandler.PAUSE_MODE_OPTIONS);
+		hideIngameOptionsButton();
+		ingame_options_menu = (MatchMenu)((GameObject)Instantiate(prefab_ingame_options_menu)).GetComponent(typeof(MatchMenu));
+	}
+
+	public virtual void destroyIngameOptionsMenu() {
+		if (ingame_options_menu != null) Destroy(ingame_options_menu.gameObject);
+		ingame_options_menu = null;
+	}
+
+	// JUGAR: el partido sigue donde estaba, con su escala de tiempo
+	public virtual void on_ingame_menu_jugar() {
+		destroyIngameOptionsMenu();
+		matchControl.pause_handler.setPauseMode(PauseHandler.PAUSE_MODE_NO);
+		ingame_options_button.visible = true;
+	}
+
+	// REINICIAR y SALIR piden confirmacion (55-58); el partido sigue en pausa y cancelar vuelve al menu de pausa
+	public virtual void on_ingame_menu_confirm(GameObject _prefab_msgbox) {
+		destroyIngameOptionsMenu();
+		Instantiate(_prefab_msgbox);
+	}
+
+	// reiniciar: fuera de la pausa, el partido se deja y se arma de nuevo como REPETIR PARTIDO (on_endgame_menu_reiniciar)
+	public virtual void on_reiniciar_partido_confirm_ok(MainMenuButton _button) {
+		destroyParentMenu(_button);
+		matchControl.pause_handler.setPauseMode(PauseHandler.PAUSE_MODE_NO);
+		leaveMatch();
+		on_pregame_confirm_start_match();
+	}
+
+	// salir: fuera de la pausa, el partido se deja sin terminar y se vuelve al menu principal
+	public virtual void on_salir_del_partido_confirm_ok(MainMenuButton _button) {
+		destroyParentMenu(_button);
+		matchControl.pause_handler.setPauseMode(PauseHandler.PAUSE_MODE_NO);
+		UnityAnalyticsWatcher.recordEndMatch(matchControl, true);
+		matchEndToMainMenu();
 	}
 
 	public virtual void on_exit_tutorial(MainMenuButton _button) {

@@ -88,6 +88,7 @@ public partial class SceneBuilder
 
 		configFriendly(_gc);
 		configStrategy(_gc);
+		configPause(_gc);
 	}
 
 	//-----------------------------------------------------
