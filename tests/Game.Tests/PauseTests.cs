@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // The in-game pause of a friendly: the pause button stops the time and shows the pause menu; REINICIAR and SALIR ask
-// before leaving the match. Helpers as in MatchTests.
+// before leaving the match; OPCIONES and ESTRATEGIA return to it. Helpers as in MatchTests.
 public class PauseTests
 {
 	static MatchControl mc;
@@ -128,6 +128,48 @@ public class PauseTests
 		Assert.Equal(MatchControl.PREGAME_MENU, mc.app_state);
 		Assert.Equal(MatchControl.MATCH_PHASE_PREGAME, mc.match_phase);
 		Assert.Null(mc.players[0]);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void PauseOpcionesKeepsTheChangedOptionAndReturnsToThePause()
+	{
+		toPlay(3);
+		pause();
+		press("OPCIONES");
+		Assert.False(shows("REINICIAR"));
+		int invert = mc.selected_cam_invert;
+		press(invert == 1 ? LanguageHandler.CAMERA_INVERT_NO : LanguageHandler.CAMERA_INVERT_YES);
+		press("ATRAS");
+		Assert.True(shows("REINICIAR"));
+		Assert.True(mc.pause_handler.isPaused());
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(-invert, mc.selected_cam_invert);
+		Assert.Equal(-invert, Math.Sign(PlayerPrefs.GetInt(GameControl.PLAYER_PREF_FOCUS_MODE)));
+		press("JUGAR");
+		Assert.False(mc.pause_handler.isPaused());
+		Assert.Equal(-invert, mc.selected_cam_invert);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void PauseEstrategiaTerminarReturnsToThePause()
+	{
+		toPlay(3);
+		pause();
+		press("ESTRATEGIA");
+		// the strategy menu has a REINICIAR of its own (38): the pause menu is told by its button 24; the first-time
+		// help is up (fresh prefs)
+		Assert.True(shows("TERMINAR"));
+		Assert.False(shows("button_24"));
+		Assert.True(mc.pause_handler.isPaused());
+		press("TOCA PARA CONTINUAR");
+		press("TERMINAR");
+		Assert.False(shows("TERMINAR"));
+		Assert.True(shows("button_24"));
+		Assert.True(mc.pause_handler.isPaused());
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(MatchControl.MATCH_PHASE_INGAME, mc.match_phase);
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 }

@@ -148,9 +148,19 @@ public partial class GameControl : MonoBehaviour {
 			matchEndToMainMenu();
 		}
 
-		// pausa en el partido: el boton de opciones, el menu de pausa y las confirmaciones de reiniciar y salir
+		// pausa en el partido: el boton de opciones, el menu de pausa (estrategia y opciones vuelven a el) y las confirmaciones
+		// de reiniciar y salir
 		else if (id == BUTTON_ID_INGAME_OPTIONS) createIngameOptionsMenu();
 		else if (id == BUTTON_ID_INGAME_MENU_JUGAR) on_ingame_menu_jugar();
+		else if (id == BUTTON_ID_INGAME_MENU_ESTRATEGIA) {
+			destroyIngameOptionsMenu();
+			createStrategyMenu();
+		}
+		else if (id == BUTTON_ID_INGAME_MENU_OPCIONES) {
+			destroyIngameOptionsMenu();
+			createConfigOptionsMenu();
+			((OptionsMenu_MasterMenuHandler)config_options_menu.GetComponent(typeof(OptionsMenu_MasterMenuHandler))).setBackButtonId(BUTTON_ID_MENU_INGAME_OPCIONES_ATRAS);
+		}
 		else if (id == BUTTON_ID_INGAME_MENU_REINICIAR_PARTIDO) on_ingame_menu_confirm(prefab_restart_match_confirm_msgbox);
 		else if (id == BUTTON_ID_INGAME_MENU_SALIR_DEL_PARTIDO) on_ingame_menu_confirm(prefab_exit_match_confirm_msgbox);
 		else if (id == BUTTON_ID_SALIR_DEL_PARTIDO_CONFIRM_CANCEL || id == BUTTON_ID_REINICIAR_PARTIDO_CONFIRM_CANCEL) {
@@ -187,6 +197,11 @@ public partial class GameControl : MonoBehaviour {
 			destroyConfigOptionsMenu();
 			saveConfigOptions();
 			createPreGameMenu();
+		}
+		else if (id == BUTTON_ID_MENU_INGAME_OPCIONES_ATRAS) {
+			destroyConfigOptionsMenu();
+			saveConfigOptions();
+			createIngameOptionsMenu();
 		}
 		else if (id == BUTTON_ID_MENU_OPCIONES_CAMARA) {
 			matchControl.cycleCamFocusMode();
@@ -596,10 +611,11 @@ public partial class GameControl : MonoBehaviour {
 		strategy_menu = null;
 	}
 
-	// TERMINAR: antes del partido y en el descanso, al menu previo
+	// TERMINAR: antes del partido y en el descanso, al menu previo; en el partido (desde la pausa), al menu de pausa
 	public virtual void on_strategy_menu_terminar() {
 		destroyStrategyMenu();
 		if (matchControl.match_phase == MatchControl.MATCH_PHASE_PREGAME) createPreGameMenu();
+		else if (matchControl.match_phase == MatchControl.MATCH_PHASE_INGAME) createIngameOptionsMenu();
 	}
 
 	public virtual void createRivalTeamMenu() {
