@@ -3,75 +3,17 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static FriendlyMatch;
 
 // The in-game pause of a friendly: the pause button stops the time and shows the pause menu; REINICIAR and SALIR ask
-// before leaving the match; OPCIONES and ESTRATEGIA return to it. Helpers as in MatchTests.
+// before leaving the match; OPCIONES and ESTRATEGIA return to it.
 public class PauseTests
 {
-	static MatchControl mc;
-
 	// a friendly of 1'5'' under way (Atlántico against Nariño), past the first kickoff
-	static void toPlay(int _seed)
+	static void toPlayPaused(int _seed)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
-		PlayerPrefs.Save();
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		Engine.SetRandomSeed(_seed);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(null));
-		LoadStadiumAdvert.advert_loaded = false;
-		StadiumAdvertRotator.total_adverts = 0;
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
-		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
-		press("AMISTOSO");
-		press("button_307");
-		press("LISTO");
-		press("button_40");
-		press("CONFIRMAR");
-		Engine.RunFrames(60);
-		press("JUGAR");
-		Engine.RunFrames(2);
-		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO && mc.estado_cobro == MatchControl.ESTADO_COBRO_NO, 1000));
+		toPlay(_seed);
 		Engine.RunFrames(30);
-	}
-
-	static GuiRecord find(string text)
-	{
-		return Engine.GuiRecords.FirstOrDefault(r => (r.Text != null && r.Text.Contains(text)) || (r.TextureName != null && r.TextureName.Contains(text)));
-	}
-
-	static bool shows(string text)
-	{
-		return find(text) != null;
-	}
-
-	static void tap(Rect r)
-	{
-		Engine.Tap(r.x + 0.5f * r.width, r.y + 0.5f * r.height);
-		Engine.RunFrames(2);
-	}
-
-	static void press(string text)
-	{
-		tap(find(text).Rect);
-	}
-
-	// frames of the match, tapping only at the kickoffs, until _done
-	static bool play(Func<bool> _done, int _max)
-	{
-		for (int f = 0; f < _max; f++)
-		{
-			if (_done()) return true;
-			if (mc.match_phase == MatchControl.MATCH_PHASE_INGAME && (mc.cobro == MatchControl.COBRO_SAQUE_INICIAL || mc.cobro == MatchControl.COBRO_SAQUE_GOAL)
-				&& mc.cinematic_handler.cinematic_id == CinematicHandler.CINEMATIC_ID_NONE && mc.canKickBallAfterCobro() && Time.realtimeSinceStartup > mc.next_touch_allowed_time) tap(new Rect(640, 300, 0, 0));
-			else Engine.RunFrame();
-		}
-		return _done();
 	}
 
 	// the pause button: the time stops and the match clock with it
@@ -90,7 +32,7 @@ public class PauseTests
 	[Fact]
 	public void PauseReiniciarConfirmedStartsTheMatchAgainAtNil()
 	{
-		toPlay(3);
+		toPlayPaused(3);
 		mc.score[0] = 1;
 		pause();
 		press("REINICIAR");
@@ -117,7 +59,7 @@ public class PauseTests
 	[Fact]
 	public void PauseSalirConfirmedLeadsToTheMainMenu()
 	{
-		toPlay(3);
+		toPlayPaused(3);
 		pause();
 		press("SALIR");
 		Assert.True(shows("¿Deseas salir del partido"));
@@ -134,7 +76,7 @@ public class PauseTests
 	[Fact]
 	public void PauseOpcionesKeepsTheChangedOptionAndReturnsToThePause()
 	{
-		toPlay(3);
+		toPlayPaused(3);
 		pause();
 		press("OPCIONES");
 		Assert.False(shows("REINICIAR"));
@@ -155,7 +97,7 @@ public class PauseTests
 	[Fact]
 	public void PauseEstrategiaTerminarReturnsToThePause()
 	{
-		toPlay(3);
+		toPlayPaused(3);
 		pause();
 		press("ESTRATEGIA");
 		// the strategy menu has a REINICIAR of its own (38): the pause menu is told by its button 24; the first-time

@@ -3,83 +3,19 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static FriendlyMatch;
 
 // The stadium and its adverts from the game server (stubs/gameserver/advert: 2 advertisers, the stadium texture of
 // 512x512), and the crowd's emotion following the match.
 public class StadiumTests
 {
-	static MatchControl mc;
 	static LoadStadiumAdvert load_stadium_advert;
 
 	// a friendly of 1'5'' in the pre-game menu, from a fresh start of the program (the adverts not yet loaded)
-	static void toPreGameMenu(int _seed)
+	static void toStadiumPreGameMenu(int _seed)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
-		PlayerPrefs.Save();
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		Engine.SetRandomSeed(_seed);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(null));
-		// the game's statics as the program starts: the adverts not yet loaded
-		LoadStadiumAdvert.advert_loaded = false;
-		StadiumAdvertRotator.total_adverts = 0;
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
-		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		toPreGameMenu(_seed);
 		load_stadium_advert = (LoadStadiumAdvert)Camera.main.transform.parent.GetComponent(typeof(LoadStadiumAdvert));
-		press("AMISTOSO");
-		press("button_307");
-		press("LISTO");
-		press("button_40");
-		press("CONFIRMAR");
-		Engine.RunFrames(60);
-		Assert.True(shows("JUGAR"));
-	}
-
-	static GuiRecord find(string text)
-	{
-		return Engine.GuiRecords.FirstOrDefault(r => (r.Text != null && r.Text.Contains(text)) || (r.TextureName != null && r.TextureName.Contains(text)));
-	}
-
-	static bool shows(string text)
-	{
-		return find(text) != null;
-	}
-
-	static void tap(Rect r)
-	{
-		Engine.Tap(r.x + 0.5f * r.width, r.y + 0.5f * r.height);
-		Engine.RunFrames(2);
-	}
-
-	static void press(string text)
-	{
-		tap(find(text).Rect);
-	}
-
-	static bool waitingForKickoff()
-	{
-		return mc.match_phase == MatchControl.MATCH_PHASE_INGAME && (mc.cobro == MatchControl.COBRO_SAQUE_INICIAL || mc.cobro == MatchControl.COBRO_SAQUE_GOAL)
-			&& mc.cinematic_handler.cinematic_id == CinematicHandler.CINEMATIC_ID_NONE && mc.canKickBallAfterCobro() && Time.realtimeSinceStartup > mc.next_touch_allowed_time;
-	}
-
-	// frames of the match, tapping where the game waits for a tap (the kickoffs, JUGAR after half time; the adverts'
-	// OK through _on_advert), until _done
-	static bool play(Func<bool> _done, int _max, Action _on_advert)
-	{
-		for (int f = 0; f < _max; f++)
-		{
-			if (_done()) return true;
-			if (waitingForKickoff()) tap(new Rect(640, 300, 0, 0));
-			else if (shows("button_72")) { _on_advert(); press("OK"); }
-			else if (mc.app_state == MatchControl.APP_STATE_INGAME && mc.match_phase == MatchControl.MATCH_PHASE_PREGAME && mc.frames_to_call_start_match <= 0 && shows("JUGAR")) press("JUGAR");
-			else Engine.RunFrame();
-		}
-		return _done();
 	}
 
 	static SimpleMsgBoxHandler halftimeAdvert()
@@ -99,7 +35,7 @@ public class StadiumTests
 		float offset_y;
 		bool turned = false;
 
-		toPreGameMenu(7);
+		toStadiumPreGameMenu(7);
 		Assert.True(LoadStadiumAdvert.advert_loaded);
 		Assert.Equal(2, LoadStadiumAdvert.NUM_ADVERTISERS);
 		Assert.Equal(2, StadiumAdvertRotator.total_adverts);
@@ -145,7 +81,7 @@ public class StadiumTests
 		SoundFader emotion;
 		float max_volume = 0;
 
-		toPreGameMenu(3);
+		toStadiumPreGameMenu(3);
 		press("JUGAR");
 		Engine.RunFrames(2);
 		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO && mc.estado_cobro == MatchControl.ESTADO_COBRO_NO, 1000, () => { }));

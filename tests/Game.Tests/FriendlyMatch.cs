@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// A friendly of 1'5'' (Atlántico against Nariño) from a fresh start, driven like a player who only taps where the game
+// waits for a tap: the kickoffs, the adverts' OK, JUGAR after half time, the shooter of a set piece and the side of a
+// penalty. Shared by the match, pause and stadium tests.
+public static class FriendlyMatch
+{
+	public static MatchControl mc;
+
+	// loaded and waiting in the pre-game menu
+	public static void toPreGameMenu(int _seed)
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		Engine.Reset();
+		Engine.SetPlayerPrefsPath(prefs);
+		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
+		PlayerPrefs.Save();
+		Engine.Reset();
+		Engine.SetPlayerPrefsPath(prefs);
+		Engine.SetRandomSeed(_seed);
+		Engine.SetScreenSize(1280, 720);
+		Program.PointUrlsAt(Program.ServerBase(null));
+		// the game's statics as the program starts: the adverts not yet loaded
+		LoadStadiumAdvert.advert_loaded = false;
+		StadiumAdvertRotator.total_adverts = 0;
+		SceneBuilder.loadScene();
+		Engine.RunFrames(60);
+		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		press("AMISTOSO");
+		press("button_307");	// rival: equipo + (Nariño)
+		press("LISTO");
+		press("button_40");		// 1' 5''
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		Assert.True(shows("JUGAR"));
+	}
+
+	// the match under way: past the entrance of the teams and the first kickoff
+	public static void toPlay(int _seed)
+	{
+		toPreGameMenu(_seed);
+		jugar();
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO && mc.estado_cobro == MatchControl.ESTADO_COBRO_NO, 1000));
+	}
+
+	public static GuiRecord find(string text)
+	{
+		return Engine.GuiRecords.FirstOrDefault(r => (r.Text != null && r.Text.Contains(text)) || (r.TextureName != null && r.TextureName.Contains(text)));
+	}
+
+	public static bool shows(string text)
+	{
+		return find(text) != null;
+	}
+
+	public static void tap(Rect r)
+	{
+		Engine.Tap(r.x + 0.5f * r.width, r.y + 0.5f * r.height);
+		Engine.RunFrames(2);
+	}
+
+	public static void press(string text)
+	{
+		tap(find(text).Rect);
+	}
+
+	// JUGAR: the match starts a few frames later (frames_to_call_start_match)
+	public static void jugar()
+	{
+		press("JUGAR");
+		Engine.RunFrames(2);
+	}
+
+	// the game waits for a tap to kick off (MatchControl.startKickoffIfNeeded)
+	public static bool waitingForKickoff()
+	{
+		return mc.match_phase == MatchControl.MATCH_PHASE_INGAME && (mc.cobro == MatchControl.COBRO_SAQUE_INICIAL || mc.cobro == MatchControl.COBRO_SAQUE_GOAL)
+			&& mc.cinematic_handler.cinematic_id == CinematicHandler.CINEMATIC_ID_NONE && mc.canKickBallAfterCobro() && Time.realtimeSinceStartup > mc.next_touch_allowed_time;
+	}
+
+	// frames of the match, tapping only where the game waits for it, until _done (false after _max frames);
+	// _on_advert, if given, sees each advert before its OK
+	public static bool play(Func<bool> _done, int _max, Action _on_advert = null)
+	{
+		GuiRecord title;
+		for (int f = 0; f < _max; f++)
+		{
+			if (_done()) return true;
+			if (waitingForKickoff()) tap(new Rect(640, 300, 0, 0));
+			else if (shows("button_72")) { if (_on_advert != null) _on_advert(); press("OK"); }
+			else if (mc.app_state == MatchControl.APP_STATE_INGAME && mc.match_phase == MatchControl.MATCH_PHASE_PREGAME && mc.frames_to_call_start_match <= 0 && shows("JUGAR")) press("JUGAR");
+			else if ((title = find(IngameSelectShooter.TITLE)) != null) tap(Engine.GuiRecords.First(r => r.Kind == GuiRecordKind.Button && r.Rect.y > title.Rect.y).Rect);
+			else if (mc.dpad_penalty != null && mc.auto_cobro_handler.state == AutoCobroHandler.STATE_DISABLED && mc.penalty_duel_handler.side_selection[mc.user_controlled_team] == PenaltyDuelHandler.SIDE_UNDEFINED && shows("IZQUIERDA")) press("IZQUIERDA");
+			else Engine.RunFrame();
+		}
+		return _done();
+	}
+}
