@@ -103,14 +103,6 @@ public partial class GameControl : MonoBehaviour {
 			Instantiate(prefab_check_connection);
 		}
 
-		// tutorial
-		else if (id == BUTTON_ID_NEWORADVANCED_TUTORIAL_GOTO_BASIC) startTutorial(false);
-		else if (id == BUTTON_ID_NEWORADVANCED_TUTORIAL_GOTO_ADVANCED) startTutorial(true);
-		else if (id == BUTTON_ID_NEWORADVANCED_TUTORIAL_CANCEL) {
-			destroyParentMenu(_button);
-			createMainMenu();
-		}
-
 		// amistoso: equipos, duracion, confirmacion y menu previo al partido
 		else if (id >= BUTTON_ID_AMISTOSO_SELECT_TEAM01_LIGA_SUB && id <= BUTTON_ID_AMISTOSO_SELECT_TEAM02_TEAM_ADD) on_amistoso_select_team_clic(id);
 		else if (id == BUTTON_ID_AMISTOSO_TEAM_SELECTION_DONE) on_amistoso_team_selection_done();
@@ -228,39 +220,9 @@ public partial class GameControl : MonoBehaviour {
 			((OptionsMenu_PerformanceMenuHandler)_button.transform.parent.GetComponent(typeof(OptionsMenu_PerformanceMenuHandler))).updateLightingButtonMsg();
 		}
 
-		// Latam2015
-		else if (id == BUTTON_ID_LATAM2015_NEW) on_latam2015_new(_button);
-		else if (id == BUTTON_ID_LATAM2015_CONTINUAR) on_latam2015_continuar(_button);
-		else if (id == BUTTON_ID_LATAM2015_MAIN_SALIR) on_latam2015_salir(_button);
-		else if (id == BUTTON_ID_LATAM2015_SELECT_TEAM_CANCEL) on_latam2015_select_team_cancel();
-		else if (id == BUTTON_ID_LATAM2015_TEAM_SUB) on_latam2015_team_sub();
-		else if (id == BUTTON_ID_LATAM2015_TEAM_ADD) on_latam2015_team_add();
-
-		// Qualifiers2018
-		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_SALIR) on_qualifiers2018_mainmenu_salir(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_OK) on_qualifiers2018_mainmenu_ok(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_OPCIONES) on_qualifiers2018_opciones(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_OPCIONES_ATRAS) on_qualifiers2018_opciones_volver(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_DESAFIOS) on_qualifiers2018_desafios(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_ESTRATEGIA) on_qualifiers2018_strategy(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_TEAM_TRAINING) on_qualifiers2018_team_training(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_DETAILS_BACK) on_qualifiers2018_details_back(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_BACK) on_qualifiers2018_team_training_back(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_START) on_qualifiers2018_team_training_start(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_CANCEL) on_qualifiers2018_team_training_cancel(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_OK) on_qualifiers2018_team_training_ok(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_NO_SKILL_POINTS_OK) on_qualifiers2018_no_skill_points_ok(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_AYUDA) on_qualifiers2018_team_training_ayuda(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_FINAL_RESULT_OK) on_qualifiers2018_final_result_ok(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_DESAFIOS_DETALLES_BACK) on_qualifiers2018_desafios_detalles_back(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_DESAFIOS_BACK) on_qualifiers2018_desafios_back(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_DESAFIO_TERMINADO_MSGBOX_OK) on_qualifiers2018_desafio_terminado_msgbox_ok(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_FINAL_FASE1_MSGBOX_OK) on_qualifiers2018_finalfase1_msgbox_ok(_button);
-		else if (id == BUTTON_ID_QUALIFIERS2018_TEAM_SPECIALS_TRAINING_START) on_qualifiers2018_special_training_start(_button);
-
-		// calendario y desafios (tambien en carrera)
-		else if (id == BUTTON_ID_CARRERA_DESAFIOS) on_select_challenge_clic(_button);
-		else Debug.Log("notifyButtonClick: boton sin accion " + id);
+		// los modos de juego despachan sus botones en sus partes (GameControl.Tutorial, .Carrera, .Latam2015, .Qualifiers2018)
+		else if (!notifyTutorialButtonClick(_button) && !notifyCarreraButtonClick(_button) && !notifyLatam2015ButtonClick(_button)
+			&& !notifyQualifiers2018ButtonClick(_button)) Debug.Log("notifyButtonClick: boton sin accion " + id);
 	}
 
 	// el boton esta en un menu (su padre): se quita el menu entero
@@ -285,10 +247,6 @@ public partial class GameControl : MonoBehaviour {
 
 	public virtual void createNewOrAdvancedTutorialMenu() {
 		new_or_advanced_tutorial_menu = (GameObject)Instantiate(prefab_new_or_advanced_tutorial_menu);
-	}
-
-	public virtual void startTutorial(bool _advanced) {
-		throw new System.NotImplementedException();
 	}
 
 	public virtual void createMainMenu() {
@@ -811,98 +769,5 @@ public partial class GameControl : MonoBehaviour {
 		matchControl.pause_handler.setPauseMode(PauseHandler.PAUSE_MODE_NO);
 		UnityAnalyticsWatcher.recordEndMatch(matchControl, true);
 		matchEndToMainMenu();
-	}
-
-	public virtual void on_exit_tutorial(MainMenuButton _button) {
-		throw new System.NotImplementedException();
-	}
-
-	//-----------------------------------------------------
-	// carrera
-	//-----------------------------------------------------
-	public virtual void createCarreraMenu() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createCarreraEndmatchProgressMenu() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createBuyPowersMenu(int _mode) {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void on_carrera_tabla_partidos_clic() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void saveCarreraAndUserChar() {
-		throw new System.NotImplementedException();
-	}
-
-	//-----------------------------------------------------
-	// Latam2015
-	//-----------------------------------------------------
-	public virtual void getHasSavedLatam2015() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void loadSavedLatam2015(string _save_code) {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createLatam2015MainMenu() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createLatam2015MainMenu_TablaPosiciones() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void destroyLatam2015MainMenu_TablaPosiciones() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createLatam2015MainMenu_TablaPartidos() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void destroyLatam2015MainMenu_TablaPartidos() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createLatam2015DesbloquearEquipoMenu(int[] _teams) {
-		throw new System.NotImplementedException();
-	}
-
-	//-----------------------------------------------------
-	// Qualifiers2018
-	//-----------------------------------------------------
-	public virtual void getHasSavedQualifiers2018() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void startQualifiers2018Creation() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createQualifiers2018InfoContainer() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createQualifiers2018MainMenu() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createQualifiers2018MainMenuButtons() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void saveQualifiers2018LoadingDetails() {
-		throw new System.NotImplementedException();
-	}
-
-	public virtual void createLigaDesbloqueadaQuickMsgBox(int _league, string _league_name) {
-		throw new System.NotImplementedException();
 	}
 }

@@ -89,7 +89,17 @@ public partial class SceneBuilder
 		configFriendly(_gc);
 		configStrategy(_gc);
 		configPause(_gc);
+		configTutorial(_gc);
+		configCarrera(_gc);
+		configLatam2015(_gc);
+		configQualifiers2018(_gc);
 	}
+
+	// los prefabs de cada modo de juego, en su parte (SceneBuilder.Tutorial, .Carrera, .Latam2015, .Qualifiers2018)
+	static partial void configTutorial(GameControl _gc);
+	static partial void configCarrera(GameControl _gc);
+	static partial void configLatam2015(GameControl _gc);
+	static partial void configQualifiers2018(GameControl _gc);
 
 	//-----------------------------------------------------
 	// piezas de los menus
