@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): Input. The host sets the state for each frame through
 // Engine (mouse, touches, keys, axes, buttons, typed text); one-frame events clear after the frame.
+// The mouse acts as touch: while button 0 is held (and in the frame it goes up) it is also touch 0.
 // Not Unity's code.
 using System.Collections.Generic;
 
@@ -34,6 +35,8 @@ namespace UnityEngine
 		private static readonly bool[] s_MousePrev = new bool[MouseButtons];      // state of the last frame
 		private static readonly bool[] s_MouseQueuedTap = new bool[MouseButtons];
 		private static Touch[] s_Touches = new Touch[0];
+		private static Touch[] s_FrameTouches = new Touch[0];	// s_Touches and the mouse's touch, for this frame
+		private static Vector3 s_MousePrevPosition;
 		private static readonly HashSet<KeyCode> s_KeysHeld = new HashSet<KeyCode>();
 		private static readonly HashSet<KeyCode> s_KeysPrev = new HashSet<KeyCode>();
 		private static readonly HashSet<KeyCode> s_KeysPressed = new HashSet<KeyCode>();
@@ -69,14 +72,14 @@ namespace UnityEngine
 
 		private static bool Valid(int button) { return button >= 0 && button < MouseButtons; }
 
-		public static int touchCount { get { return s_Touches.Length; } }
+		public static int touchCount { get { return s_FrameTouches.Length; } }
 
-		public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
+		public static Touch[] touches { get { return (Touch[])s_FrameTouches.Clone(); } }
 
 		public static Touch GetTouch(int index)
 		{
-			if (index < 0 || index >= s_Touches.Length) throw new UnityException("Index out of bounds.");
-			return s_Touches[index];
+			if (index < 0 || index >= s_FrameTouches.Length) throw new UnityException("Index out of bounds.");
+			return s_FrameTouches[index];
 		}
 
 		public static bool multiTouchEnabled { get; set; } = true;
@@ -165,6 +168,17 @@ namespace UnityEngine
 				s_FrameDown[i] = held && !s_MousePrev[i];
 				s_FrameUp[i] = !held && s_MousePrev[i];
 			}
+			List<Touch> frame = new List<Touch>(s_Touches);
+			if (s_FrameHeld[0] || s_FrameUp[0])
+			{
+				TouchPhase phase = s_FrameDown[0] ? TouchPhase.Began : s_FrameUp[0] ? TouchPhase.Ended
+					: s_MousePosition != s_MousePrevPosition ? TouchPhase.Moved : TouchPhase.Stationary;
+				Touch t = new Touch(0, new Vector2(s_MousePosition.x, s_MousePosition.y), phase);
+				if (!s_FrameDown[0]) t.deltaPosition = new Vector2(s_MousePosition.x - s_MousePrevPosition.x, s_MousePosition.y - s_MousePrevPosition.y);
+				frame.Add(t);
+			}
+			s_FrameTouches = frame.ToArray();
+			s_MousePrevPosition = s_MousePosition;
 		}
 
 		internal static void SetMousePosition(Vector3 p) { s_MousePosition = p; }
@@ -240,6 +254,8 @@ namespace UnityEngine
 				s_FrameUp[i] = false;
 			}
 			s_Touches = new Touch[0];
+			s_FrameTouches = new Touch[0];
+			s_MousePrevPosition = Vector3.zero;
 			s_KeysHeld.Clear();
 			s_KeysPrev.Clear();
 			s_KeysPressed.Clear();

@@ -167,7 +167,10 @@ public partial class SceneBuilder
 		newObject("Moral", p).AddComponent(typeof(ParticleSystem));
 		p.AddComponent(typeof(ParticleSystem));
 		p.AddComponent(typeof(Animation));
-		p.AddComponent(typeof(BoxCollider));
+		p.layer = ClicHandler.CLIC_LAYER_PLAYERS;
+		BoxCollider clic_collider = (BoxCollider)p.AddComponent(typeof(BoxCollider));
+		clic_collider.center = new Vector3(0, 1, 0);
+		clic_collider.size = new Vector3(1, 2, 1);
 		p.AddComponent(typeof(PlayerStatsControl));
 		p.AddComponent(typeof(ReplayDataHandler));
 		p.AddComponent(typeof(PlayerControl));

@@ -34,8 +34,8 @@ public partial class SceneBuilder
 		camera_control.focus_dir = new SimpleVector();
 		camera_control.focus_param_orient = new SimpleVector();
 
-		_mc.marco_collider_model_default = new Mesh();
-		_mc.marco_collider_model_backward = new Mesh();
+		_mc.marco_collider_model_default = goalMesh();
+		_mc.marco_collider_model_backward = goalMesh();
 
 		// radar, reloj del cobro automatico, marcador, penales y el boton de elegir jugador en un cobro
 		for (int i = 0; i < teams.radar_icons.Length; i++)
@@ -148,5 +148,19 @@ public partial class SceneBuilder
 		gui_texture.texture = blankTexture("joystick_" + _name, 4, 4);
 		gui_texture.pixelInset = new Rect(_x < 0 ? Screen.width + _x * scale : _x * scale, 40 * scale, _size * scale, _size * scale);
 		return gui_texture;
+	}
+
+	// una caja de vertices (el modelo de un collider): de -_half_x a _half_x, de _y0 a _y1 en altura y de -_half_z a _half_z
+	public static Mesh boxMesh(float _half_x, float _y0, float _y1, float _half_z)
+	{
+		Mesh mesh = new Mesh();
+		mesh.vertices = new Vector3[] { new Vector3(-_half_x, _y0, -_half_z), new Vector3(_half_x, _y1, _half_z) };
+		return mesh;
+	}
+
+	// el marco de un arco, alrededor de su linea de gol: su ancho y su alto con un margen para el dedo
+	public static Mesh goalMesh()
+	{
+		return boxMesh(MatchControl.HALF_GOAL_WIDTH + 1, 0, MatchControl.GOAL_HEIGHT + 1, 1);
 	}
 }

@@ -20,14 +20,21 @@ public partial class SceneBuilder
 		GameControl game_control;
 		MatchControl match_control;
 
+		// las capas y colliders que toca el usuario (ClicHandler): la cancha, los dos arcos y los jugadores (playerPrefab)
 		cancha = newObject("Cancha", null);
-		cancha.AddComponent(typeof(MeshCollider));
+		cancha.layer = ClicHandler.CLIC_LAYER_FIELD;
+		((MeshCollider)cancha.AddComponent(typeof(MeshCollider))).sharedMesh = boxMesh(MatchControl.FIELD_HALF_WIDTH + 10, -1, 0, MatchControl.FIELD_HALF_HEIGHT + 10);
 		GameObject luz = newObject("Luz", cancha);
 		luz.AddComponent(typeof(Light));
 
 		porterias = newObject("Porterias", null);
-		newObject("Porteria01", porterias).AddComponent(typeof(MeshCollider));
-		newObject("Porteria02", porterias).AddComponent(typeof(MeshCollider));
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject porteria = newObject(i == 0 ? "Porteria01" : "Porteria02", porterias);
+			porteria.layer = ClicHandler.CLIC_LAYER_GOALS;
+			porteria.transform.position = new Vector3(0, 0, (2 * i - 1) * MatchControl.FIELD_HALF_HEIGHT);
+			((MeshCollider)porteria.AddComponent(typeof(MeshCollider))).sharedMesh = goalMesh();
+		}
 
 		balon = newObject("Balon", null);
 		balon.AddComponent(typeof(MeshRenderer));

@@ -441,6 +441,7 @@ public partial class MatchControl : MonoBehaviour
 		user_interface [user_controlled_team].controlled_by = UserInterface.CONTROL_HUMAN;
 		first_kickoff_team = Random.Range (0, 2);
 		tap_handler.setTouchJoystickControl (gameControl.onscreen_joystick_control);
+		clic_handler.setClicModeRealTime ();
 		createCrowd ();
 		createTackleParticleSystem ();
 		loadRadarDots ();
