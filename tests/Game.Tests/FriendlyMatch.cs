@@ -47,6 +47,21 @@ public static class FriendlyMatch
 		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO && mc.estado_cobro == MatchControl.ESTADO_COBRO_NO, 1000));
 	}
 
+	// team 0's player 9 with the ball free _dist m before the goal of team 1 (y positive); team 1's players (the keeper
+	// too) away on the half-way line
+	public static PlayerControl ballBeforeRivalGoal(float _dist)
+	{
+		PlayerControl shooter = mc.getPlayerFromTeam(0, 9);
+		for (int i = 0; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-20 + 4 * i, 0);
+		mc.setPlayerWithBall(-1, BallDribblingHandler.BALL_CONTROL_NO);
+		mc.ball_control.deAttach();
+		shooter.setPosXY(0, MatchControl.getFIELD_HALF_HEIGHT() - _dist - 1);
+		mc.ball_control.setPosXYStop(0, MatchControl.getFIELD_HALF_HEIGHT() - _dist);
+		mc.setTeamWithBall(0);
+		mc.setLastPlayerToTouchBall(shooter.index);
+		return shooter;
+	}
+
 	public static GuiRecord find(string text)
 	{
 		return Engine.GuiRecords.FirstOrDefault(r => (r.Text != null && r.Text.Contains(text)) || (r.TextureName != null && r.TextureName.Contains(text)));

@@ -183,13 +183,7 @@ public class MatchTests
 		PlayerControl shooter;
 
 		toPlay(3);
-		shooter = mc.getPlayerFromTeam(0, 9);
-		for (int i = 0; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-20 + 4 * i, 0);
-		freeBall();
-		shooter.setPosXY(0, MatchControl.getFIELD_HALF_HEIGHT() - 7);
-		mc.ball_control.setPosXYStop(0, MatchControl.getFIELD_HALF_HEIGHT() - 6);
-		mc.setTeamWithBall(0);
-		mc.setLastPlayerToTouchBall(shooter.index);
+		shooter = ballBeforeRivalGoal(6);
 		mc.shoot_target_control.moveTo_ShootMode(_x, _h);
 		mc.ball_control.shoot(shooter, false);
 		runUntilCobro();

@@ -90,14 +90,7 @@ public class StadiumTests
 		Assert.Equal(SoundFader.STATE_STOPPED, emotion.state);
 
 		// team 0 with the ball 8 m from the goal of team 1, whose players are away on the half-way line
-		shooter = mc.getPlayerFromTeam(0, 9);
-		for (int i = 0; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-20 + 4 * i, 0);
-		mc.setPlayerWithBall(-1, BallDribblingHandler.BALL_CONTROL_NO);
-		mc.ball_control.deAttach();
-		shooter.setPosXY(0, MatchControl.getFIELD_HALF_HEIGHT() - 9);
-		mc.ball_control.setPosXYStop(0, MatchControl.getFIELD_HALF_HEIGHT() - 8);
-		mc.setTeamWithBall(0);
-		mc.setLastPlayerToTouchBall(shooter.index);
+		shooter = ballBeforeRivalGoal(8);
 		Engine.RunFrames(10);
 		Assert.Equal(SoundFader.STATE_FADING_IN, emotion.state);
 		Assert.True(emotion.audio_source.isPlaying);

@@ -162,6 +162,15 @@ public partial class GameControl : MonoBehaviour {
 		else if (id == BUTTON_ID_SALIR_DEL_PARTIDO_CONFIRM_OK) on_salir_del_partido_confirm_ok(_button);
 		else if (id == BUTTON_ID_REINCIIAR_PARTIDO_CONFIRM_OK) on_reiniciar_partido_confirm_ok(_button);
 
+		// repeticion (ReplayGUI)
+		else if (id == BUTTON_ID_REPLAY_EXIT) matchControl.replay_gui.exit();
+		else if (id == BUTTON_ID_REPLAY_REWIND) matchControl.replay_gui.rewind();
+		else if (id == BUTTON_ID_REPLAY_PLAY_PAUSE) {
+			matchControl.replay_gui.playPause();
+			_button.button_msg = matchControl.replay_gui.paused ? "SEGUIR" : "PAUSA";
+		}
+		else if (id == BUTTON_ID_REPLAY_CYCLE_CAM) matchControl.replay_gui.cycleCam();
+
 		// estrategia y equipo rival
 		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_TERMINAR) on_strategy_menu_terminar();
 		else if (id == BUTTON_ID_INGAME_ESTRATEGIA_CHANGE_FW_STYLE) getStrategyMenu().cycleFWStyle();

@@ -72,6 +72,10 @@ public partial class SceneBuilder
 
 		p = newPrefab("prefab_replay_gui");
 		p.AddComponent(typeof(ReplayGUI));
+		newButton(p, GameControl.BUTTON_ID_REPLAY_EXIT, "SALIR", -660, 440, 280, 100);
+		newButton(p, GameControl.BUTTON_ID_REPLAY_REWIND, "REBOBINAR", -220, 440, 280, 100);
+		newButton(p, GameControl.BUTTON_ID_REPLAY_PLAY_PAUSE, "PAUSA", 220, 440, 280, 100);
+		newButton(p, GameControl.BUTTON_ID_REPLAY_CYCLE_CAM, "CAMARA", 660, 440, 280, 100);
 		_mc.prefab_replay_gui = p;
 
 		// el publico (CrowdOptionsHandler, sin bloques de gente), el flash y las banderas de las tribunas
