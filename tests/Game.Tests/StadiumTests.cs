@@ -113,4 +113,61 @@ public class StadiumTests
 		Assert.False(emotion.audio_source.isPlaying);
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
+
+	// in a mode that needs the connection (here the friendly played as a Latam 2015 match), the server gone when the
+	// replay of a goal starts: the time stops under the reconnect box, which tries again while the server does not
+	// answer; once it answers, the box goes and the replay goes on
+	[Fact]
+	public void AReplayWithoutTheServerWaitsUnderTheReconnectBoxUntilTheServerAnswers()
+	{
+		toPlay(4);
+		mc.gameControl.game_mode = GameControl.GAME_MODE_LATAM2015;
+		PlayerControl shooter = ballBeforeRivalGoal(6);
+		mc.shoot_target_control.moveTo_ShootMode(0, 1.2f);
+		mc.ball_control.shoot(shooter, false);
+		Assert.True(play(() => mc.cinematic_handler.cinematic_id == CinematicHandler.CINEMATIC_ID_GOAL, 200));
+		Program.PointUrlsAt(new Uri(Path.Combine(Path.GetTempPath(), "no-server-" + Guid.NewGuid().ToString("N")) + "/").AbsoluteUri);
+		Assert.True(play(() => mc.replay_mode == MatchControl.REPLAY_MODE_ON, 600));
+
+		Engine.RunFrames(90);
+		Assert.NotNull(mc.gameControl.ingame_reconnect_msgbox);
+		Assert.Equal(0, Time.timeScale);
+		float replay_time = mc.replay_time;
+		Engine.RunFrames(90);
+		Assert.Equal(replay_time, mc.replay_time);
+		Assert.True(mc.gameControl.ingame_reconnect_msgbox != null);
+
+		Program.PointUrlsAt(Program.ServerBase(null));
+		Engine.RunFrames(90);
+		Assert.True(mc.gameControl.ingame_reconnect_msgbox == null);
+		Assert.Equal(MatchControl.REPLAY_TIMESCALE, Time.timeScale);
+		Engine.RunFrames(10);
+		Assert.True(mc.replay_time > replay_time);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// the match's crowd: each stand sits one person (a particle) on each of its seats, the stands' flags are painted in
+	// the colours of the two teams and wave (their texture frame moves on)
+	[Fact]
+	public void TheCrowdFillsTheSeatsOfBothStandsAndTheFlagsWaveInTheTeamsColours()
+	{
+		toPlay(4);
+		CrowdControl[] stands = mc.crowd_object.GetComponentsInChildren<CrowdControl>();
+		Assert.Equal(2, stands.Length);
+		foreach (CrowdControl stand in stands)
+		{
+			Vector3[] seats = stand.GetComponent<MeshFilter>().mesh.vertices;
+			ParticleSystem people = stand.GetComponentInChildren<CrowdCharactersEmmiter>().GetComponent<ParticleSystem>();
+			ParticleSystem.Particle[] sitting = new ParticleSystem.Particle[people.particleCount];
+			people.GetParticles(sitting);
+			Assert.Equal(seats.Length, sitting.Length);
+			Assert.Equal(seats[seats.Length - 1].y, sitting.Max(q => q.position.y));
+		}
+
+		Assert.Equal(UniformData.flags_colors[mc.gameControl.team_uniform_data[0].uniform_main_color_index], mc.bandera_tribuna01a_material.color);
+		Assert.Equal(UniformData.flags_colors[mc.gameControl.team_uniform_data[1].uniform_main_color_index], mc.bandera_tribuna02b_material.color);
+		Vector2 frame = mc.bandera_tribuna01a_material.mainTextureOffset;
+		Engine.RunFrames(5);
+		Assert.NotEqual(frame, mc.bandera_tribuna01a_material.mainTextureOffset);
+	}
 }

@@ -696,8 +696,11 @@ public partial class GameControl : MonoBehaviour {
 		else matchControl.enterHalftimeStrategyMenu();
 	}
 
+	// la repeticion de un modo que pide conexion la perdio (MatchControl.processReplayActions lo pide en cada frame, con
+	// el tiempo detenido): un CheckConnection sobre el partido que vuelve a conectar; conectado, la repeticion sigue; si
+	// falla se quita y se crea de nuevo
 	public virtual void createIngameReconnectMsgBox() {
-		throw new System.NotImplementedException();
+		if (ingame_reconnect_msgbox == null) ingame_reconnect_msgbox = (GameObject)Instantiate(prefab_ingame_reconnect);
 	}
 
 	// el resultado final: los dos equipos con sus goles (y la tanda de penales si la hubo) y si gano el usuario;

@@ -78,20 +78,8 @@ public partial class SceneBuilder
 		newButton(p, GameControl.BUTTON_ID_REPLAY_CYCLE_CAM, "CAMARA", 660, 440, 280, 100);
 		_mc.prefab_replay_gui = p;
 
-		// el publico (CrowdOptionsHandler, sin bloques de gente), el flash y las banderas de las tribunas
-		p = newPrefab("prefab_crowd");
-		p.AddComponent(typeof(CrowdOptionsHandler));
-		_mc.prefab_crowd = p;
-		_mc.prefab_flash = newPrefab("prefab_flash");
-		_mc.prefab_flash.AddComponent(typeof(ParticleSystem));
-		_mc.prefab_flags = newPrefab("prefab_flags");
-		_mc.prefab_flags.AddComponent(typeof(MeshRenderer));
-		_mc.prefab_flags2 = newPrefab("prefab_flags2");
-		_mc.prefab_flags2.AddComponent(typeof(MeshRenderer));
-		_mc.bandera_tribuna01a_material = new Material(Shader.Find("Diffuse"));
-		_mc.bandera_tribuna01b_material = new Material(Shader.Find("Diffuse"));
-		_mc.bandera_tribuna02a_material = new Material(Shader.Find("Diffuse"));
-		_mc.bandera_tribuna02b_material = new Material(Shader.Find("Diffuse"));
+		// el publico, el flash y las banderas de las tribunas (SceneBuilder.Stadium)
+		configCrowd(_mc);
 
 		// el nombre del jugador en las cinematicas (goles, tarjetas)
 		p = newPrefab("prefab_cinematic_player_name");

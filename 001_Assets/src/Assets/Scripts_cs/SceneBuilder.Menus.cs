@@ -16,6 +16,11 @@ public partial class SceneBuilder
 		p.AddComponent(typeof(CheckConnection));
 		_gc.prefab_check_connection = p;
 
+		p = msgBoxPrefab("prefab_ingame_reconnect", typeof(SimpleMsgBoxHandler), LanguageHandler.Conectando);
+		addBackground(p, "menu_background");
+		p.AddComponent(typeof(CheckConnection));
+		_gc.prefab_ingame_reconnect = p;
+
 		p = msgBoxPrefab("prefab_network_error_msgbox", typeof(SimpleMsgBoxHandler), LanguageHandler.ErrorDeConexion);
 		p.AddComponent(typeof(NetworkErrorMessage));
 		newButton(p, GameControl.BUTTON_NO_INTERNET_CONTINUE, "CONTINUAR", -260, 180, 400, 100);
