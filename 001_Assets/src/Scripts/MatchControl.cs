@@ -806,6 +806,7 @@ public partial class MatchControl : MonoBehaviour
                     }
                     if (this.afterloading_start_tutorial)
                     {
+                        this.StartMatch();
                         this.gameControl.hideIngameGui();
                         this.startNewHalf();
                         this.tutorial_renderer = (TutorialRenderer)((GameObject)Instantiate(this.prefab_tutorial_renderer)).GetComponent(typeof(TutorialRenderer));

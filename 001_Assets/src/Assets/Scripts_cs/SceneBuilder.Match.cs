@@ -33,6 +33,7 @@ public partial class SceneBuilder
 		camera_control = (CameraControl)_mc.transform.parent.GetComponent(typeof(CameraControl));
 		camera_control.focus_dir = new SimpleVector();
 		camera_control.focus_param_orient = new SimpleVector();
+		camera_control.focus_param_pos = new SimpleVector();
 
 		_mc.marco_collider_model_default = goalMesh();
 		_mc.marco_collider_model_backward = goalMesh();

@@ -448,6 +448,10 @@ public partial class MatchControl : MonoBehaviour
 		radar_handler.Configure (gameControl.getScreenScale ());
 		clock_handler.Configure ();
 		calcCurrentAiBonusProgression ();
+		// el tutorial no es un partido: sin registro ni entrada de los equipos, su parte empieza al terminar la carga
+		// (afterloading_start_tutorial)
+		if (gameControl.game_mode == GameControl.GAME_MODE_TUTORIAL)
+			return;
 		UnityAnalyticsWatcher.recordStartMatch (this);
 		cinematic_handler.addPendingCinematic (CinematicHandler.CINEMATIC_ID_ENTER_MATCH);
 		cinematic_handler.activate (CinematicHandler.CINEMATIC_ID_ENTER_MATCH);
