@@ -2,7 +2,7 @@ using UnityEngine;
 
 // SceneBuilder: el tutorial. El TutorialRenderer (burbujas, marcas, manos y los botones de fase) lleva la caja
 // "¿Terminar tutorial?" (NarrowMsgBoxHandler) que dibuja el mismo con sus botones: hijo 0 CANCELAR (7), hijo 1 SALIR (6);
-// el hijo 2 es la X de salir (9), que el renderer pone en el lugar del boton de opciones.
+// el hijo 2 es la X de salir (9), en el lugar del boton de opciones (el renderer la pone ahi en cada frame).
 public partial class SceneBuilder
 {
 	static partial void configTutorial(GameControl _gc)
@@ -25,7 +25,7 @@ public partial class SceneBuilder
 		tutorial_renderer.button_texture_next = blankTexture("tutorial_bubble_next", 4, 4);
 		newButton(p, 7, "CANCELAR", 260, 100, 440, 100).render_self = false;
 		newButton(p, 6, "SALIR", -260, 100, 440, 100).render_self = false;
-		newButton(p, 9, "X", 0, 0, 100, 100);
+		newButton(p, 9, "X", 880, -470, 100, 100);
 		((MatchControl)_gc.GetComponent(typeof(MatchControl))).prefab_tutorial_renderer = p;
 	}
 }
