@@ -14,6 +14,39 @@ public class PositionTableData
 	{
 		if( _mode == POSITION_TABLE_QUALIFIERS2018 )
 			loadQualifiers2018PositionTableData();
+		else if( _mode == POSITION_TABLE_LATAM2015 )
+			loadLatam2015PositionTableData();
+	}
+	
+	// El grupo del usuario en el Latam2015 (Latam2015Data.group_rival_teams, por indice de grupo) con las fechas jugadas
+	public virtual void loadLatam2015PositionTableData()
+	{
+		MatchControl matchControl = Camera.main.GetComponent<MatchControl>();
+		
+		loadFromRivalsList( matchControl.latam2015.group_rival_teams, matchControl.latam2015.group_scores, matchControl.latam2015.current_group_match );
+	}
+	
+	// _scores: por fecha, un resultado por equipo (sus goles en x); se cuentan las fechas antes de _current_match
+	public virtual void loadFromRivalsList( int[] _teams, SimpleVector[] _scores, int _current_match )
+	{
+		int date_index;
+		SimpleVector score;
+		int i;
+		
+		team_data = new PositionTableTeamData[ _teams.Length ];
+		for( i = 0; i < team_data.Length; i++ )
+			team_data[i] = new PositionTableTeamData( _teams[i], i );
+		
+		for( date_index = 0; date_index < _current_match; date_index++ )
+			for( i = 0; i < _teams.Length; i++ )
+			{
+				score = _scores[ date_index * _teams.Length + i ];
+				if( score != null )
+				{
+					addTeamMatchData( i, (int)score.x, (int)score.y );
+					team_data[i].pj++;
+				}
+			}
 	}
 	
 	public virtual void loadQualifiers2018PositionTableData()
