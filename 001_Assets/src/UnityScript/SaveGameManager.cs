@@ -13,6 +13,14 @@ public class SaveGameManager
 		PlayerPrefs.Save();
 	}
 
+	// Desbloquea el equipo para los amistosos y lo guarda (GameControl.PLAYER_PREF_FRIENDLY_UNLOCKED_TEAMS)
+	public virtual void unlockFriendlyTeamAndSave(int _team_id)
+	{
+		FriendlyUnlockedTeams.friendly_unlocked_teams[_team_id] = true;
+		PlayerPrefs.SetString(GameControl.PLAYER_PREF_FRIENDLY_UNLOCKED_TEAMS, toSaveString(FriendlyUnlockedTeams.friendly_unlocked_teams));
+		PlayerPrefs.Save();
+	}
+
 	// Un caracter '1' o '0' por elemento
 	private static string toSaveString(bool[] _flags)
 	{

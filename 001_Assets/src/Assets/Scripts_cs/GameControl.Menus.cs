@@ -55,8 +55,10 @@ public partial class GameControl : MonoBehaviour {
 		save_game_code = _save_code;
 	}
 
-	// la prueba de conexion es testInternetConnection: deja el resultado en has_internet_connection
+	// la prueba de conexion es testInternetConnection: deja el resultado en has_internet_connection; mientras tanto vale
+	// el estado de la conexion probada al arrancar (LoadStadiumAdvert.status)
 	public virtual IEnumerator hasInternetConection() {
+		has_internet_connection = ((LoadStadiumAdvert)transform.parent.GetComponent(typeof(LoadStadiumAdvert))).status == LoadStadiumAdvert.STATUS_CONNECTED;
 		return testInternetConnection();
 	}
 
@@ -692,9 +694,13 @@ public partial class GameControl : MonoBehaviour {
 	}
 
 	// el resultado final: los dos equipos con sus goles (y la tanda de penales si la hubo) y si gano el usuario;
-	// REPETIR PARTIDO (60) y SALIR (70)
+	// REPETIR PARTIDO (60) y SALIR (70); en el Latam2015 el resultado en el torneo (createLatam2015EndgameMenu)
 	public virtual void createEndgameMenu() {
 		string msg;
+		if (game_mode == GAME_MODE_LATAM2015) {
+			createLatam2015EndgameMenu();
+			return;
+		}
 		endgame_menu = (GameObject)Instantiate(prefab_endgame_menu);
 		msg = LanguageHandler.EndgameTitle + "\n" + matchControl.team_name[0] + " " + matchControl.score[0] + " - " + matchControl.score[1] + " " + matchControl.team_name[1];
 		if (matchControl.match_half == 4) msg += "\n(" + matchControl.penalty_shootout_handler.penalty_score[0] + " - " + matchControl.penalty_shootout_handler.penalty_score[1] + ")";
@@ -718,7 +724,8 @@ public partial class GameControl : MonoBehaviour {
 
 	public virtual void matchEndToMainMenu() {
 		leaveMatch();
-		createMainMenu();
+		if (game_mode == GAME_MODE_LATAM2015) latam2015AfterEndgameMenu();
+		else createMainMenu();
 	}
 
 	// repetir el partido: los mismos equipos, duracion y dificultad, armados y cargados de nuevo hasta el menu previo

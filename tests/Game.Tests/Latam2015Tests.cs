@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static FriendlyMatch;
+
+// The Latam 2015 tournament as a player drives it from the main menu (LATAM 2015): a new tournament with a team, the
+// groups, the main menu with its tables, the matches (1' 5'', the duration the confirmation offers first) and their end
+// menu, a later start that continues it, the start without the game's server, and a tournament won to the champion's
+// unlocked team.
+public class Latam2015Tests
+{
+	static GameControl gc;
+
+	// the program's start with _prefs (a new file with the first-time tutorial done if null) and the game's statics as
+	// a fresh start: the adverts not yet loaded, the friendly unlocks read from the prefs
+	static string start(string _prefs, string _server, int _seed)
+	{
+		if (_prefs == null)
+		{
+			_prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+			Engine.Reset();
+			Engine.SetPlayerPrefsPath(_prefs);
+			PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
+			PlayerPrefs.Save();
+		}
+		Engine.Reset();
+		Engine.SetPlayerPrefsPath(_prefs);
+		Engine.SetRandomSeed(_seed);
+		Engine.SetScreenSize(1280, 720);
+		Program.PointUrlsAt(Program.ServerBase(_server));
+		LoadStadiumAdvert.advert_loaded = false;
+		StadiumAdvertRotator.total_adverts = 0;
+		FriendlyUnlockedTeams.friendly_unlocked_teams = new bool[Teams.TEAM_COUNT];
+		string unlocked = PlayerPrefs.GetString(GameControl.PLAYER_PREF_FRIENDLY_UNLOCKED_TEAMS);
+		for (int i = 0; i < unlocked.Length; i++) FriendlyUnlockedTeams.friendly_unlocked_teams[i] = unlocked[i] == '1';
+		SceneBuilder.loadScene();
+		Engine.RunFrames(60);
+		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		gc = (GameControl)Camera.main.GetComponent(typeof(GameControl));
+		return _prefs;
+	}
+
+	// a menu's button, then the frames its screen takes to change
+	static void press(string text)
+	{
+		FriendlyMatch.press(text);
+		Engine.RunFrames(5);
+	}
+
+	// LATAM 2015, the team _adds steps after Bolivia, the groups as drawn: the tournament's main menu
+	static string newTournament(int _adds, int _seed)
+	{
+		string prefs = start(null, null, _seed);
+		press("LATAM 2015");
+		press("OK");
+		for (int i = 0; i < _adds; i++) press("button_341");
+		press("LISTO");
+		press("OK");
+		press("LISTO");
+		return prefs;
+	}
+
+	// JUGAR, CONFIRMAR and the match to its end menu
+	static void playMatch()
+	{
+		press("JUGAR");
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		jugar();
+		Assert.True(play(() => shows(LanguageHandler.EndgameTitle), 20000));
+	}
+
+	// the rows of the standings as drawn: short name and PJ PG PE PP GF GC Pts, in order
+	static string[] standings()
+	{
+		return mc.latam2015.group_rival_teams.Select(t => Teams.team_short_names[t]).Select(n =>
+			n + " " + string.Join(" ", Engine.GuiRecords.SkipWhile(r => r.Text != n).Skip(1).Take(7).Select(r => r.Text))).ToArray();
+	}
+
+	[Fact]
+	public void ANewTournamentShowsItsGroupAndTheFirstMatchPlayedShowsInTheStandings()
+	{
+		newTournament(0, 3);
+		Latam2015Data latam = mc.latam2015;
+		Assert.Equal(Teams.TEAM_LATAM2015_BOLIVIA, latam.user_team);
+		Assert.Equal(3, latam.user_team_group_index);
+		Assert.Equal(new int[] { 23, 21, 19, 17 }, latam.group_rival_teams.Select(t => Teams.team_level[t]).ToArray());
+		Assert.True(shows("Pts"));
+		Assert.All(standings(), row => Assert.EndsWith(" 0 0 0 0 0 0 0", row));
+		press("toggle_PARTIDOS");
+		Assert.True(shows("Partidos"));
+		Assert.Equal(12, Engine.GuiRecords.Count(r => r.Text == Latam2015TablaPartidos.EMPTY_SCORE_STRING));
+		int rival = latam.getCurrentRivalId();
+		Assert.True(shows("Partido 1: Bolivia - " + Teams.team_names[rival]));
+
+		playMatch();
+		Assert.True(shows(mc.team_name[0] + " " + mc.score[0] + " - " + mc.score[1] + " " + Teams.team_names[rival]));
+		press("CONTINUAR");
+		Assert.Equal(1, latam.current_group_match);
+		Assert.Equal(new SimpleVector(mc.score[0], mc.score[1]).x, latam.getGroupScore(3, 0).x);
+		Assert.Contains(standings(), row => row.StartsWith("BOL 1 ") && row.EndsWith(" " + mc.score[0] + " " + mc.score[1] + " " + (mc.score[0] > mc.score[1] ? 3 : mc.score[0] == mc.score[1] ? 1 : 0)));
+		Assert.All(standings(), row => Assert.StartsWith(row.Substring(0, 3) + " 1 ", row));
+		Assert.True(shows("Partido 2: Bolivia - "));
+		press("toggle_PARTIDOS");
+		Assert.Equal(8, Engine.GuiRecords.Count(r => r.Text == Latam2015TablaPartidos.EMPTY_SCORE_STRING));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void AStartWithTheSamePrefsContinuesTheSameTournament()
+	{
+		string prefs = newTournament(6, 3);
+		playMatch();
+		press("CONTINUAR");
+		string saved = mc.latam2015.ToString();
+		string[] rows = standings();
+
+		start(prefs, null, 4);
+		press("LATAM 2015");
+		Assert.True(shows("NUEVO TORNEO"));
+		press("CONTINUAR");
+		Assert.Equal(saved, mc.latam2015.ToString());
+		Assert.Equal(rows, standings());
+		Assert.Equal(Teams.TEAM_LATAM2015_COLOMBIA, gc.team_id[0]);
+		Assert.True(shows("Partido 2: Colombia - "));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void WithoutTheServerTheTournamentAsksForTheConnectionAndGoesBackToTheMainMenu()
+	{
+		string empty = Path.Combine(Path.GetTempPath(), "server-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(empty);
+		start(null, empty, 3);
+		press("CONTINUAR");
+		press("LATAM 2015");
+		Assert.True(shows(LanguageHandler.RequiereConexion));
+		Assert.Null(mc.latam2015);
+		press("CANCELAR");
+		Assert.True(shows("AMISTOSO"));
+		Assert.False(shows(LanguageHandler.RequiereConexion));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+}
