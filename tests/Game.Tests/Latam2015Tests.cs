@@ -143,4 +143,96 @@ public class Latam2015Tests
 		Assert.False(shows(LanguageHandler.RequiereConexion));
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
+
+	// the tournament as the game saved it after the groups (host --seed 34, Colombia, three 0-0 draws, second in its
+	// group): the quarter-final against Uruguay is next
+	const string KNOCKOUT_SAVE = "LTM15-1:39:1:0:1:2:3:4:5:6:7:8:9:10:11:12:13:14:15:16:17:18:19:20:21:22:23:24:25:26:27:28:29:30:31:1:0:1:0:1:4:36:39:43:45:2:0:0:0:0:2:0:0:1:0:0:0:0:0:0:1:0:0:0:0:0:0:0:0:3:14:39:41:37:40:36:42:38:43:0:0:0:0:0:0:7:-1:-1:-1:-1:-1:-1:-1:0:0:50.792606:38.320652:33.80163:37.35985:40.829433:46.195454:46.117676:49.695854:53.038765:50.625336:54.453964:0:0:0:0:0:0:";
+
+	// a start whose prefs hold that saved tournament, continued: the knock-out table
+	static string continueKnockout(int _seed)
+	{
+		string prefs = start(null, null, _seed);
+		PlayerPrefs.SetString(GameControl.PLAYER_PREF_LATAM2015_SAVES_LIST, "0");
+		PlayerPrefs.SetString(GameControl.PLAYER_PREF_LATAM2015_SAVE_ID + "0", KNOCKOUT_SAVE);
+		PlayerPrefs.Save();
+		start(prefs, null, _seed);
+		press("LATAM 2015");
+		press("CONTINUAR");
+		return prefs;
+	}
+
+	[Fact]
+	public void AKnockOutMatchLostEndsTheTournament()
+	{
+		continueKnockout(5);
+		Assert.True(shows("latam2015_escalera_background"));
+		Assert.False(shows("toggle_POSICIONES"));
+		Assert.True(shows("Cuartos de final: Colombia - Uruguay"));
+		Assert.Equal(new[] { "COL", "URU", "BRA", "MEX", "ARG", "ECU", "CHI", "PAR" }, Engine.GuiRecords.Where(r => r.Kind == GuiRecordKind.Label && r.Rect.x > 640).Select(r => r.Text).ToArray());
+
+		playMatch();
+		Assert.False(mc.teamIsWinningMatch(0));
+		Assert.True(shows("COLOMBIA" + LanguageHandler.EndgameTieOrLoose_FinalFaseGrupos));
+		press("CONTINUAR");
+		Assert.True(shows("AMISTOSO"));
+		Assert.False(PlayerPrefs.HasKey(GameControl.PLAYER_PREF_LATAM2015_SAVES_LIST));
+		press("LATAM 2015");
+		Assert.True(shows("Elige la selección"));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// the host cannot steer a player (the on-screen joystick takes touches) and the matches end 0-0: each knock-out match
+	// is played to its end with the user's team given three goals at half time, as if it had scored them
+	static void winMatch()
+	{
+		press("JUGAR");
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		jugar();
+		Assert.True(play(() => mc.match_half == 1, 20000));
+		mc.score[0] += 3;
+		Assert.True(play(() => shows(LanguageHandler.EndgameTitle), 20000));
+		Assert.True(mc.teamIsWinningMatch(0));
+	}
+
+	[Fact]
+	public void TheChampionUnlocksTheTeamOfItsDifficultyForFriendlies()
+	{
+		continueKnockout(5);
+		Assert.False(FriendlyUnlockedTeams.friendly_unlocked_teams[Teams.TEAM_LATAM2015_URUGUAY]);
+		winMatch();
+		Assert.True(shows("COLOMBIA" + LanguageHandler.EndgameWin_FinalFaseGrupos));
+		press("CONTINUAR");
+		Assert.True(shows("Semifinal: Colombia - "));
+		Assert.Equal(2, Engine.GuiRecords.Count(r => r.Text == "COL"));
+		winMatch();
+		press("CONTINUAR");
+		Assert.True(shows("Final: Colombia - "));
+		Assert.Equal(3, Engine.GuiRecords.Count(r => r.Text == "COL"));
+		winMatch();
+		Assert.True(shows("COLOMBIA" + LanguageHandler.EndgameWin_Final));
+
+		// difficulty 0 (Aprendiz): Uruguay, for friendlies, saved; the tournament is over
+		press("CONTINUAR");
+		Assert.True(shows(LanguageHandler.EquipoDesbloqueado + "\nUruguay"));
+		Assert.True(FriendlyUnlockedTeams.friendly_unlocked_teams[Teams.TEAM_LATAM2015_URUGUAY]);
+		Assert.Equal('1', PlayerPrefs.GetString(GameControl.PLAYER_PREF_FRIENDLY_UNLOCKED_TEAMS)[Teams.TEAM_LATAM2015_URUGUAY]);
+		Assert.False(PlayerPrefs.HasKey(GameControl.PLAYER_PREF_LATAM2015_SAVES_LIST));
+		press("OK");
+
+		// the friendly: the user's team from Colombia two steps on to Uruguay, no locked-team box
+		press("AMISTOSO");
+		press("button_303");
+		press("button_303");
+		Assert.True(shows("Uruguay"));
+		if (!gc.amistoso_select_team_menu02.currentTeamIsAvailable()) press("button_305");
+		press("LISTO");
+		Assert.True(shows("button_40"));
+		press("button_40");
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		Assert.Equal(Teams.TEAM_LATAM2015_URUGUAY, gc.team_id[0]);
+		Assert.True(shows("JUGAR"));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
 }

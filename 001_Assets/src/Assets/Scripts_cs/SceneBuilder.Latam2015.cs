@@ -21,6 +21,17 @@ public partial class SceneBuilder
 		for (int i = 0; i < mc.team_strategy_data_default_list.Length; i++)
 			if (mc.team_strategy_data_default_list[i] == null) mc.team_strategy_data_default_list[i] = new TeamStrategyData();
 
+		// el campeon de un torneo (CinematicHandler.configEndMatchCinematic_Campeon): la copa en su mano y los papeles
+		if (mc.prefab_copa == null)
+		{
+			mc.prefab_copa = new GameObject[] { newPrefab("prefab_copa") };
+			mc.prefab_copa[0].AddComponent(typeof(MeshRenderer));
+			mc.prefab_papeles_campeon01 = newPrefab("prefab_papeles_campeon01");
+			mc.prefab_papeles_campeon01.AddComponent(typeof(ParticleSystem));
+			mc.prefab_papeles_campeon02 = newPrefab("prefab_papeles_campeon02");
+			mc.prefab_papeles_campeon02.AddComponent(typeof(ParticleSystem));
+		}
+
 		// sin conexion: conectar (prueba la conexion otra vez) o cancelar (menu principal)
 		if (_gc.prefab_requiere_conexion_msgbox == null)
 		{
