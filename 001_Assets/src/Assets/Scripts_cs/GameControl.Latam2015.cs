@@ -44,6 +44,7 @@ public partial class GameControl : MonoBehaviour {
 		else if (id == BUTTON_ID_LATAM2015_CONFIG_ATRAS) on_latam2015_config_atras();
 		else if (id == BUTTON_ID_LATAM2015_CONFIG_OK) on_latam2015_config_ok();
 		else if (id == BUTTON_ID_LATAM2015_MAIN_OK) on_latam2015_main_ok();
+		else if (id == BUTTON_ID_LATAM2015_MAIN_ESTRATEGIA) on_latam2015_main_estrategia();
 		else if (id == BUTTON_ID_LATAM2015_OPCIONES) {
 			if (!latam2015_main_menu.is_enabled) return true;
 			destroyLatam2015MainMenu();
@@ -211,6 +212,35 @@ public partial class GameControl : MonoBehaviour {
 		if (matchControl.game_difficulty < matchControl.latam2015.difficulty) matchControl.game_difficulty = matchControl.latam2015.difficulty;
 		selectUniforms();
 		createPregameConfirmMenu();
+	}
+
+	// la estrategia del equipo del torneo (Latam2015Data.team_formation y estilos, MatchControl.setLatam2015TeamFormation)
+	// con el equipo solo, sin rival
+	public virtual void on_latam2015_main_estrategia() {
+		if (!latam2015_main_menu.is_enabled) return;
+		destroyLatam2015MainMenu();
+		DestroyGuiPlayerAvatar();
+		training_mode = true;
+		team_id[0] = matchControl.latam2015.user_team;
+		selectUserTeamUniform();
+		matchControl.createSimpleTeam();
+		createStrategyMenu();
+	}
+
+	// TERMINAR de la estrategia (on_strategy_menu_terminar): se guarda y se vuelve al menu del torneo; los jugadores se
+	// quitan en el frame siguiente, cuando el menu (que los dibuja tras su boton en el mismo OnGUI) ya no esta
+	public virtual void latam2015StrategyToMainMenu() {
+		destroyStrategyMenu();
+		training_mode = false;
+		StartCoroutine(destroySimpleTeamNextFrame());
+		saveLatam2015();
+		createLatam2015MainMenu();
+		createGuiPlayerAvatar();
+	}
+
+	public virtual IEnumerator destroySimpleTeamNextFrame() {
+		yield return null;
+		matchControl.destroySimpleTeam();
 	}
 
 	//-----------------------------------------------------

@@ -571,8 +571,12 @@ public partial class GameControl : MonoBehaviour {
 		strategy_menu = null;
 	}
 
-	// TERMINAR: antes del partido y en el descanso, al menu previo; en el partido (desde la pausa), al menu de pausa
+	// TERMINAR: desde el menu de un torneo (training_mode), a ese menu; antes del partido y en el descanso, al menu previo; en el partido (desde la pausa), al menu de pausa
 	public virtual void on_strategy_menu_terminar() {
+		if (training_mode && game_mode == GAME_MODE_LATAM2015) {
+			latam2015StrategyToMainMenu();
+			return;
+		}
 		destroyStrategyMenu();
 		if (matchControl.match_phase == MatchControl.MATCH_PHASE_PREGAME) createPreGameMenu();
 		else if (matchControl.match_phase == MatchControl.MATCH_PHASE_INGAME) createIngameOptionsMenu();

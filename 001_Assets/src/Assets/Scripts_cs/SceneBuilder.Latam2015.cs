@@ -97,16 +97,17 @@ public partial class SceneBuilder
 		_gc.prefab_latam2015_config_info_msgbox = p;
 
 		// menu principal: hijos 0 JUGAR (con el partido de turno), 1 OPCIONES, 2-3 posiciones y partidos
-		// (Latam2015MainMenuHandler), 4 SALIR
+		// (Latam2015MainMenuHandler), 4 SALIR, 5 ESTRATEGIA
 		p = newPrefab("prefab_latam2015_main_menu");
 		addBackground(p, "latam2015_main_background");
 		main_menu = (Latam2015MainMenuHandler)p.AddComponent(typeof(Latam2015MainMenuHandler));
 		main_menu.is_enabled = true;
 		newButton(p, GameControl.BUTTON_ID_LATAM2015_MAIN_OK, "JUGAR", -500, -200, 500, 110);
-		newButton(p, GameControl.BUTTON_ID_LATAM2015_OPCIONES, "OPCIONES", -500, 40, 500, 100);
+		newButton(p, GameControl.BUTTON_ID_LATAM2015_OPCIONES, "OPCIONES", -500, 160, 500, 100);
 		newToggle(p, "POSICIONES", 240, -420, 280, 80);
 		newToggle(p, "PARTIDOS", 540, -420, 280, 80);
-		addBackButton(newButton(p, GameControl.BUTTON_ID_LATAM2015_MAIN_SALIR, "SALIR", -500, 160, 500, 100));
+		addBackButton(newButton(p, GameControl.BUTTON_ID_LATAM2015_MAIN_SALIR, "SALIR", -500, 280, 500, 100));
+		newButton(p, GameControl.BUTTON_ID_LATAM2015_MAIN_ESTRATEGIA, "ESTRATEGIA", -500, -80, 500, 100);
 		_gc.prefab_latam2015_main_menu = p;
 
 		p = newPrefab("prefab_latam2015_tabla_posiciones");
