@@ -283,7 +283,7 @@ public partial class GameControl : MonoBehaviour {
 		return latam.elimination_scores[latam.current_elimination_match == 0 ? 0 : latam.current_elimination_match == 1 ? 4 : 6] != null;
 	}
 
-	// tras el partido (o al dejarlo): el menu del torneo; si termino, el campeon desbloquea equipos para los amistosos
+	// tras el partido (o al dejarlo, o sin jugarlo): el menu del torneo; si termino, el campeon desbloquea equipos para los amistosos
 	// segun la dificultad (como GameControl.qualifiers2018AfterEndgameMenu) y se vuelve al menu principal
 	public virtual void latam2015AfterEndgameMenu() {
 		UnityScript.Lang.Array new_unlocked_teams = new UnityScript.Lang.Array();

@@ -381,12 +381,17 @@ public partial class GameControl : MonoBehaviour {
 		matchControl.startLoadingResources();
 	}
 
-	// VOLVER: en amistoso, a la duracion
+	// VOLVER: en amistoso, a la duracion; en el Latam2015, a su menu
 	public virtual void on_pregame_confirm_volver() {
 		if (game_mode == GAME_MODE_FRIENDLY) {
 			Destroy(pregame_confirm_menu);
 			pregame_confirm_menu = null;
 			createSelectTimeMenu();
+		}
+		else if (game_mode == GAME_MODE_LATAM2015) {
+			Destroy(pregame_confirm_menu);
+			pregame_confirm_menu = null;
+			latam2015AfterEndgameMenu();
 		}
 	}
 
