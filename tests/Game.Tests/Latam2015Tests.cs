@@ -235,4 +235,38 @@ public class Latam2015Tests
 		Assert.True(shows("JUGAR"));
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
+
+	// the end of the groups counts the two dates played (PositionTableData) and the last match: with three wins the user
+	// is first and the knock-out phase starts with the user in its first match; with three defeats the user is last
+	[Theory]
+	[InlineData(2, 0, true)]
+	[InlineData(0, 1, false)]
+	public void AfterTheThirdGroupMatchOnlyTheTwoFirstGoOn(int _user_goals, int _rival_goals, bool _goes_on)
+	{
+		start(null, null, 3);
+		mc.latam2015 = new Latam2015Data();
+		mc.latam2015.user_team = Teams.TEAM_LATAM2015_COLOMBIA;
+		mc.latam2015.reset();
+		mc.latam2015.calcTeamGroupIndex();
+		mc.latam2015.randomizeGroup();
+		for (int date = 0; date < 2; date++)
+		{
+			mc.score = new int[] { _user_goals, _rival_goals };
+			mc.latam2015.registerCurrentGroupUserScore(mc);
+			mc.latam2015.registerCurrentGroupAltMatchScore(mc);
+			mc.latam2015.current_group_match++;
+		}
+		mc.score = new int[] { _user_goals, _rival_goals };
+		mc.latam2015.tryToStartEliminationPhase(mc);
+		Assert.Equal(_goes_on, mc.latam2015.eliminationPhaseIsStarted());
+		if (_goes_on)
+		{
+			Assert.Equal(Teams.TEAM_LATAM2015_COLOMBIA, mc.latam2015.elimination_teams[0]);
+			Assert.Equal(2f, mc.latam2015.getGroupScore(mc.latam2015.user_team_group_index, 2).x);
+		}
+		PositionTableData table = new PositionTableData(PositionTableData.POSITION_TABLE_LATAM2015);
+		table.sort();
+		Assert.Equal(_goes_on ? 0 : 3, table.getTeamPosition(Teams.TEAM_LATAM2015_COLOMBIA));
+		Assert.All(table.team_data, t => Assert.Equal(2, t.getPJ()));
+	}
 }
