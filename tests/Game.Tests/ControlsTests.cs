@@ -3,7 +3,7 @@ using Xunit;
 using static FriendlyMatch;
 
 // The user's touch controls in a friendly (the mouse acts as one touch): the on-screen joystick moves the controlled
-// player, a tap on a teammate passes him the ball, a tap on the rival's goal shoots, and without the ball a tap on a
+// player, a tap on a teammate passes him the ball (held, the pass target's circle closes first), a tap on the rival's goal shoots, and without the ball a tap on a
 // teammate makes him the controlled player.
 public class ControlsTests
 {
@@ -42,6 +42,25 @@ public class ControlsTests
 		tapWorld(mc.getPlayerFromTeam(0, 10).transform.position);
 		Assert.Equal(TapHandler.TAP_MODE_QUICK_PASS, mc.tap_handler.tap_mode);
 		Assert.True(play(() => mc.player_with_ball == 10, 30));
+		Assert.True(Engine.ExceptionCount == 0, "" + Engine.LastException);
+	}
+
+	// held on the teammate, the pass target's circle closes down to its final size; on release the pass goes
+	[Fact]
+	public void ATouchHeldOnATeammateClosesThePassTargetCircleAndPassesOnRelease()
+	{
+		toPlay(4);
+		Vector3 s = Camera.main.WorldToScreenPoint(mc.getPlayerFromTeam(0, 10).transform.position);
+		Engine.SetMousePosition(s.x, s.y);
+		Engine.SetMouseButton(0, true);
+		Engine.RunFrames(8);
+		Assert.True(mc.pass_target_control.visible);
+		float scale = mc.pass_target_control.circular_target.transform.localScale.x;
+		Engine.RunFrames(12);
+		Assert.True(mc.pass_target_control.circular_target.transform.localScale.x < scale);
+		Engine.SetMouseButton(0, false);
+		Assert.True(play(() => mc.player_with_ball == 10, 30));
+		Assert.True(Engine.ExceptionCount == 0, "" + Engine.LastException);
 	}
 
 	[Fact]

@@ -93,7 +93,8 @@ public partial class SceneBuilder
 		_mc.img_slide_arrow_D = blankTexture("slide_arrow_D", 4, 4);
 
 		_mc.prefab_pass_target_touchscreen = newPrefab("prefab_pass_target_touchscreen");
-		_mc.prefab_pass_target_touchscreen.AddComponent(typeof(PassTargetControl));
+		((PassTargetControl)_mc.prefab_pass_target_touchscreen.AddComponent(typeof(PassTargetControl))).circular_target =
+			(CircularTargetControl)newObject("Circulo", _mc.prefab_pass_target_touchscreen).AddComponent(typeof(CircularTargetControl));
 		_mc.prefab_pass_arrow = newPrefab("prefab_pass_arrow");
 		_mc.prefab_pass_arrow.AddComponent(typeof(PassArrowControl));
 		_mc.prefab_player_run_arrow = newPrefab("prefab_player_run_arrow");
