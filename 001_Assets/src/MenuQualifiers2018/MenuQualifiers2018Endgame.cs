@@ -196,8 +196,8 @@ public class MenuQualifiers2018Endgame : MenuLatam2015Endgame{
 
     matchControl.qualifiers2018.addTotalEarnedTP(_total_xp);
 
-    // chequear si se gano el SSP
-    if(matchControl.qualifiers2018.current_group_match == matchControl.qualifiers2018.selected_match){
+    // chequear si se gano el SSP: la fecha se juega por primera vez (su resultado ya quedo registrado al terminar el partido)
+    if(_match_xp == 0){
       matchControl.qualifiers2018.addTotalEarnedSP(1);
       user_won_ssp = true;
     }

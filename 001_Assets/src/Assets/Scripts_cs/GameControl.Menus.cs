@@ -137,7 +137,8 @@ public partial class GameControl : MonoBehaviour {
 		else if (id == BUTTON_ID_ENDGAME_MENU_REINICIAR_PARTIDO) on_endgame_menu_reiniciar();
 		else if (id == BUTTON_ID_ENDGAME_MENU_SALIR_DEL_PARTIDO) {
 			destroyEndgameMenu();
-			matchEndToMainMenu();
+			if (game_mode == GAME_MODE_QUALIFIERS2018) qualifiers2018MatchEndToMainMenu();
+			else matchEndToMainMenu();
 		}
 
 		// pausa en el partido: el boton de opciones, el menu de pausa (estrategia y opciones vuelven a el) y las confirmaciones
@@ -683,7 +684,8 @@ public partial class GameControl : MonoBehaviour {
 		Destroy(halftime_advert);
 		halftime_advert = null;
 		if (load_stadium_advert.advertisement_halftime_textures != null) load_stadium_advert.cycleHalftimeAdvert();
-		if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO) createEndgameMenu();
+		if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO && game_mode == GAME_MODE_QUALIFIERS2018) createQualifiers2018EndgameMenu();
+		else if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO) createEndgameMenu();
 		else matchControl.enterHalftimeStrategyMenu();
 	}
 

@@ -51,8 +51,8 @@ public partial class MatchControl : MonoBehaviour
 		img_camiseta_icon[_team] = teams.img_camiseta_icon[gameControl.team_uniform_data[_team].uniform_main_color_index];		
 		
 		
-		if(_team==1) team_strategy_data_default_list[_team] = Teams.getTeamStrategyData(gameControl.team_id[_team]);
-		else if(_team==0)
+		team_strategy_data_default_list[_team] = Teams.getTeamStrategyData(gameControl.team_id[_team]);
+		if(_team==0)
 		{
 			if(gameControl.game_mode == GameControl.GAME_MODE_CARRERA)
 			{
