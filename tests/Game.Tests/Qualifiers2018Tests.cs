@@ -133,4 +133,246 @@ public class Qualifiers2018Tests
 		Assert.True(shows("ENTRENAMIENTO"));
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
+
+	[Fact]
+	public void AMatchEndsInTheMenuWithItsPointsThenTheStandingsAreUpdated()
+	{
+		start();
+		newTournament("CLASIFICACION");
+		Qualifiers2018Data qf = mc.qualifiers2018;
+		playNextDate();
+		Assert.Equal(1, qf.current_group_match);
+		Assert.NotNull(qf.group_scores[qf.getTeamMatchIndexOnDate(qf.user_team, 0)]);
+		Assert.True(qf.getEarnedTPByMatch(0) >= Qualifiers2018Data.MIN_TOTAL_XP);
+		Assert.Equal(1, qf.getTotalEarnedSP());
+		Assert.True(shows(LanguageHandler.Qualifiers2018EndgameDetails_ResultSPMsg));
+		press("CONTINUAR");
+		Engine.RunFrames(5);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// the training box of the selected player: its option and the points it costs
+	static void openTraining()
+	{
+		press("ENTRENAMIENTO");
+		Engine.RunFrames(3);
+		press("ENTRENAR");
+		Engine.RunFrames(3);
+	}
+
+	[Fact]
+	public void TrainingWithoutPointsIsRefusedAndWithPointsRaisesThePlayerOncePerDate()
+	{
+		start();
+		newTournament("CLASIFICACION");
+		Qualifiers2018Data qf = mc.qualifiers2018;
+		openTraining();
+		Assert.True(shows("Nivel +1: 6"));
+		press("CONFIRMAR");
+		Assert.True(shows(LanguageHandler.Training_NoTrainingPointsB));
+		press("OK");
+		press("CANCELAR");
+		press("VOLVER");
+		Assert.Equal(0, qf.getPlayerTrainingLevel(0, 0));
+
+		// the points of a match and its challenge
+		playNextDate();
+		press("CONTINUAR");
+		if (shows("button_442")) press("OK");
+		press("SALIR");
+		Engine.RunFrames(5);
+		qf.addTotalEarnedTP(6);
+		int tp = qf.getTotalEarnedTP();
+		openTraining();
+		float pass = mc.getPlayerFromTeamControl_DefaultIndex(0, 0).player_stats_control.pass;
+		press("CONFIRMAR");
+		Assert.Equal(tp - 6, qf.getTotalEarnedTP());
+		Assert.Equal(1, qf.getPlayerTrainingLevel(0, 1));
+		Assert.Equal(0, qf.getPlayerTrainingLevel(0, 0));
+		Assert.True(mc.getPlayerFromTeamControl_DefaultIndex(0, 0).player_stats_control.pass > pass);
+		Assert.True(shows("PUNTOS DE ENTRENAMIENTO (TP): " + (tp - 6)));
+		// one training per date
+		press("ENTRENAR");
+		Assert.True(shows(LanguageHandler.NeedToUnlockTraining_A + 3));
+		press("OK");
+		Assert.True(mc.gameControl.qualifiers2018_team_training_menu.is_enabled);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void ThreeDatesEarnTheSpecialPointsThatBuyAPowerForTheSelectedPlayer()
+	{
+		start();
+		newTournament("CLASIFICACION");
+		Qualifiers2018Data qf = mc.qualifiers2018;
+		for (int date = 0; date < 3; date++)
+		{
+			playNextDate();
+			press("CONTINUAR");
+			if (shows("button_442")) press("OK");
+			press("SALIR");
+			Engine.RunFrames(5);
+		}
+		Assert.Equal(3, qf.getTotalEarnedSP());
+		press("ENTRENAMIENTO");
+		Engine.RunFrames(3);
+		tap(Engine.GuiRecords.First(r => r.Text == "9").Rect);
+		Engine.RunFrames(1);
+		PlayerControl player = mc.getPlayerFromTeamControl_DefaultIndex(0, mc.gameControl.qualifiers2018_team_training_menu.selected_player_team_index);
+		press("ESPECIAL");
+		Engine.RunFrames(3);
+		press("Remate potente");
+		press("COMPRAR");
+		Engine.RunFrames(3);
+		Assert.Equal(0, qf.getTotalEarnedSP());
+		PowerData bought = qf.getStrongestBoughtPowerOfTypeForPlayer(player.getPlayerIndexForStats(), PowerData.getPower(qf.bought_power_id[0]).type);
+		Assert.Equal("Remate potente", bought.name);
+		Assert.True(player.player_stats_control.hasPower(bought.special_id));
+		Assert.False(shows("Remate potente"));
+		press("VOLVER");
+		Engine.RunFrames(2);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void AfterARestartTheSavedTournamentLoadsAsItWasAndCanBeErased()
+	{
+		start();
+		newTournament("CLASIFICACION");
+		playNextDate();
+		press("CONTINUAR");
+		if (shows("button_442")) press("OK");
+		press("SALIR");
+		Engine.RunFrames(5);
+		string saved = mc.qualifiers2018.ToString();
+
+		restart();
+		press("CLASIFICACION");
+		Engine.RunFrames(10);
+		Assert.True(shows("Fecha 2/11"));
+		press("CARGAR PARTIDA");
+		press("CONFIRMAR");
+		Engine.RunFrames(10);
+		Assert.Equal(saved, mc.qualifiers2018.ToString());
+		Assert.True(shows("Fecha 2/11: vs "));
+		Assert.True(shows("TP: " + mc.qualifiers2018.getTotalEarnedTP() + "  SP: 1"));
+
+		press("SALIR");
+		press("ACEPTAR");
+		press("CLASIFICACION");
+		Engine.RunFrames(10);
+		press("BORRAR PARTIDA");
+		press("CONFIRMAR");
+		Assert.True(shows("AMISTOSO"));
+		Assert.False(PlayerPrefs.HasKey(GameControl.PLAYER_PREF_QUALIFIERS2018_SAVE_ID + "0"));
+		press("CLASIFICACION");
+		Engine.RunFrames(10);
+		Assert.True(shows("Elige el equipo"));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void ANationalLeagueIsPlayedByTheTeamsOfOneLeague()
+	{
+		start();
+		newTournament("LIGAS");
+		Qualifiers2018Data qf = mc.qualifiers2018;
+		Assert.Equal(GameControl.SUB_GAME_MODE_NATLEAGUE_2016, mc.gameControl.sub_game_mode);
+		Assert.Equal(League.COLOMBIA, qf.user_league);
+		Assert.Equal(League.getLeague(League.COLOMBIA).team_list, qf.group_rival_teams);
+		Assert.True(shows(LanguageHandler.league_names[League.COLOMBIA] + " 2016"));
+		playNextDate();
+		Assert.Equal(1, qf.current_group_match);
+		Assert.True(PlayerPrefs.HasKey(GameControl.PLAYER_PREF_NATLEAGUE_2016_SAVE_ID + "0"));
+		Assert.False(PlayerPrefs.HasKey(GameControl.PLAYER_PREF_QUALIFIERS2018_SAVE_ID + "0"));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void WithoutTheServerTheTournamentAsksForAConnection()
+	{
+		string empty = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "noserver-" + Guid.NewGuid().ToString("N"))).FullName;
+		start(empty);
+		press("CONTINUAR");
+		Engine.RunFrames(10);
+		press("CLASIFICACION");
+		Engine.RunFrames(30);
+		Assert.True(shows("requiere conexión"));
+		Assert.Null(mc.qualifiers2018);
+		press("CANCELAR");
+		Engine.RunFrames(10);
+		Assert.True(shows("AMISTOSO"));
+	}
+
+	//-----------------------------------------------------
+	// the rules of Qualifiers2018Data
+	//-----------------------------------------------------
+
+	// every team meets every other once, one match a date, and the save string gives the same tournament back
+	[Fact]
+	public void TheCalendarIsARoundRobinAndTheSaveStringKeepsEverything()
+	{
+		Qualifiers2018Data qf = new Qualifiers2018Data();
+		qf.reset(Teams.TEAM_ATLANTICO, League.COLOMBIA, MatchControl.DIFFICULTY_EASY);
+		int[] teams = qf.group_rival_teams;
+		for (int a = 0; a < teams.Length; a++)
+		{
+			for (int b = a + 1; b < teams.Length; b++)
+				Assert.Equal(1, qf.group_calendar.Count(d => d.partidos_por_fecha.Any(p => (p.x == teams[a] && p.y == teams[b]) || (p.x == teams[b] && p.y == teams[a]))));
+			Assert.All(qf.group_calendar, d => Assert.Equal(1, d.partidos_por_fecha.Count(p => p.x == teams[a] || p.y == teams[a])));
+		}
+		qf.group_scores[3] = new SimpleVector(2, 1);
+		qf.current_group_match = 1;
+		qf.applyTraining(4, StatsTrainingData.STATS_WORLDCUP_TRAINING_LEVEL1);
+		qf.acum_health_penalty[Qualifiers2018Data.TEAM_PLAYERS_COUNT + 4] = 7.5f;
+		qf.bought_power_player = new int[] { 4 };
+		qf.bought_power_id = new int[] { 2 };
+		qf.bought_power_discard_date = new int[] { -1 };
+		Assert.Equal(qf.ToString(), Qualifiers2018Data.FromString(qf.ToString()).ToString());
+		Assert.Equal(7.5f, Qualifiers2018Data.FromString(qf.ToString()).getTotalAfterMatchAcumHealthPenalty(4, 1));
+	}
+
+	// a training counts from its date on: a past date is replayed with the stats the player had then
+	[Fact]
+	public void TrainingLevelsAndStatsCountFromTheirDateAndTheLastLevelHasNoOptions()
+	{
+		Qualifiers2018Data qf = new Qualifiers2018Data();
+		qf.reset(Teams.TEAM_ATLANTICO, League.COLOMBIA, MatchControl.DIFFICULTY_EASY);
+		qf.addTotalEarnedTP(100);
+		Assert.All(qf.getPlayerTrainingOptions(2), o => Assert.Equal(1, o.train_level));
+		qf.applyTraining(2, StatsTrainingData.STATS_WORLDCUP_TRAINING_LEVEL1);
+		Assert.Equal(94, qf.getTotalEarnedTP());
+		Assert.Equal(1, qf.getPlayerNextTrainingAvailableDate(2));
+		qf.current_group_match = 2;
+		Assert.Equal(2, qf.getPlayerTrainingOptions(2)[0].train_level);
+		qf.applyTraining(2, StatsTrainingData.STATS_WORLDCUP_TRAINING_LEVEL2);
+		Assert.Equal(1, qf.getPlayerTrainingLevel(2, 1));
+		Assert.Equal(2, qf.getPlayerTrainingLevel(2, 2));
+		Assert.Equal(1f, qf.getHistoricalStatsTraining(2, 1).pass);
+		Assert.Equal(StatsTrainingData.getData(StatsTrainingData.STATS_WORLDCUP_TRAINING_LEVEL1).stats_bonus.pass + StatsTrainingData.getData(StatsTrainingData.STATS_WORLDCUP_TRAINING_LEVEL2).stats_bonus.pass, qf.getHistoricalStatsTraining(2, 2).pass);
+		Assert.Equal(0, qf.getPlayerTrainingLevel(3, 10));
+		for (int level = 3; level <= Qualifiers2018Data.TRAINING_LEVELS_COUNT; level++)
+		{
+			qf.current_group_match++;
+			qf.applyTraining(2, qf.getPlayerTrainingOptions(2)[0].id);
+		}
+		Assert.Empty(qf.getPlayerTrainingOptions(2));
+	}
+
+	// the last date is the end of phase 1; only a challenge already available on the date played counts
+	[Fact]
+	public void TheLastDateEndsThePhaseAndAChallengeCountsFromItsDate()
+	{
+		Qualifiers2018Data qf = new Qualifiers2018Data();
+		qf.reset(Teams.TEAM_ATLANTICO, League.COLOMBIA, MatchControl.DIFFICULTY_EASY);
+		qf.selected_match = qf.group_calendar.Length - 2;
+		Assert.False(qf.isFase1FinalMatch());
+		qf.selected_match++;
+		Assert.True(qf.isFase1FinalMatch());
+		qf.active_challenge_index = 1;
+		qf.selected_match = 1;
+		Assert.False(qf.currentChallengeAcomplished(null));
+		qf.active_challenge_index = Qualifiers2018Data.challenges_id.Length;
+		Assert.False(qf.currentChallengeAcomplished(null));
+	}
 }

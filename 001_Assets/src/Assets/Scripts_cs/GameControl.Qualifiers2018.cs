@@ -50,7 +50,8 @@ public partial class GameControl : MonoBehaviour {
 		else if (id == BUTTON_ID_QUALIFIERS2018_MAIN_TABLA) on_qualifiers2018_tabla_clic();
 		else if (id == BUTTON_ID_QUALIFIERS2018_SELECT_DATE) on_select_match_date(_button);
 
-		// nueva, continuar, cargar y borrar
+		// nueva, continuar, cargar y borrar (el menu de partidas espera mientras una confirmacion esta abierta)
+		else if ((id == BUTTON_ID_SAVEGAME_NEW_GAME || id == BUTTON_ID_SAVEGAME_LOAD || id == BUTTON_ID_SAVEGAME_ERASE) && (load_savegame_confirm_msgbox != null || savegame_erase_msgbox != null)) return true;
 		else if (id == BUTTON_ID_QUALIFIERS2018_NEW || id == BUTTON_ID_SAVEGAME_NEW_GAME) on_qualifiers2018_new(_button);
 		else if (id == BUTTON_ID_QUALIFIERS2018_CONTINUAR) on_qualifiers2018_load_confirm();
 		else if (id == BUTTON_ID_SAVEGAME_LOAD) load_savegame_confirm_msgbox = (Qualifiers2018LoadSavegameConfirm)((GameObject)Instantiate(prefab_load_savegame_confirm)).GetComponent(typeof(Qualifiers2018LoadSavegameConfirm));
@@ -97,7 +98,7 @@ public partial class GameControl : MonoBehaviour {
 		else if (id >= 3000 && id < 3000 + PowerData.USER_SPECIAL_POWERS_COUNT) on_buy_power_clic(_button);
 		else if (id == BUTTON_ID_CANCEL_BUY_POWER) {
 			destroyParentMenu(_button);
-			buy_powers_menu_handler.setButtonsActive(true);
+			buy_powers_menu_handler.enabled = true;
 		}
 		else if (id == BUTTON_ID_CONFIRM_BUY_POWER) on_confirm_buy_power(_button);
 		else return false;
@@ -282,8 +283,9 @@ public partial class GameControl : MonoBehaviour {
 		qualifiers2018_team_training_menu_set_enabled();
 	}
 
+	// la lista espera (no se dibuja ni toma los toques) mientras la caja de confirmacion esta abierta
 	public virtual void on_buy_power_clic(MainMenuButton _button) {
-		buy_powers_menu_handler.setButtonsActive(false);
+		buy_powers_menu_handler.enabled = false;
 		buy_power_confirm_msgbox_handler = (BuyPowerConfirmMsgBoxHandler)((GameObject)Instantiate(prefab_buy_power_confirm_msgbox)).GetComponent(typeof(BuyPowerConfirmMsgBoxHandler));
 		buy_power_confirm_msgbox_handler.Configure((BuyPowerButton)_button);
 	}

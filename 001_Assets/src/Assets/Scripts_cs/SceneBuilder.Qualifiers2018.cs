@@ -29,7 +29,7 @@ public partial class SceneBuilder
 		if (_gc.prefab_exit_gamemode_confirm_msgbox == null)
 		{
 			p = msgBoxPrefab("prefab_exit_gamemode_confirm_msgbox", typeof(ExitGameModeConfirmMsgboxHandler), string.Empty);
-			newButton(p, GameControl.BUTTON_ID_EXIT_GAMEMODE_CONFIRM_OK, "SI", 260, 120, 400, 100);
+			newButton(p, GameControl.BUTTON_ID_EXIT_GAMEMODE_CONFIRM_OK, "ACEPTAR", 260, 120, 400, 100);
 			addBackButton(newButton(p, GameControl.BUTTON_ID_EXIT_GAMEMODE_CONFIRM_CANCEL, "NO", -260, 120, 400, 100));
 			_gc.prefab_exit_gamemode_confirm_msgbox = p;
 		}
@@ -57,12 +57,12 @@ public partial class SceneBuilder
 		_gc.prefab_qualifiers2018_new_or_continue_menu = p;
 
 		p = msgBoxPrefab("prefab_load_savegame_confirm", typeof(Qualifiers2018LoadSavegameConfirm), "¿Cargar la partida?");
-		newButton(p, GameControl.BUTTON_ID_SAVEGAME_CONFIRM, "CARGAR", 260, 230, 400, 100);
+		newButton(p, GameControl.BUTTON_ID_SAVEGAME_CONFIRM, "CONFIRMAR", 260, 230, 400, 100);
 		addBackButton(newButton(p, GameControl.BUTTON_ID_SAVEGAME_CANCEL, "CANCELAR", -260, 230, 400, 100));
 		_gc.prefab_load_savegame_confirm = p;
 
 		p = msgBoxPrefab("prefab_savegame_erase", typeof(SimpleMsgBoxHandler), "¿Borrar la partida grabada?");
-		newButton(p, GameControl.BUTTON_ID_SAVEGAME_CONFIRM, "BORRAR", 260, 230, 400, 100);
+		newButton(p, GameControl.BUTTON_ID_SAVEGAME_CONFIRM, "CONFIRMAR", 260, 230, 400, 100);
 		addBackButton(newButton(p, GameControl.BUTTON_ID_SAVEGAME_CANCEL, "CANCELAR", -260, 230, 400, 100));
 		_gc.prefab_savegame_erase = p;
 
@@ -211,14 +211,15 @@ public partial class SceneBuilder
 		option.button_texture_on = blankTexture("entrenamiento_elegido", 4, 4);
 		option.button_texture_off = blankTexture("entrenamiento", 4, 4);
 		addBackButton(newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_CANCEL, "CANCELAR", -260, 200, 400, 100));
-		newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_OK, "ENTRENAR", 260, 200, 400, 100);
+		newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_OK, "CONFIRMAR", 260, 200, 400, 100);
 		_gc.prefab_qualifiers2018_confirm_training_msgbox = p;
 
 		p = msgBoxPrefab("prefab_qualifiers2018_no_training_available_msgbox", typeof(NarrowMsgBoxHandler), "No hay mas entrenamientos para este jugador");
 		addBackButton(newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_CANCEL, "OK", 0, 130, 360, 90));
 		_gc.prefab_qualifiers2018_no_training_available_msgbox = p;
 
-		p = msgBoxPrefab("prefab_qualifiers2018_no_training_points", typeof(NoTrainingPointsMsgBoxHandler), "No tienes suficientes puntos de entrenamiento");
+		p = msgBoxPrefab("prefab_qualifiers2018_no_training_points", typeof(NoTrainingPointsMsgBoxHandler), string.Empty);
+		((NoTrainingPointsMsgBoxHandler)p.GetComponent(typeof(NoTrainingPointsMsgBoxHandler))).npoint_icon_texture = blankTexture("icono_tp", 4, 4);
 		addBackButton(newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_TEAM_TRAINING_NO_SKILL_POINTS_OK, "OK", 0, 130, 360, 90));
 		_gc.prefab_qualifiers2018_no_training_points = p;
 
