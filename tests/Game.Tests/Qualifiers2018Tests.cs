@@ -229,7 +229,7 @@ public class Qualifiers2018Tests
 		Assert.Equal("Remate potente", bought.name);
 		Assert.True(player.player_stats_control.hasPower(bought.special_id));
 		Assert.False(shows("Remate potente"));
-		press("VOLVER");
+		press("ATRAS");
 		Engine.RunFrames(2);
 		Assert.Equal(0, Engine.ExceptionCount);
 	}

@@ -232,7 +232,7 @@ public partial class SceneBuilder
 		powers.power_available_button_background = blankTexture("poder_disponible", 4, 4);
 		powers.power_not_available_button_background = blankTexture("poder_no_disponible", 4, 4);
 		powers.icon_special_points = blankTexture("icono_sp", 4, 4);
-		addBackButton(newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_TEAM_SPECIALS_TRAINING_BAK, "VOLVER", -760, 440, 300, 90));
+		addBackButton(newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_TEAM_SPECIALS_TRAINING_BAK, "ATRAS", 760, 440, 300, 90));
 		b = newObject("poder", p);
 		BuyPowerButton power = (BuyPowerButton)b.AddComponent(typeof(BuyPowerButton));
 		power.pos_y = -300;
@@ -249,8 +249,8 @@ public partial class SceneBuilder
 		endgame.ssp_icon = blankTexture("icono_sp", 4, 4);
 		endgame.item_to_item_delay = 0.3f;
 		newButton(p, GameControl.BUTTON_ID_QUALIFIERS2018_FINAL_RESULT_OK, "CONTINUAR", 0, 440, 400, 100);
-		newToggle(p, "RESULTADOS", -300, -440, 400, 80);
-		newToggle(p, "DETALLES", 300, -440, 400, 80);
+		newToggle(p, "RESULTADOS", -300, 330, 400, 80);
+		newToggle(p, "DETALLES", 300, 330, 400, 80);
 		_gc.prefab_qualifiers2018_endgame_menu = p;
 
 		_gc.prefab_qualifiers2018_fase1_superada = okMsgBoxPrefab("prefab_qualifiers2018_fase1_superada", LanguageHandler.Qualifiers2018Fase1End_MsgB_Clasifica + "\n" + LanguageHandler.Qualifiers2018Fase1End_MsgClasificaA + " " + LanguageHandler.Qualifiers2018Fase1End_MsgClasificaB, GameControl.BUTTON_ID_QUALIFIERS2018_FINAL_FASE1_MSGBOX_OK);
