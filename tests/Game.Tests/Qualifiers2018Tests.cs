@@ -258,7 +258,7 @@ public class Qualifiers2018Tests
 		Assert.True(shows("TP: " + mc.qualifiers2018.getTotalEarnedTP() + "  SP: 1"));
 
 		press("SALIR");
-		press("ACEPTAR");
+		press("button_125");
 		press("CLASIFICACION");
 		Engine.RunFrames(10);
 		press("BORRAR PARTIDA");
@@ -302,6 +302,32 @@ public class Qualifiers2018Tests
 		press("CANCELAR");
 		Engine.RunFrames(10);
 		Assert.True(shows("AMISTOSO"));
+	}
+
+	// the last date played first in the table: phase 1 passed, and a Colombian league unlocks the Argentine one for friendlies
+	[Fact]
+	public void TheLastDateWonOnTopEndsPhaseOneAndUnlocksTheArgentineLeague()
+	{
+		start();
+		FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = false;
+		newTournament("LIGAS");
+		Qualifiers2018Data qf = mc.qualifiers2018;
+		for (int date = 0; date < qf.group_calendar.Length - 1; date++)
+			for (int m = 0; m < qf.num_group_matches_on_date; m++)
+				qf.group_scores[date * qf.num_group_matches_on_date + m] = qf.group_calendar[date].partidos_por_fecha[m].x == qf.user_team ? new SimpleVector(3, 0) : qf.group_calendar[date].partidos_por_fecha[m].y == qf.user_team ? new SimpleVector(0, 3) : new SimpleVector(1, 1);
+		qf.current_group_match = qf.group_calendar.Length - 1;
+		qf.active_challenge_index = Qualifiers2018Data.challenges_id.Length;
+		playNextDate();
+		Assert.True(qf.isFase1FinalMatch());
+		press("CONTINUAR");
+		Assert.True(shows(LanguageHandler.Qualifiers2018Fase1End_MsgB_Clasifica));
+		press("OK");
+		Engine.RunFrames(3);
+		Assert.True(shows(LanguageHandler.LigaDesbloqueada + "\n" + LanguageHandler.LigaArgentina2016));
+		Assert.True(FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA]);
+		press("OK");
+		Assert.True(shows("AMISTOSO"));
+		Assert.Null(Engine.LastException);
 	}
 
 	//-----------------------------------------------------

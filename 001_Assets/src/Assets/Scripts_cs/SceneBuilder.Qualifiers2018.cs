@@ -2,8 +2,9 @@ using UnityEngine;
 
 // SceneBuilder: los prefabs del Qualifiers2018 (eliminatorias 2018 y ligas nacionales 2016): partidas grabadas, equipo,
 // configuracion, menu principal con la tabla, detalles (posiciones y calendario), desafios, entrenamiento (con sus cajas),
-// entrenamiento especial (compra de poderes), fin del partido y sus avisos. Las cajas que otros modos tambien usan
-// (requiere conexion, salir del modo, confirmar la compra de un poder) se hacen aqui si nadie las hizo antes.
+// entrenamiento especial (compra de poderes), fin del partido y sus avisos. La caja de confirmar la compra de un poder
+// (tambien de la carrera) y los iconos de los poderes se hacen aqui si nadie los hizo antes; las de requiere conexion y
+// salir del modo son las de SceneBuilder.Latam2015.
 public partial class SceneBuilder
 {
 	static partial void configQualifiers2018(GameControl _gc)
@@ -19,20 +20,6 @@ public partial class SceneBuilder
 		}
 
 		// cajas compartidas
-		if (_gc.prefab_requiere_conexion_msgbox == null)
-		{
-			p = msgBoxPrefab("prefab_requiere_conexion_msgbox", typeof(SimpleMsgBoxHandler), LanguageHandler.RequiereConexion);
-			newButton(p, GameControl.BUTTON_NO_INTERNET_TRY_AGAIN, "CONECTAR", 260, 230, 400, 100);
-			addBackButton(newButton(p, GameControl.BUTTON_NO_INTERNET_CONTINUE, "CANCELAR", -260, 230, 400, 100));
-			_gc.prefab_requiere_conexion_msgbox = p;
-		}
-		if (_gc.prefab_exit_gamemode_confirm_msgbox == null)
-		{
-			p = msgBoxPrefab("prefab_exit_gamemode_confirm_msgbox", typeof(ExitGameModeConfirmMsgboxHandler), string.Empty);
-			newButton(p, GameControl.BUTTON_ID_EXIT_GAMEMODE_CONFIRM_OK, "ACEPTAR", 260, 120, 400, 100);
-			addBackButton(newButton(p, GameControl.BUTTON_ID_EXIT_GAMEMODE_CONFIRM_CANCEL, "NO", -260, 120, 400, 100));
-			_gc.prefab_exit_gamemode_confirm_msgbox = p;
-		}
 		if (_gc.prefab_buy_power_confirm_msgbox == null)
 		{
 			// hijos: 0 cancelar, 1 comprar (BuyPowerConfirmMsgBoxHandler lo desactiva si no alcanza)
