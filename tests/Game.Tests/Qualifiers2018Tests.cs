@@ -310,6 +310,12 @@ public class Qualifiers2018Tests
 	{
 		start();
 		FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = false;
+		try { lastDateWonOnTop(); }
+		finally { FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = false; }
+	}
+
+	static void lastDateWonOnTop()
+	{
 		newTournament("LIGAS");
 		Qualifiers2018Data qf = mc.qualifiers2018;
 		for (int date = 0; date < qf.group_calendar.Length - 1; date++)

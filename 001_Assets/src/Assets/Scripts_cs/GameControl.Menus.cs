@@ -394,6 +394,11 @@ public partial class GameControl : MonoBehaviour {
 			pregame_confirm_menu = null;
 			latam2015AfterEndgameMenu();
 		}
+		else if (game_mode == GAME_MODE_QUALIFIERS2018) {
+			Destroy(pregame_confirm_menu);
+			pregame_confirm_menu = null;
+			createQualifiers2018InfoContainer();
+		}
 	}
 
 	public virtual void on_pregame_menu_jugar() {
@@ -581,6 +586,10 @@ public partial class GameControl : MonoBehaviour {
 	public virtual void on_strategy_menu_terminar() {
 		if (training_mode && game_mode == GAME_MODE_LATAM2015) {
 			latam2015StrategyToMainMenu();
+			return;
+		}
+		if (training_mode && game_mode == GAME_MODE_QUALIFIERS2018) {
+			qualifiers2018StrategyToMainMenu();
 			return;
 		}
 		destroyStrategyMenu();

@@ -274,6 +274,15 @@ public partial class GameControl : MonoBehaviour {
 		createQualifiers2018MainMenu_TablaPosiciones();
 	}
 
+	// TERMINAR de la estrategia del menu principal: la formacion queda grabada (MatchControl.setQualifiers2018TeamFormation)
+	public virtual void qualifiers2018StrategyToMainMenu() {
+		destroyStrategyMenu();
+		training_mode = false;
+		StartCoroutine(destroySimpleTeamNextFrame());
+		saveQualifiers2018();
+		createQualifiers2018MainMenu();
+	}
+
 	//-----------------------------------------------------
 	// entrenamiento especial: los poderes del jugador elegido (BuyPowersMenuHandler en modo qualifiers2018)
 	//-----------------------------------------------------
