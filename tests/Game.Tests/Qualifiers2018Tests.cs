@@ -305,16 +305,19 @@ public class Qualifiers2018Tests
 	}
 
 	// the last date played first in the table: phase 1 passed, and a Colombian league unlocks the Argentine one for friendlies
-	[Fact]
-	public void TheLastDateWonOnTopEndsPhaseOneAndUnlocksTheArgentineLeague()
+	// (once: with it unlocked already, the tournament is won and the main menu follows)
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void TheLastDateWonOnTopEndsPhaseOneAndUnlocksTheArgentineLeague(bool _unlocked)
 	{
 		start();
-		FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = false;
-		try { lastDateWonOnTop(); }
+		FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = _unlocked;
+		try { lastDateWonOnTop(_unlocked); }
 		finally { FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = false; }
 	}
 
-	static void lastDateWonOnTop()
+	static void lastDateWonOnTop(bool _unlocked)
 	{
 		newTournament("LIGAS");
 		Qualifiers2018Data qf = mc.qualifiers2018;
@@ -329,9 +332,13 @@ public class Qualifiers2018Tests
 		Assert.True(shows(LanguageHandler.Qualifiers2018Fase1End_MsgB_Clasifica));
 		press("OK");
 		Engine.RunFrames(3);
-		Assert.True(shows(LanguageHandler.LigaDesbloqueada + "\n" + LanguageHandler.LigaArgentina2016));
-		Assert.True(FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA]);
-		press("OK");
+		Assert.Equal(_unlocked, qf.user_won_tournament);
+		if (!_unlocked)
+		{
+			Assert.True(shows(LanguageHandler.LigaDesbloqueada + "\n" + LanguageHandler.LigaArgentina2016));
+			Assert.True(FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA]);
+			press("OK");
+		}
 		Assert.True(shows("AMISTOSO"));
 		Assert.Null(Engine.LastException);
 	}

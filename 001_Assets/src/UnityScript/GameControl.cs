@@ -154,6 +154,11 @@ public partial class GameControl : UnityEngine.MonoBehaviour
                         SaveGameManager.sInstance.unlockFriendlyLeagueAndSave(League.ARGENTINA);
                         createLigaDesbloqueadaQuickMsgBox(League.ARGENTINA, LanguageHandler.LigaArgentina2016);
                     }
+                    else
+                    {
+                        matchControl.qualifiers2018.user_won_tournament = true;
+                        createMainMenu();
+                    }
                 }
                 else if (matchControl.qualifiers2018.user_league == League.LATAM2015)
                 {
