@@ -121,8 +121,8 @@ public class Qualifiers2018Data
 			partidos = new SimpleVector[num_group_matches_on_date];
 			for(i = 0; i < num_group_matches_on_date; i++)
 			{
-				// locales y visitantes alternados por fecha
-				if((date + i) % 2 == 0)
+				// locales y visitantes alternados por fecha: el equipo fijo segun la fecha, los que rotan segun su lugar
+				if(i == 0 ? date % 2 == 0 : i % 2 == 1)
 					partidos[i] = new SimpleVector(rotation[i], rotation[teams_count - 1 - i]);
 				else
 					partidos[i] = new SimpleVector(rotation[teams_count - 1 - i], rotation[i]);
