@@ -139,7 +139,8 @@ public partial class GameControl : MonoBehaviour {
 		else if (id == BUTTON_ID_ENDGAME_MENU_REINICIAR_PARTIDO) on_endgame_menu_reiniciar();
 		else if (id == BUTTON_ID_ENDGAME_MENU_SALIR_DEL_PARTIDO) {
 			destroyEndgameMenu();
-			matchEndToMainMenu();
+			if (game_mode == GAME_MODE_QUALIFIERS2018) qualifiers2018MatchEndToMainMenu();
+			else matchEndToMainMenu();
 		}
 
 		// pausa en el partido: el boton de opciones, el menu de pausa (estrategia y opciones vuelven a el) y las confirmaciones
@@ -402,6 +403,11 @@ public partial class GameControl : MonoBehaviour {
 			pregame_confirm_menu = null;
 			latam2015AfterEndgameMenu();
 		}
+		else if (game_mode == GAME_MODE_QUALIFIERS2018) {
+			Destroy(pregame_confirm_menu);
+			pregame_confirm_menu = null;
+			createQualifiers2018InfoContainer();
+		}
 	}
 
 	public virtual void on_pregame_menu_jugar() {
@@ -591,6 +597,10 @@ public partial class GameControl : MonoBehaviour {
 			latam2015StrategyToMainMenu();
 			return;
 		}
+		if (training_mode && game_mode == GAME_MODE_QUALIFIERS2018) {
+			qualifiers2018StrategyToMainMenu();
+			return;
+		}
 		destroyStrategyMenu();
 		if (matchControl.match_phase == MatchControl.MATCH_PHASE_PREGAME) createPreGameMenu();
 		else if (matchControl.match_phase == MatchControl.MATCH_PHASE_INGAME) createIngameOptionsMenu();
@@ -703,7 +713,8 @@ public partial class GameControl : MonoBehaviour {
 		Destroy(halftime_advert);
 		halftime_advert = null;
 		if (load_stadium_advert.advertisement_halftime_textures != null) load_stadium_advert.cycleHalftimeAdvert();
-		if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO) createEndgameMenu();
+		if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO && game_mode == GAME_MODE_QUALIFIERS2018) createQualifiers2018EndgameMenu();
+		else if (matchControl.cobro == MatchControl.COBRO_POSTFIN_PARTIDO) createEndgameMenu();
 		else matchControl.enterHalftimeStrategyMenu();
 	}
 
