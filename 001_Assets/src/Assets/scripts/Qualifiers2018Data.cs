@@ -445,21 +445,13 @@ public class Qualifiers2018Data
 		returnString += user_team + ":";
 		returnString += user_league + ":";
 		returnString += difficulty + ":";
-		groupness = (players_loading_order == null) ? 0 : players_loading_order.Length;
-		stringIn = groupness + ":";
-		for(i = 0; i < groupness; i++)
-			stringIn += players_loading_order[i] + ":";
-		returnString += stringIn;
+		returnString += intArrayToString(players_loading_order);
 		returnString += team_formation + ":";
 		returnString += team_df_style + ":";
 		returnString += team_mf_style + ":";
 		returnString += team_fw_style + ":";
 
-		groupness = (group_rival_teams == null) ? 0 : group_rival_teams.Length;
-		stringIn = groupness + ":";
-		for(i = 0; i < groupness; i++)
-			stringIn += group_rival_teams[i] + ":";
-		returnString += stringIn;
+		returnString += intArrayToString(group_rival_teams);
 		// calendar: fechas count, then for each fecha its matches count and (team x, team y, marcador x, marcador y) by match
 		groupness = (group_calendar == null) ? 0 : group_calendar.Length;
 		stringIn = groupness + ":";
@@ -498,11 +490,7 @@ public class Qualifiers2018Data
 		returnString += stringIn;
 		returnString += current_group_match + ":";
 		returnString += selected_match + ":";
-		groupness = (earned_tp_by_match == null) ? 0 : earned_tp_by_match.Length;
-		stringIn = groupness + ":";
-		for(i = 0; i < groupness; i++)
-			stringIn += earned_tp_by_match[i] + ":";
-		returnString += stringIn;
+		returnString += intArrayToString(earned_tp_by_match);
 		returnString += total_earned_tp + ":";
 		returnString += total_earned_sp + ":";
 		returnString += active_challenge_index + ":";
@@ -550,14 +538,7 @@ public class Qualifiers2018Data
 		qfData.difficulty = int.Parse(sw_contents[3]);
 		index1 = 4;
 		//******
-		array_elements = int.Parse(sw_contents[ index1 ]);//number of elements
-		index1++;
-		qfData.players_loading_order = new int[array_elements];
-		for(j = 0; j < array_elements; j++)
-		{
-			qfData.players_loading_order[j] = int.Parse(sw_contents[ index1 ]);
-			index1++;
-		}
+		qfData.players_loading_order = intArrayFromString(sw_contents, ref index1);
 		qfData.team_formation = int.Parse(sw_contents[ index1 ]);
 		index1++;
 		qfData.team_df_style = int.Parse(sw_contents[ index1 ]);
@@ -567,14 +548,7 @@ public class Qualifiers2018Data
 		qfData.team_fw_style = int.Parse(sw_contents[ index1 ]);
 		index1++;
 		//******
-		array_elements = int.Parse(sw_contents[ index1 ]);//number of elements
-		index1++;
-		qfData.group_rival_teams = new int[array_elements];
-		for(j = 0; j < array_elements; j++)
-		{
-			qfData.group_rival_teams[j] = int.Parse(sw_contents[ index1 ]);
-			index1++;
-		}
+		qfData.group_rival_teams = intArrayFromString(sw_contents, ref index1);
 		//
 		array_elements = int.Parse(sw_contents[ index1 ]);//number of fechas
 		index1++;
@@ -616,14 +590,7 @@ public class Qualifiers2018Data
 		qfData.selected_match = int.Parse(sw_contents[ index1 ]);
 		index1++;
 		//
-		array_elements = int.Parse(sw_contents[ index1 ]);//number of elements
-		index1++;
-		qfData.earned_tp_by_match = new int[array_elements];
-		for(j = 0; j < array_elements; j++)
-		{
-			qfData.earned_tp_by_match[j] = int.Parse(sw_contents[ index1 ]);
-			index1++;
-		}
+		qfData.earned_tp_by_match = intArrayFromString(sw_contents, ref index1);
 		qfData.total_earned_tp = int.Parse(sw_contents[ index1 ]);
 		index1++;
 		qfData.total_earned_sp = int.Parse(sw_contents[ index1 ]);
@@ -649,9 +616,11 @@ public class Qualifiers2018Data
 		return qfData;
 	}
 
-	// cantidad de elementos y los elementos
+	// cantidad de elementos y los elementos (sin arreglo, ninguno)
 	private static string intArrayToString(int[] _array)
 	{
+		if(_array == null)
+			return "0:";
 		string str = _array.Length + ":";
 		int i = 0;
 		for(i = 0; i < _array.Length; i++)
