@@ -337,18 +337,23 @@ public class CarreraEquipoCambiarMenuHandler : MonoBehaviour {
 	public virtual bool  currentTeamIsAvailable (){
 		// latam 2015
 		if ( show_mode == SHOW_MODE_LATAM2015 || show_mode == SHOW_MODE_QUALIFIERS2018)
-		{
-			if ( current_league == League.LATAM2015 )
-				return ( current_team == Teams.TEAM_LATAM2015_BRASIL ||
-				current_team == Teams.TEAM_LATAM2015_ARGENTINA ||
-				current_team == Teams.TEAM_LATAM2015_CHILE ||
-				current_team == Teams.TEAM_LATAM2015_URUGUAY )
-				? FriendlyUnlockedTeams.friendly_unlocked_teams[ current_team ]
-				: true;
-			
-			if ( current_league != League.COLOMBIA && current_league != League.ECUADOR )
-				return FriendlyUnlockedLeagues.friendly_unlocked_leagues[ current_league ];
-		}
+			return currentTeamIsUnlocked();
+		
+		return true;
+	}
+	
+	// las ligas y los equipos desbloqueados (FriendlyUnlockedLeagues, FriendlyUnlockedTeams)
+	public virtual bool  currentTeamIsUnlocked (){
+		if ( current_league == League.LATAM2015 )
+			return ( current_team == Teams.TEAM_LATAM2015_BRASIL ||
+			current_team == Teams.TEAM_LATAM2015_ARGENTINA ||
+			current_team == Teams.TEAM_LATAM2015_CHILE ||
+			current_team == Teams.TEAM_LATAM2015_URUGUAY )
+			? FriendlyUnlockedTeams.friendly_unlocked_teams[ current_team ]
+			: true;
+		
+		if ( current_league != League.COLOMBIA && current_league != League.ECUADOR )
+			return FriendlyUnlockedLeagues.friendly_unlocked_leagues[ current_league ];
 		
 		return true;
 	}

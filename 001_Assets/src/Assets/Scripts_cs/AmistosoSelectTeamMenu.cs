@@ -40,19 +40,8 @@ public class AmistosoSelectTeamMenu : CarreraEquipoCambiarMenuHandler {
 		matchControl.gameControl.team_id[ getFriendlyTeam() ] = current_team;
 	}
 	
-	// En amistosos se juega con las ligas y los equipos desbloqueados (FriendlyUnlockedLeagues, FriendlyUnlockedTeams)
+	// En amistosos se juega con las ligas y los equipos desbloqueados
 	public override bool currentTeamIsAvailable() {
-		if ( current_league == League.LATAM2015 )
-			return ( current_team == Teams.TEAM_LATAM2015_BRASIL ||
-			current_team == Teams.TEAM_LATAM2015_ARGENTINA ||
-			current_team == Teams.TEAM_LATAM2015_CHILE ||
-			current_team == Teams.TEAM_LATAM2015_URUGUAY )
-			? FriendlyUnlockedTeams.friendly_unlocked_teams[ current_team ]
-			: true;
-		
-		if ( current_league != League.COLOMBIA && current_league != League.ECUADOR )
-			return FriendlyUnlockedLeagues.friendly_unlocked_leagues[ current_league ];
-		
-		return true;
+		return currentTeamIsUnlocked();
 	}
 }
