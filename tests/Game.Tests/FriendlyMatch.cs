@@ -11,25 +11,44 @@ public static class FriendlyMatch
 {
 	public static MatchControl mc;
 
-	// loaded and waiting in the pre-game menu
-	public static void toPreGameMenu(int _seed)
+	// a new PlayerPrefs file, still empty
+	public static string newPrefsFile()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+	}
+
+	// a new PlayerPrefs file whose first-time tutorial is done, so that the start goes on to the main menu
+	public static string prefsTutorialDone()
+	{
+		string prefs = newPrefsFile();
 		Engine.Reset();
 		Engine.SetPlayerPrefsPath(prefs);
 		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
 		PlayerPrefs.Save();
+		return prefs;
+	}
+
+	// the program's start as the host does it, on _prefs and the server _server (Program.ServerBase), with the game's
+	// statics as a fresh start: the adverts not yet loaded, the friendly unlocks read from the prefs
+	public static void startProgram(string _prefs, string _server, int _seed)
+	{
 		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
+		Engine.SetPlayerPrefsPath(_prefs);
 		Engine.SetRandomSeed(_seed);
 		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(null));
-		// the game's statics as the program starts: the adverts not yet loaded
+		Program.PointUrlsAt(Program.ServerBase(_server));
 		LoadStadiumAdvert.advert_loaded = false;
 		StadiumAdvertRotator.total_adverts = 0;
+		FriendlyUnlockedTeams.friendly_unlocked_teams = FriendlyUnlockedTeams.loadFriendlyUnlockedTeams();
 		SceneBuilder.loadScene();
 		Engine.RunFrames(60);
 		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+	}
+
+	// loaded and waiting in the pre-game menu
+	public static void toPreGameMenu(int _seed)
+	{
+		startProgram(prefsTutorialDone(), null, _seed);
 		press("AMISTOSO");
 		press("button_307");	// rival: equipo + (Nariño)
 		press("LISTO");

@@ -1,31 +1,15 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static FriendlyMatch;
 
 // The friendly match set-up as a player drives it from the main menu (AMISTOSO): both teams, the locked-team alert,
 // the time, the difficulty, the confirmation, the loading of both teams and the pre-game menu.
 public class FriendlyTests
 {
-	static string prefsTutorialDone()
-	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid().ToString("N") + ".txt");
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
-		PlayerPrefs.Save();
-		return prefs;
-	}
-
 	static void start()
 	{
-		string prefs = prefsTutorialDone();
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(null));
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
+		startProgram(prefsTutorialDone(), null, 0);
 	}
 
 	static bool shows(string text)

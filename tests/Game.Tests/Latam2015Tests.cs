@@ -17,27 +17,8 @@ public class Latam2015Tests
 	// a fresh start: the adverts not yet loaded, the friendly unlocks read from the prefs
 	static string start(string _prefs, string _server, int _seed)
 	{
-		if (_prefs == null)
-		{
-			_prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
-			Engine.Reset();
-			Engine.SetPlayerPrefsPath(_prefs);
-			PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
-			PlayerPrefs.Save();
-		}
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(_prefs);
-		Engine.SetRandomSeed(_seed);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(_server));
-		LoadStadiumAdvert.advert_loaded = false;
-		StadiumAdvertRotator.total_adverts = 0;
-		FriendlyUnlockedTeams.friendly_unlocked_teams = new bool[Teams.TEAM_COUNT];
-		string unlocked = PlayerPrefs.GetString(GameControl.PLAYER_PREF_FRIENDLY_UNLOCKED_TEAMS);
-		for (int i = 0; i < unlocked.Length; i++) FriendlyUnlockedTeams.friendly_unlocked_teams[i] = unlocked[i] == '1';
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
-		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		if (_prefs == null) _prefs = prefsTutorialDone();
+		startProgram(_prefs, _server, _seed);
 		gc = (GameControl)Camera.main.GetComponent(typeof(GameControl));
 		return _prefs;
 	}

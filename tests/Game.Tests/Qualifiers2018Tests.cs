@@ -15,27 +15,14 @@ public class Qualifiers2018Tests
 	// the program started on a fresh prefs file (first-time tutorial done), at the main menu
 	static void start(string _server = null)
 	{
-		prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
-		PlayerPrefs.Save();
+		prefs = prefsTutorialDone();
 		restart(_server);
 	}
 
 	// the program started again on the same prefs file
 	static void restart(string _server = null)
 	{
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		Engine.SetRandomSeed(3);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(_server));
-		LoadStadiumAdvert.advert_loaded = false;
-		StadiumAdvertRotator.total_adverts = 0;
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
-		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		startProgram(prefs, _server, 3);
 	}
 
 	// a new tournament of _button's mode: the first team shown, the default difficulty, to its main menu

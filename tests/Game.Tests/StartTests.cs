@@ -2,35 +2,15 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static FriendlyMatch;
 
 // The program's start as Unity would run it (the scene loaded, frames run, buttons pressed), through the
 // host's own setting of the server URLs.
 public class StartTests
 {
-	static string newPrefsFile()
-	{
-		return Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid().ToString("N") + ".txt");
-	}
-
-	// a prefs file whose first-time tutorial is done, so that the start goes on to the main menu
-	static string prefsTutorialDone()
-	{
-		string prefs = newPrefsFile();
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
-		PlayerPrefs.Save();
-		return prefs;
-	}
-
 	static void start(string prefs, string server)
 	{
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(server));
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
+		startProgram(prefs, server, 0);
 	}
 
 	static bool shows(string text)

@@ -1,7 +1,7 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static FriendlyMatch;
 
 // The strategy menu as a player drives it from the pre-game menu of a friendly (ESTRATEGIA): the formation and the
 // forward, midfield and defence styles, a substitution dragged from the bench, TERMINAR back to the pre-game menu,
@@ -14,27 +14,19 @@ public class StrategyTests
 	// a PlayerPrefs file with the tutorial done; the strategy help too unless _help
 	static void newPrefs(bool _help)
 	{
-		prefs = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid().ToString("N") + ".txt");
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
+		prefs = prefsTutorialDone();
 		if (!_help)
 		{
 			PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_FORMATION_HELP_DONE, 1);
 			PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_CAMBIOS_HELP_DONE, 1);
+			PlayerPrefs.Save();
 		}
-		PlayerPrefs.Save();
 	}
 
 	// the game started with the prefs file, up to the pre-game menu of Atlantico against the next team of the league
 	static void startToPreGameMenu()
 	{
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(null));
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
+		startProgram(prefs, null, 0);
 		press("AMISTOSO");
 		press("button_307");	// rival: equipo +
 		press("LISTO");

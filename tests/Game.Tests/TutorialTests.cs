@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using static FriendlyMatch;
@@ -9,34 +8,9 @@ using static FriendlyMatch;
 // main menu, the exit (X) that asks first, and the next start that no longer offers it.
 public class TutorialTests
 {
-	static string newPrefs()
-	{
-		return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
-	}
-
-	// a prefs file whose first-time tutorial is done: the start goes on to the main menu
-	static string prefsDone()
-	{
-		string prefs = newPrefs();
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(prefs);
-		PlayerPrefs.SetInt(GameControl.PLAYER_PREF_FT_TUTORIAL_DONE, 1);
-		PlayerPrefs.Save();
-		return prefs;
-	}
-
 	static void start(string _prefs)
 	{
-		Engine.Reset();
-		Engine.SetPlayerPrefsPath(_prefs);
-		Engine.SetRandomSeed(3);
-		Engine.SetScreenSize(1280, 720);
-		Program.PointUrlsAt(Program.ServerBase(null));
-		LoadStadiumAdvert.advert_loaded = false;
-		StadiumAdvertRotator.total_adverts = 0;
-		SceneBuilder.loadScene();
-		Engine.RunFrames(60);
-		mc = (MatchControl)Camera.main.GetComponent(typeof(MatchControl));
+		startProgram(_prefs, null, 3);
 	}
 
 	// frames until _done (false after _max frames)
@@ -98,7 +72,7 @@ public class TutorialTests
 	[Fact]
 	public void TheFirstStartOffersTheBasicTutorialFollowedToItsEnd()
 	{
-		string prefs = newPrefs();
+		string prefs = newPrefsFile();
 		start(prefs);
 		Assert.True(shows("TUTORIAL DETALLADO"));
 		Assert.False(shows("AMISTOSO"));
@@ -129,7 +103,7 @@ public class TutorialTests
 	[Fact]
 	public void TheMainMenusTutorialStartsTheAdvancedTutorial()
 	{
-		start(prefsDone());
+		start(prefsTutorialDone());
 		press("TUTORIAL");
 		press("TUTORIAL DETALLADO");
 		Assert.True(until(() => shows(LanguageHandler.tutorial_msg[MatchControl.TUTORIAL_PHASE_DETAILED_CONTROLS_START]), 300));
@@ -155,7 +129,7 @@ public class TutorialTests
 	[Fact]
 	public void LeavingTheTutorialHalfWayAsksFirst()
 	{
-		toBasicTutorial(newPrefs());
+		toBasicTutorial(newPrefsFile());
 		press("button_9");
 		Assert.True(mc.pause_handler.isPaused());
 		Assert.True(shows(LanguageHandler.TerminateTutorialMsg));
@@ -171,7 +145,7 @@ public class TutorialTests
 	[Fact]
 	public void TheNextStartAfterTheTutorialGoesStraightToTheMainMenu()
 	{
-		string prefs = newPrefs();
+		string prefs = newPrefsFile();
 		toBasicTutorial(prefs);
 		exitTutorial();
 		start(prefs);
@@ -183,7 +157,7 @@ public class TutorialTests
 	[Fact]
 	public void AFriendlyAfterTheTutorialIsAPlainMatch()
 	{
-		toBasicTutorial(newPrefs());
+		toBasicTutorial(newPrefsFile());
 		exitTutorial();
 		press("AMISTOSO");
 		press("LISTO");

@@ -8,7 +8,7 @@ public class FriendlyUnlockedTeams
 {
 	public static bool[] friendly_unlocked_teams = loadFriendlyUnlockedTeams();
 
-	private static bool[] loadFriendlyUnlockedTeams()
+	public static bool[] loadFriendlyUnlockedTeams()
 	{
 		bool[] unlocked = new bool[Teams.TEAM_COUNT];
 		string saved = PlayerPrefs.GetString(GameControl.PLAYER_PREF_FRIENDLY_UNLOCKED_TEAMS);
