@@ -49,13 +49,32 @@ public static class FriendlyMatch
 	public static void toPreGameMenu(int _seed)
 	{
 		startProgram(prefsTutorialDone(), null, _seed);
+		friendlyToPreGameMenu(true);
+	}
+
+	// from the main menu to the pre-game menu of a friendly of 1' 5'': the user's first team against the team shown or,
+	// with _next_rival, the next one (equipo +: Nariño)
+	public static void friendlyToPreGameMenu(bool _next_rival)
+	{
 		press("AMISTOSO");
-		press("button_307");	// rival: equipo + (Nariño)
+		if (_next_rival) press("button_307");
 		press("LISTO");
-		press("button_40");		// 1' 5''
+		press("button_40");
 		press("CONFIRMAR");
 		Engine.RunFrames(60);
 		Assert.True(shows("JUGAR"));
+	}
+
+	// JUGAR on a new match: from 0-0 in its first half, past its kickoff and with the clock running
+	public static void jugarNewMatch()
+	{
+		jugar();
+		Assert.Equal(0, mc.match_half);
+		Assert.Equal(new int[] { 0, 0 }, mc.score);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1000));
+		Engine.RunFrames(30);
+		Assert.True(mc.match_time > 0);
+		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
 	// the match under way: past the entrance of the teams and the first kickoff

@@ -60,18 +60,8 @@ public class MatchTests
 		Assert.Null(mc.crowd_object);
 
 		// the next friendly starts as a new match
-		press("AMISTOSO");
-		press("LISTO");
-		press("button_40");
-		press("CONFIRMAR");
-		Engine.RunFrames(60);
-		jugar();
-		Assert.Equal(0, mc.match_half);
-		Assert.Equal(new int[] { 0, 0 }, mc.score);
-		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1000));
-		Engine.RunFrames(30);
-		Assert.True(mc.match_time > 0);
-		Assert.Equal(0, Engine.ExceptionCount);
+		friendlyToPreGameMenu(false);
+		jugarNewMatch();
 	}
 
 	[Fact]

@@ -46,14 +46,7 @@ public class PauseTests
 		Assert.False(mc.pause_handler.isPaused());
 		Assert.NotEqual(0f, Time.timeScale);
 		Assert.True(shows("JUGAR"));
-		press("JUGAR");
-		Engine.RunFrames(2);
-		Assert.Equal(0, mc.match_half);
-		Assert.Equal(new int[] { 0, 0 }, mc.score);
-		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 1000));
-		Engine.RunFrames(30);
-		Assert.True(mc.match_time > 0);
-		Assert.Equal(0, Engine.ExceptionCount);
+		jugarNewMatch();
 	}
 
 	[Fact]

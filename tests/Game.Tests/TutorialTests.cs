@@ -159,11 +159,7 @@ public class TutorialTests
 	{
 		toBasicTutorial(newPrefsFile());
 		exitTutorial();
-		press("AMISTOSO");
-		press("LISTO");
-		press("button_40");
-		press("CONFIRMAR");
-		Engine.RunFrames(60);
+		friendlyToPreGameMenu(false);
 		jugar();
 		Assert.Equal(GameControl.GAME_MODE_FRIENDLY, mc.gameControl.game_mode);
 		Assert.Equal(CinematicHandler.CINEMATIC_ID_ENTER_MATCH, mc.cinematic_handler.cinematic_id);
