@@ -85,14 +85,20 @@ public static class FriendlyMatch
 		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO && mc.estado_cobro == MatchControl.ESTADO_COBRO_NO, 1000));
 	}
 
+	// the match in play with the ball free: nobody has it
+	public static void freeBall()
+	{
+		mc.setPlayerWithBall(-1, BallDribblingHandler.BALL_CONTROL_NO);
+		mc.ball_control.deAttach();
+	}
+
 	// team 0's player 9 with the ball free _dist m before the goal of team 1 (y positive); team 1's players (the keeper
 	// too) away on the half-way line
 	public static PlayerControl ballBeforeRivalGoal(float _dist)
 	{
 		PlayerControl shooter = mc.getPlayerFromTeam(0, 9);
 		for (int i = 0; i < 11; i++) mc.getPlayerFromTeam(1, i).setPosXY(-20 + 4 * i, 0);
-		mc.setPlayerWithBall(-1, BallDribblingHandler.BALL_CONTROL_NO);
-		mc.ball_control.deAttach();
+		freeBall();
 		shooter.setPosXY(0, MatchControl.getFIELD_HALF_HEIGHT() - _dist - 1);
 		mc.ball_control.setPosXYStop(0, MatchControl.getFIELD_HALF_HEIGHT() - _dist);
 		mc.setTeamWithBall(0);

@@ -147,13 +147,7 @@ public class MatchTests
 	// the rules the flow rests on
 	//-----------------------------------------------------
 
-	// the match in play, the ball free, and the play until the referee calls something (cobro)
-	static void freeBall()
-	{
-		mc.setPlayerWithBall(-1, BallDribblingHandler.BALL_CONTROL_NO);
-		mc.ball_control.deAttach();
-	}
-
+	// the play until the referee calls something (cobro)
 	static void runUntilCobro()
 	{
 		for (int f = 0; f < 90 && mc.cobro == MatchControl.COBRO_NO; f++) Engine.RunFrame();
