@@ -19,6 +19,7 @@ public class CarreraEquipoDesbloquearMenuHandler : CarreraEquipoCambiarMenuHandl
 				temp.Add( i );
 		}
 		available_teams = temp.ToBuiltin( typeof( int ) ) as int[];
+		selected_team_list_index = 0;
 		
 		current_team = available_teams[0];
 		// Teniendo el equipo
@@ -28,6 +29,7 @@ public class CarreraEquipoDesbloquearMenuHandler : CarreraEquipoCambiarMenuHandl
 	// Para el caso de incluir sólo un equipo en no liberados
 	public virtual  void  setAvailableTeams ( int[] _teams  ){
 		available_teams = _teams;
+		selected_team_list_index = 0;
 		
 		current_team = available_teams[0];
 		// Teniendo el equipo
