@@ -409,11 +409,11 @@ public class AIPlayerTactic_STUBGoEvadeRivals:AIPlayerTactic
     
     public virtual bool needToUseSpecialDribblings()
     {
-        return (pwb_to_main_rival_dist_pow2<EVADE_RIVAL_DIST ||
+        return (pwb_to_main_rival_dist_pow2<EVADE_RIVAL_DIST_POW2 ||
                         getPlayerControlObject().duel_proyection_data[0].dribbling_duel_result>=0.025f ||
                         getPlayerControlObject().duel_proyection_data[0].dribbling_duel_result+ai_controlled_player.player_stats_control.special_dribbling[0].getSimpleSkillBonus(matchControl)>0 ||    
-                        (pwb_to_closest_rival_dist_pow2<=EVADE_SECOND_RIVAL_DIST ||
-                            (pwb_to_closest_rival_dist_pow2>EVADE_SECOND_RIVAL_DIST && 
+                        (pwb_to_closest_rival_dist_pow2<=EVADE_SECOND_RIVAL_DIST_POW2 ||
+                            (pwb_to_closest_rival_dist_pow2>EVADE_SECOND_RIVAL_DIST_POW2 && 
                                 getPlayerControlObject().duel_proyection_data[1].dribbling_duel_result>=0.025f)) ||
                             (getPlayerControlObject().duel_proyection_data[1].dribbling_duel_result>=0.025f && 
                                 getPlayerControlObject().duel_proyection_data[1].dribbling_duel_result+ai_controlled_player.player_stats_control.special_dribbling[0].getSimpleSkillBonus(matchControl)>-0.025f));
@@ -421,7 +421,7 @@ public class AIPlayerTactic_STUBGoEvadeRivals:AIPlayerTactic
     
     public virtual void updateBestDribblingOrientation(float _test_drb_availability, SimpleVector _test_drb_orientation, bool _test_drb_run, bool _force_change_direction)
     {
-        if(_test_drb_availability==-1 || _test_drb_availability<=best_dribbling_availability)
+        if(_test_drb_availability==-1 || _test_drb_availability>best_dribbling_availability)
             if(!_force_change_direction || !_test_drb_orientation.equals(ai_controlled_player.posX(), ai_controlled_player.posY()))
             {
                 best_dribbling_availability=_test_drb_availability;
@@ -576,7 +576,7 @@ public class AIPlayerTactic_STUBGoEvadeRivals:AIPlayerTactic
         needed=_rival.isRunning();
         if(needed)
         {
-            needed=rivalIsAboutToCatchPWB(_rival, _rival_future_pos, _pwb_to_rival_orientation, EVADE_RUNNING_RIVAL_TOO_CLOSE_DIST);
+            needed=rivalIsAboutToCatchPWB(_rival, _rival_future_pos, _pwb_to_rival_orientation, EVADE_RUNNING_RIVAL_TOO_CLOSE_DIST_POW2);
         }
         
         return needed;
