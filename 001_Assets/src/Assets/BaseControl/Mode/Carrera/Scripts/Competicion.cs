@@ -255,7 +255,7 @@ public class Competicion {
 					if( !_matchControl.teamIsWinningMatch(1) ){ //user is dominating / winning /tying
 						//advance to next match
 						this.current_group_match += 1;
-						_matchControl.gameControl.team_id[1] = this.getCurrentRivalId();
+						_matchControl.gameControl.team_id[1] = this.group_rival_teams[this.current_group_match];
 					}
 				}
 				
@@ -266,7 +266,7 @@ public class Competicion {
 					}else{
 						//advance to next match
 						this.current_elimination_match += 1;
-						_matchControl.gameControl.team_id[1] = this.getCurrentRivalId();
+						_matchControl.gameControl.team_id[1] = this.elimination_teams[this.current_elimination_match];
 					}
 				}
 				
@@ -280,7 +280,7 @@ public class Competicion {
 						if( !_matchControl.teamIsWinningMatch(1) ){ //user is dominating / winning /tying
 							//advance to next match
 							this.current_group_match += 1;
-							_matchControl.gameControl.team_id[1] = this.getCurrentRivalId();
+							_matchControl.gameControl.team_id[1] = this.group_rival_teams[this.current_group_match];
 						}
 					}
 					
@@ -291,7 +291,7 @@ public class Competicion {
 						}else{
 							//advance to next match
 							this.current_elimination_match += 1;
-							_matchControl.gameControl.team_id[1] = this.getCurrentRivalId();
+							_matchControl.gameControl.team_id[1] = this.elimination_teams[this.current_elimination_match];
 						}
 					}				
 				}
@@ -1127,7 +1127,7 @@ public class Competicion {
 					new SimpleVector(2, UnityEngine.Random.Range(0, 2)),
 					new SimpleVector(3, UnityEngine.Random.Range(0, 2)),
 					new SimpleVector(3, UnityEngine.Random.Range(0, 2)),});
-			ret.setGroupTeamsPlusLevel(new int[]{3, 3, 3, 3});
+			ret.setEliminationTeamsPlusLevel(new int[]{3, 3, 3, 3});
 		}else{
 			ret.group_rival_teams = new int[0];
 			ret.elimination_teams = new int[3];
