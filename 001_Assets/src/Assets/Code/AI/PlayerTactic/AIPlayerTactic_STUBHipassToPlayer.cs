@@ -13,6 +13,8 @@ public class AIPlayerTactic_STUBHipassToPlayer : AIPlayerTactic_STUBQuickpassToP
 			return;
 		
 		receptor_control = getReceptorControl();
+		if(receptor_control == null)
+			return;
 		
 		Debug.Log("Getting pass translation for: " + receptor_control.index);
 		
