@@ -44,7 +44,7 @@ public class AIPlayerTactic_STUBQuickpassToPlayer : AIPlayerTactic
 			{
 				receptor_control = getReceptorControl();
 				
-				if(receptor_control.index == matchControl.player_with_ball)
+				if(receptor_control != null && receptor_control.index == matchControl.player_with_ball)
 				{
 					matchControl.teamAI[team].resetTeamAI();
 					state = STATE_GAVE_UP;
