@@ -61,6 +61,7 @@ public class TrayectoryData
 
     public virtual void start_GeneralBounce (SimpleVector _kick_pos, SimpleVector _fall_pos)
     {
+        has_max_height = false;
         getMaxHeight();
         if (max_height >= PassData.PASS_AIR_HEIGHT)
         {
@@ -204,7 +205,7 @@ public class TrayectoryData
             return float.MaxValue;
         }
         remaining_dist = _dist - total_travel_dist;
-        remaining_time = remaining_dist / motion_speed;
+        remaining_time = remaining_dist / travel_dist;
         return total_time + remaining_time;
     }
 
@@ -476,10 +477,10 @@ public class TrayectoryData
                                                   ball_control.parabolic_motion_control.getPlanePosY(ball_control.parabolic_motion_control.t_back_to_ground - _contact_time_from_ground));
         else
         {
-            _translation = ball_control.parabolic_motion_control.getTrayectoryEffectTranslation(_contact_time_from_ground);
+            _translation = ball_control.parabolic_motion_control.getTrayectoryEffectTranslation(ball_control.parabolic_motion_control.t_back_to_ground - _contact_time_from_ground);
             _contact_plane_pos = new SimpleVector(
-                ball_control.parabolic_motion_control.pos_x0 + ball_control.parabolic_motion_control.speed_x * _contact_time_from_ground,
-                ball_control.parabolic_motion_control.pos_y0 + ball_control.parabolic_motion_control.speed_y * _contact_time_from_ground);
+                ball_control.parabolic_motion_control.pos_x0 + ball_control.parabolic_motion_control.speed_x * (ball_control.parabolic_motion_control.t_back_to_ground - _contact_time_from_ground),
+                ball_control.parabolic_motion_control.pos_y0 + ball_control.parabolic_motion_control.speed_y * (ball_control.parabolic_motion_control.t_back_to_ground - _contact_time_from_ground));
             _contact_plane_pos.x += _translation.x;
             _contact_plane_pos.y += _translation.y;
         }
