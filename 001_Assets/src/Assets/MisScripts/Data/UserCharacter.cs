@@ -161,7 +161,7 @@ public class UserCharacter{
 		return default_stats;
 	}
 	public virtual bool hasEmptyPowerSlot(){
-		return this.equipped_user_powers[this.equipped_user_powers.Length - 1] == -1;
+		return Array.IndexOf(this.equipped_user_powers, -1) != -1;
 	}
 	public virtual int getSlotWithPowerOfType(int _test_power_type){
 		int i;
@@ -290,7 +290,7 @@ public class UserCharacter{
 					general_stat02_a + ":" + general_stat02_b + ":" + general_stat03_a + ":" + general_stat03_b + ":" + spec_stat01_a + ":" + spec_stat01_b + ":" + 
 					spec_stat02_a + ":" + spec_stat02_b + ":" + spec_stat03_a + ":" + spec_stat03_b + ":" + spec_stat04_a + ":" + spec_stat04_b + ":" + spec_stat05_a + ":" + spec_stat05_b + ":" + goles + ":" + 
 					asistencias + ":" + robos + ":" + faltas + ":" + partidos_jugados + ":" + partidos_ganados + ":" + torneos_ganados + ":" +
-					default_stats.player_name + ":" + default_stats.t_shirt_number + ":" +
+					(default_stats.player_name ?? string.Empty).Replace(":", "") + ":" + default_stats.t_shirt_number + ":" +
 					default_stats.dribbling + ":" + default_stats.pass + ":" + default_stats.shoot + ":" + default_stats.defense + ":" + default_stats.intercept + ":" +
 					default_stats.jump + ":" + default_stats.save + ":" + default_stats.stamina + ":" + default_stats.speed + ":" + default_stats.default_level_d + ":" +
 					default_stats.percent_level + ":" + default_stats.fame_level + ":" +
