@@ -142,7 +142,7 @@ public class AIPlayerStrategy_DFProtectCorner:AIPlayerStrategy
 
 
 	public virtual bool playerIsUnmarking(PlayerControl _rival_player){
-		if (_rival_player.posY () * team_sign <= -(MatchControl.getFIELD_HALF_HEIGHT () - MatchControl.PENALTY_POINT_DIST_TO_GOAL) * team_sign && (!_rival_player.motion_handler.isMoving() || _rival_player.getDistToRefPosPow2 (_rival_player.field_location_handler.base_field_pos_x, _rival_player.field_location_handler.base_field_pos_y)<=4)) {
+		if (_rival_player.posY () * team_sign <= -(MatchControl.getFIELD_HALF_HEIGHT () - MatchControl.PENALTY_POINT_DIST_TO_GOAL) && (!_rival_player.motion_handler.isMoving() || _rival_player.getDistToRefPosPow2 (_rival_player.field_location_handler.base_field_pos_x, _rival_player.field_location_handler.base_field_pos_y)<=4)) {
 			return true;
 		} else {
 			return false;
