@@ -75,17 +75,17 @@ public class CostaDeMarfil2014AIStats : System.Object
 			special_passes_ground.Add(PowerData.getPasePreciso());
 		    special_dribbling.Add(PowerData.getDribleBici());
 		    special_attack_speed.Add(PowerData.getAtacanteVeloz());
-		    special_passes_ground.Add(PowerData.getRemateEspecial());
+		    special_shoots_ground.Add(PowerData.getRemateEspecial());
 		} else if(RuntimeServices.EqualityOperator(_player_index, 8)) {
 		    Teams.calcPlayerStats("Gazhinho",11,Teams.PROFILE_FW_DRIBBLER_SHOOTER,0.90F,player_stats);
 		    special_dribbling.Add(PowerData.getDribleBici());
 		    special_attack_speed.Add(PowerData.getAtacanteVeloz());
-		    special_passes_ground.Add(PowerData.getRemateEspecial());
+		    special_shoots_ground.Add(PowerData.getRemateEspecial());
 		} else if(RuntimeServices.EqualityOperator(_player_index, 9)) {
 		    Teams.calcPlayerStats("Draubag",9,Teams.PROFILE_FW_DRIBBLER_SHOOTER,0.92F,player_stats);
 		    special_attack_speed.Add(PowerData.getAtacanteVeloz());
 		    special_dribbling.Add(PowerData.getDribleBici());
-		    special_passes_ground.Add(PowerData.getRemateExplosivo());
+		    special_shoots_ground.Add(PowerData.getRemateExplosivo());
 		} else if(RuntimeServices.EqualityOperator(_player_index, 10)) {
 		    Teams.calcPlayerStats("Barry",8,Teams.PROFILE_FW_SHOOTER,0.80F,player_stats);
 		} else if(RuntimeServices.EqualityOperator(_player_index, 11)) {
