@@ -219,7 +219,7 @@ public class CinematicHandler : UnityEngine.MonoBehaviour
             {
                 locateAwayFromGoalLine(matchControl.fouler_player, 10);
                 matchControl.fouler_player.state_handler.setState(StateHandler.ESTADO_TARJETA_AMARILLA_CINEMATIC_01);
-                clearNearbyPlayers(matchControl.fouler_player, -1, 36);
+                clearNearbyPlayers(matchControl.fouler_player, 36, -1);
                 matchControl.cameraControl.setReferences(matchControl.fouler_player.index, -1);
                 matchControl.cameraControl.setFocusMode(CameraControl.FOCUS_MODE_PLAYER_CLOSEUP);
                 matchControl.ball_control.setPosXYStop(matchControl.fouler_player.posX() + GameUtils.RandomPlusOrMinus() * 2, matchControl.fouler_player.posY() + GameUtils.RandomPlusOrMinus() * 0.5f);
@@ -240,7 +240,7 @@ public class CinematicHandler : UnityEngine.MonoBehaviour
             {
                 locateAwayFromGoalLine(matchControl.fouler_player, 10);
                 matchControl.fouler_player.state_handler.setState(StateHandler.ESTADO_TARJETA_ROJA_CINEMATIC_01);
-                clearNearbyPlayers(matchControl.fouler_player, -1, 36);
+                clearNearbyPlayers(matchControl.fouler_player, 36, -1);
                 matchControl.cameraControl.setReferences(matchControl.fouler_player.index, -1);
                 matchControl.cameraControl.setFocusMode(CameraControl.FOCUS_MODE_PLAYER_CLOSEUP);
                 matchControl.ball_control.setPosXYStop(matchControl.fouler_player.posX() + GameUtils.RandomPlusOrMinus() * 2, matchControl.fouler_player.posY() + GameUtils.RandomPlusOrMinus() * 0.5f);
@@ -484,7 +484,7 @@ public class CinematicHandler : UnityEngine.MonoBehaviour
         matchControl.locatePlayersInBasePos(1);
         
         shooter.state_handler.setState(StateHandler.ESTADO_DROP_BALL_FREE_KICK_CINEMATIC);
-        clearNearbyPlayers(shooter, -1, 64);
+        clearNearbyPlayers(shooter, 64, -1);
         matchControl.cameraControl.setReferences(shooter.index, -1);
         
         if (matchControl.cobro == MatchControl.COBRO_TIRO_DE_ESQUINA)
@@ -533,7 +533,7 @@ public class CinematicHandler : UnityEngine.MonoBehaviour
         player_out = matchControl.getPlayerFromTeamControl_DefaultIndex((int)data.x, (int)data.y);
         
         player_out.state_handler.setState(StateHandler.ESTADO_CAMBIO_PRE_OUT_CINEMATIC);
-        clearNearbyPlayers(player_out, -1, 25);
+        clearNearbyPlayers(player_out, 25, -1);
         matchControl.cameraControl.setReferences(player_out.index, -1);
         matchControl.cameraControl.setFocusMode(CameraControl.FOCUS_MODE_SUBSTITUTION_CINEMATIC01);
     }
@@ -552,7 +552,7 @@ public class CinematicHandler : UnityEngine.MonoBehaviour
         matchControl.locatePlayersInBasePos(1);
         
         player_in.state_handler.setState(StateHandler.ESTADO_CAMBIO_IN_CINEMATIC);
-        clearNearbyPlayers(player_in, -1, 64);
+        clearNearbyPlayers(player_in, 64, -1);
         player_out.state_handler.setState(StateHandler.ESTADO_CAMBIO_OUT_CINEMATIC);
         matchControl.cameraControl.setReferences(player_in.index, -1);
         matchControl.cameraControl.setFocusMode(CameraControl.FOCUS_MODE_SUBSTITUTION_CINEMATIC02);
@@ -606,7 +606,7 @@ public class CinematicHandler : UnityEngine.MonoBehaviour
         for (; i < 11; i++)
         {
             player = matchControl.getPlayerFromTeam((int)team, (int)i);
-            clearNearbyPlayers(player, 1, (int)dist);
+            clearNearbyPlayers(player, dist, 1);
         }
 
         team = 0;
