@@ -182,7 +182,7 @@ public class Uruguay2014AIStats
 				0.94f,
 				stats
 			);
-			special_passes_ground.Add(PowerData.getRemateExplosivo());
+			special_shoots_ground.Add(PowerData.getRemateExplosivo());
 			special_shoots_air.Add(PowerData.getTijera());
 		}
 		else if(RuntimeServices.EqualityOperator(_player_index,10))
