@@ -235,6 +235,7 @@ public class AIPlayerStrategy
 		if(ai_controlled_player.isForward()) targ_offset_y=18; else targ_offset_y=12;
 		
 		found_candidate=false;
+		getPlayerControlObject().possible_target_players_count=0;
 		for(i=first_fw_line_player;i<11*team+11;i++)
 		{
 			if(i!=ai_controlled_player.index 
@@ -528,12 +529,13 @@ public class AIPlayerStrategy
 		{
 			if(side*team_sign==-1) test_player_control=matchControl.players[matchControl.first_line_player[linea_global_avoid]+i];
 			else test_player_control=matchControl.players[matchControl.first_line_player[linea_global_avoid]+matchControl.num_jugadores_linea[linea_global_avoid]-1-i];
+			test_player_index=test_player_control.index;
 
 			translate_detected=false;
 			if(test_player_index>ai_controlled_player.team*11+0 && test_player_index<ai_controlled_player.team*11+11)
 			{
 				test_player_control=matchControl.players[test_player_index];
-				if(test_player_control.card!=PlayerControl.RED_CARD && test_player_control.index!=ai_controlled_player.index && test_player_control.linea==ai_controlled_player.linea)
+				if(test_player_control.card!=PlayerControl.RED_CARD && test_player_control.index!=ai_controlled_player.index)
 				if(!test_player_control.isCentralDefender())
 				if(MathUtils.abs(ai_controlled_player.posY()-test_player_control.posY())>6 || !(MathUtils.abs(ai_controlled_player.posX()-test_player_control.posX())<=4))
 				{
@@ -994,7 +996,7 @@ public class AIPlayerStrategy
 		
 		for(i=1;i<max_defenders+1;i++)
 		{
-			test_df=matchControl.players[i];
+			test_df=matchControl.players[11*(1-team)+i];
 			if(test_df.card!=PlayerControl.RED_CARD && test_df.isCentralDefender())
 			{
 				test_dist_pow2=_counter_attack_receptor.getDistToPlayerPow2_ByControl(test_df);
@@ -1079,7 +1081,7 @@ public class AIPlayerStrategy
 			
 			for(i=1;i<max_front_defenders+1;i++)
 			{
-				df_player_control=matchControl.players[i];
+				df_player_control=matchControl.players[11*(1-team)+i];
 				if(df_player_control.card!=PlayerControl.RED_CARD)
 				{
 					if(df_player_control.isCentralDefender()) 
@@ -1155,7 +1157,7 @@ public class AIPlayerStrategy
 		}
 		df_player_control=matchControl.players[first_defender_player_index];
 		
-		if(!(df_player_control.posY()*team_sign<_test_receptor.posX()*team_sign-2.5f) && !(MathUtils.abs(df_player_control.posX()-_test_receptor.posX())>7)) return true;
+		if(!(df_player_control.posY()*team_sign<_test_receptor.posY()*team_sign-2.5f) && !(MathUtils.abs(df_player_control.posX()-_test_receptor.posX())>7)) return true;
 		else
 		{
 			contactAngle=GameUtils.temp_simple_vector2;
@@ -1164,7 +1166,7 @@ public class AIPlayerStrategy
 			
 			for(i=1;i<max_front_defenders+1;i++)
 			{
-				df_player_control=matchControl.players[i];
+				df_player_control=matchControl.players[11*(1-team)+i];
 				if(df_player_control.card!=PlayerControl.RED_CARD)
 				{
 					if(df_player_control.isCentralDefender()) 
@@ -1760,7 +1762,7 @@ public class AIPlayerStrategy
 		updateAiControlledPlayer();
 		
 		return (transport_pass_target_pos.y*team_sign<ai_controlled_player.posY()*team_sign-12
-		|| !(targ_pow2_dist<=PassData.MAX_QUICK_PASS_LOW_DIST) && !(transport_pass_target_pos.y*team_sign>=ai_controlled_player.posY()*team_sign-6))
+		|| !(targ_pow2_dist<=MathUtils.pow(PassData.MAX_QUICK_PASS_LOW_DIST,2)) && !(transport_pass_target_pos.y*team_sign>=ai_controlled_player.posY()*team_sign-6))
 		&& !isPWBAtRisk();
 	}
 	
