@@ -131,8 +131,8 @@ public class AIPlayerTactic_DFDeflectRivalHipass : AIPlayerTactic {
 		
 		if (Mathf.Abs(_headup_ref_pos.x) > MatchControl.getFIELD_HALF_WIDTH() - 3) {
 						
-			_headup_ref_pos.x = Mathf.Sign(_headup_ref_pos.x) * MatchControl.getFIELD_HALF_WIDTH() - 3;
-			_headup_ref_pos.y = Mathf.Sqrt(TapHandler.HEADUP_PASS_DEFAULT_DIST - _headup_ref_pos.x * _headup_ref_pos.x);
+			_headup_ref_pos.x = Mathf.Sign(_headup_ref_pos.x) * (MatchControl.getFIELD_HALF_WIDTH() - 3);
+			_headup_ref_pos.y = team_sign * Mathf.Sqrt(TapHandler.HEADUP_PASS_DEFAULT_DIST * TapHandler.HEADUP_PASS_DEFAULT_DIST - _headup_ref_pos.x * _headup_ref_pos.x);
 		
 		}
 		
