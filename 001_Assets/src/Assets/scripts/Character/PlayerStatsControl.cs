@@ -2053,7 +2053,7 @@ public class PlayerStatsControl : MonoBehaviour
 					num3 += playerControl.player_stats_control.getAIDifficultySkillBonus();
 					if (!this.matchControl.ball_control.is_quick_pass_globito)
 					{
-						this.calcPowersActivation(this.matchControl.ball_control.posX(), this.matchControl.ball_control.posY(), false);
+						playerControl.player_stats_control.calcPowersActivation(false);
 						if (playerControl.player_stats_control.hasActivatedGroundShootPower())
 						{
 							num3 += playerControl.player_stats_control.special_shoots_ground[0].getSimpleSkillBonus(this.matchControl);
@@ -2061,7 +2061,7 @@ public class PlayerStatsControl : MonoBehaviour
 					}
 					else
 					{
-						this.calcPowersActivation(this.matchControl.ball_control.posX(), this.matchControl.ball_control.posY(), true);
+						playerControl.player_stats_control.calcPowersActivation(true);
 						if (playerControl.player_stats_control.hasActivatedAirShootPower())
 						{
 							num3 += playerControl.player_stats_control.special_shoots_air[0].getSimpleSkillBonus(this.matchControl);
