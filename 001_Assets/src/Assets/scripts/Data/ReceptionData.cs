@@ -236,7 +236,7 @@ public static float HEIGHT_HI_SUPER = 2.7f;
 			ball_contact_point.x = ball_control.trayectory_data.fall_pos.x;
 			ball_contact_point.y = ball_control.trayectory_data.fall_pos.y;
 			can_touch_ball_with_hands = true;
-			do_calcData_Interception();
+			do_calcData_Interception_Params();
 		}
 
 if (ball_control.is_quick_pass_globito) {
@@ -761,11 +761,11 @@ if (ball_control.is_quick_pass_globito) {
 			range_mode = OUT_OF_RANGE_TEST_MODE_TOO_FAR;
 		} else {
 			ball_trayectory = temp_ray;
-			ball_trayectory.origin.Set(
+			ball_trayectory.origin = new Vector3(
 					ball_start_pos.x
 				, ball_start_pos.y
 				, 0);
-			ball_trayectory.direction.Set(
+			ball_trayectory.direction = new Vector3(
 					  _ball_target_pos.x - ball_start_pos.x
 					, _ball_target_pos.y - ball_start_pos.y
 					, 0);
@@ -953,7 +953,8 @@ if (ball_control.is_quick_pass_globito) {
 		return Vector3.Cross(ball_trayectory.direction, player_pos - ball_trayectory.origin).sqrMagnitude;
 	}
 	public virtual float getBallTravelDistToInterceptionPoint_Pow2(Ray ball_trayectory, Vector3 player_pos) {
-		return Vector3.Dot(ball_trayectory.direction, player_pos - ball_trayectory.origin);
+		float travel_dist = Vector3.Dot(ball_trayectory.direction, player_pos - ball_trayectory.origin);
+		return travel_dist * travel_dist;
 	}
 
 	public virtual Vector3 do_calcBallContactPoint_Perpendicular(Vector3 _player_pos, SimpleVector ball_start_pos, SimpleVector ball_final_pos) {
@@ -1155,7 +1156,7 @@ if (ball_control.is_quick_pass_globito) {
 
 	public virtual float getBodyRangeFromHeight_Easy() {
 		if (can_touch_ball_with_hands) {
-			if (height_id < HEIGHT_HI_SUPER) {
+			if (height_id < HEIGHT_ID_HI_SUPER) {
 				return StateHandler.ATAJADA_EASY_HI_ARM_LENGTH;
 			} else {
 				return StateHandler.ATAJADA_HEIGHT_PLUS_ARM_LENGTH;
@@ -1190,7 +1191,7 @@ if (ball_control.is_quick_pass_globito) {
 		pre_inter_state = getInterceptionPreState(interception_side);
 		inter_state = getInterceptionState(interception_side);
 
-		checkRange_DesperateInterception(angles.magnitudePow2());
+		checkRange_DesperateInterception(Mathf.Sqrt(angles.magnitudePow2()));
 
 
 		must_clear_bad_states = player_control.state_handler.isInBadState();
