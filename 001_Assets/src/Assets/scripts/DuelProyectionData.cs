@@ -65,7 +65,7 @@ public class DuelProyectionData
 
     public virtual void setPlayers (PlayerControl _pwb_control, PlayerControl _rival_player_control, bool _change_ode_if_needed)
     {
-        if (!has_main_player_control || (has_main_player_control && (main_player_control.index != _pwb_control.index)))
+        if (!has_main_player_control || (has_main_player_control && (_pwb_control == null || main_player_control.index != _pwb_control.index)))
         {
             main_player_control = _pwb_control;
             if (_change_ode_if_needed)
@@ -74,7 +74,7 @@ public class DuelProyectionData
             if (main_player_control == null)
                 has_main_player_control = false;
         }
-        if (!has_rival_player_control || (has_rival_player_control && (rival_player_control.index != _rival_player_control.index)))
+        if (!has_rival_player_control || (has_rival_player_control && (_rival_player_control == null || rival_player_control.index != _rival_player_control.index)))
         {
             rival_player_control = _rival_player_control;
             if (_change_ode_if_needed)
