@@ -359,7 +359,7 @@ public class AITeamTactic_FINLateralCenter : AITeamTactic {
    }
 
    public virtual bool needToChangeToDirectPenetration() {
-      bool change = ai_controlled_player.posX()*team_sign > MatchControl.getFIELD_HALF_HEIGHT() - MatchControl.PENALTY_POINT_DIST_TO_GOAL + 3;
+      bool change = ai_controlled_player.posY()*team_sign > MatchControl.getFIELD_HALF_HEIGHT() - MatchControl.PENALTY_POINT_DIST_TO_GOAL + 3;
       if(change){
          change = Mathf.Abs(ai_controlled_player.posX()) < 10.5f;
       }
