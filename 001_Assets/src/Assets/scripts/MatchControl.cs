@@ -960,7 +960,7 @@ public partial class MatchControl : MonoBehaviour
 		if ( pc.default_index == default_local_index ) return pc;
 		
 		for(i = 0 ; i < 16 ; ++i )
-		if( i != default_local_index )
+		if( i != _player_default_index )
 		{
 			pc = this.getPlayerFromTeam( _team, i );
 			
