@@ -105,7 +105,7 @@ public class NumericSolver
 				return -1;
 			}
 		}
-		return 0;
+		return -1;
 	}
 	
 	
