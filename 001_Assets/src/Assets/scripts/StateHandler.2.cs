@@ -131,9 +131,9 @@ public partial class StateHandler {
 
 
 
-		if( _mode==3 ){
+		if( _mode==3 && kick_vector.y != 0 ){
 			float y_speed;
-			y_speed = ( MatchControl.getFIELD_HALF_HEIGHT () - Mathf.Abs( ball_control.posY() ) ) / kick_vector.y;
+			y_speed = ( MatchControl.getFIELD_HALF_HEIGHT () - Mathf.Abs( ball_control.posY() ) ) / Mathf.Abs( kick_vector.y );
 			if( ball_control.parabolic_motion_control.isFlying() ){
     			parabolic_pass = true;
 				ball_control.parabolic_motion_control.startParabolicMotionToHeightFromTime( kick_vector.x, kick_vector.y , y_speed , ball_control.posH (), MatchControl.GOAL_HEIGHT + 0.5f );
@@ -314,7 +314,7 @@ public partial class StateHandler {
 
 		dist = Mathf.Sqrt( p_control.temp_pos_xy.distPow2To( _target_pos ) );
 		dist += p_control.state_handler.badStateDelayToHandycapDist();
-		is_in_range =  ( (dist/PlayerStatsControl.RUN_SPEED ) <= _time - temp_time ) ;
+		is_in_range =  ( (dist/PlayerStatsControl.RUN_SPEED ) <= _time ) ;
 
 		return is_in_range;
 	}
@@ -773,7 +773,7 @@ public partial class StateHandler {
 		
 		if( _rolling ){
 			gk_dist = Mathf.Sqrt( gkcontrol.getDistToRefPosPow2_SimpleVector( _deflect_fall_pos ) ) + gkcontrol.state_handler.getContactPosForState( ESTADO_INTERCEPTION_HANDS_LOW_GK ).y;
-			time = gk_dist / Mathf.Sqrt( gkcontrol.motion_handler.getSpeedXYMagnitudePow2() );
+			time = gkcontrol.motion_handler.getSpeedXYMagnitudePow2() > 0 ? gk_dist / Mathf.Sqrt( gkcontrol.motion_handler.getSpeedXYMagnitudePow2() ) : gk_dist / PlayerStatsControl.RUN_SPEED;
 			if( ! ( time <= _contact_time ) ){
 				_contact_time = time;
 			}
