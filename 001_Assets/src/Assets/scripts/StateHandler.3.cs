@@ -121,7 +121,7 @@ public partial class StateHandler
                     if (Mathf.Abs(player_control.posX() + q_pos.x) < MatchControl.getFIELD_HALF_WIDTH() + 10)
                     {
                         temp_val01 = MatchControl.getFIELD_HALF_WIDTH() + 10 - Mathf.Abs(player_control.posX());
-                        temp_val02 = temp_val01 / q_pos.x;
+                        temp_val02 = temp_val01 / Mathf.Abs(q_pos.x);
                         q_pos.multiply(temp_val02);
                     }
                     q_pos.add(player_control.posX(), player_control.posY());
