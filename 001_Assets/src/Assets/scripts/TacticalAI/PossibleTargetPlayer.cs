@@ -244,7 +244,7 @@ public class PossibleTargetPlayerData {
 		far_blocking_players_count = _other.far_blocking_players_count;
 		possible_trans_anticipator_players_count = _other.possible_trans_anticipator_players_count;
 		close_marking_players_count = _other.close_marking_players_count;
-		std_marking_players_indexes = _other.std_marking_players_indexes;
+		std_marking_players_count = _other.std_marking_players_count;
 		far_marking_players_count = _other.far_marking_players_count;
 		translated_pass_anticipator_index = _other.translated_pass_anticipator_index;
 		is_quick_pass_globito = _other.is_quick_pass_globito;
@@ -1091,6 +1091,7 @@ public class PossibleTargetPlayerData {
 			if(translation_mode == TRANSLATE_AVOID_MARKERS)
 			{
 				calcOverPassLineSolutionShorterPass();
+				setPassTargetPos(best_pass_translated_pos.x, best_pass_translated_pos.y);
 				calcAfterTranslationData();
 				if(after_translation_blocking_players_count == 0)
 					current_test_trayectory_result = TTR_FREE;
@@ -1345,6 +1346,7 @@ public class PossibleTargetPlayerData {
 		if(!has_translation_data)
 		{
 			has_translation_data = true;
+			has_fw_std_markers_breaking_gap = false;
 			
 			// Update pass_target_pos en fase inicial de translacion
 			// No es necesario en fases consecutivas ya que estas se producirán
@@ -1597,7 +1599,7 @@ public class PossibleTargetPlayerData {
 			{
 				marking_player = receptor_player_control.matchControl.players[std_marking_players_indexes[i]];
 				
-				if(i == 0)
+				if(!tdata_fw_markers_found)
 				{
 					tdata_fw_std_markers_breaking_gap = marking_player.posX() - receptor_player_control.posX();
 				}
@@ -2052,9 +2054,9 @@ public class PossibleTargetPlayerData {
 		else 
 		{
 			if(	(
-					(_far_markers_obstructed_area.xMax < pass_translated_pos.y && tdata_blocking_players_side == 1) ||
-					(_far_markers_obstructed_area.xMin > pass_translated_pos.y && tdata_blocking_players_side == -1) ||
-					(_far_markers_obstructed_area.xMin < pass_translated_pos.y && _far_markers_obstructed_area.xMax > pass_translated_pos.y)
+					(_far_markers_obstructed_area.xMax < pass_translated_pos.x && tdata_blocking_players_side == 1) ||
+					(_far_markers_obstructed_area.xMin > pass_translated_pos.x && tdata_blocking_players_side == -1) ||
+					(_far_markers_obstructed_area.xMin < pass_translated_pos.x && _far_markers_obstructed_area.xMax > pass_translated_pos.x)
 				)
 			)
 			{
