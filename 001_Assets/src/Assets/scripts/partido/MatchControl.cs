@@ -144,6 +144,7 @@ public partial class MatchControl : MonoBehaviour
 		{
 			if(gameControl.game_mode == GameControl.GAME_MODE_CARRERA) setCarreraFwStyle(_fw_style);
 			else if(gameControl.game_mode == GameControl.GAME_MODE_LATAM2015) setLatam2015FwStyle(_fw_style);
+			else if(gameControl.game_mode == GameControl.GAME_MODE_QUALIFIERS2018) setQualifiers2018FwStyle(_fw_style);
 			else if(gameControl.game_mode == GameControl.GAME_MODE_CAMPAIGN) setCampaignFwStyle(_fw_style);
 		}
 	}
@@ -174,6 +175,7 @@ public partial class MatchControl : MonoBehaviour
 		{
 			if(gameControl.game_mode == GameControl.GAME_MODE_CARRERA) setCarreraDfStyle(_df_style);
 			else if(gameControl.game_mode == GameControl.GAME_MODE_LATAM2015) setLatam2015DfStyle(_df_style);
+			else if(gameControl.game_mode == GameControl.GAME_MODE_QUALIFIERS2018) setQualifiers2018DfStyle(_df_style);
 			else if(gameControl.game_mode == GameControl.GAME_MODE_CAMPAIGN) setCampaignDfStyle(_df_style);
 		}
 	}
@@ -475,7 +477,7 @@ public partial class MatchControl : MonoBehaviour
 			calcBaseDistBetweenPlayersForLine(7*team);
 			setFormationDataForPlayersOnLinea(team, 0);
 		
-			prev_linea[7*team+1] = 7*team + 1;
+			prev_linea[7*team+1] = 7*team;
 			first_line_player[7*team+1] = 11*team + 2;
 		}
 		else
