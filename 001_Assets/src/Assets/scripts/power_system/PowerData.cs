@@ -186,6 +186,7 @@ public class PowerData
 	    PowerData new_data = new PowerData();
 	    
 	    new_data.name = this.name;
+	    new_data.description = this.description;
 	    new_data.type = this.type;
 	    new_data.style = this.style;
 	    new_data.pass_height = this.pass_height;
@@ -196,6 +197,14 @@ public class PowerData
 	    new_data.raw_skill_val = this.raw_skill_val;
 	    new_data.mod_skill_val = this.mod_skill_val;
 	    new_data.skill_value_alteration = this.skill_value_alteration;
+	    new_data.simple_skill_bonus = this.simple_skill_bonus;
+	    new_data.simple_foul_chance = this.simple_foul_chance;
+	    new_data.special_state = this.special_state;
+	    new_data.special_state_alt = this.special_state_alt;
+	    new_data.condition = this.condition;
+	    new_data.is_carrera_available = this.is_carrera_available;
+	    new_data.level = this.level;
+	    new_data.buy_cost = this.buy_cost;
 	    new_data.force_menu_type = this.force_menu_type;
         new_data.availability = this.availability;
         new_data.power_modifiers = this.power_modifiers;
