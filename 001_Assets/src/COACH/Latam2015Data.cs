@@ -504,7 +504,7 @@ public class Latam2015Data
 
     public virtual string getGroupScoreText(int _match, int _team)
     {
-        return group_scores_txt[_team * group_rival_teams.Length + _match];
+        return group_scores_txt[_team * group_scores.Length + _match];
     }
 
     //
@@ -524,7 +524,7 @@ public class Latam2015Data
 
     public virtual string getEliminationScoreText(int _match, int _team)
     {
-        return group_scores_txt[_team * elimination_teams.Length + _match];
+        return elimination_scores_txt[_team * elimination_scores.Length + _match];
     }
 
     public virtual void  Update()
