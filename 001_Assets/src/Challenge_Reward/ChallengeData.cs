@@ -65,8 +65,8 @@ public class ChallengeData
 			available_on_date = 6;
 		}
 		else if (id == CHLLG_QF2018_05) {
-			nombre = LanguageHandler.CHLLG_QF2018_04_NAME;
-			descripcion = LanguageHandler.CHLLG_QF2018_04_DESC;
+			nombre = LanguageHandler.CHLLG_QF2018_05_NAME;
+			descripcion = LanguageHandler.CHLLG_QF2018_05_DESC;
 			reward = 22;
 			available_on_date = 8;
 		}
