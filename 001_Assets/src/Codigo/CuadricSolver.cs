@@ -49,7 +49,7 @@ public class CuadricSolver {
 		Q.self_sqrt();
 		Q.self_add(D1, 0f);
 		Q.self_multiply(0.5f);
-		Q.self_pow(0);
+		Q.self_pow(1f/3f);
 		
 		S = new Complex(Q);
 		S.self_divideOtherByThis(D0);
@@ -57,6 +57,7 @@ public class CuadricSolver {
 		S.self_multiply(1/(3*a));
 		S.self_add(-2*p/3, 0F);
 		S.self_sqrt();
+		S.self_multiply(0.5f);
 
 		discriminante = (D1*D1 - 4*D0*D0*D0)/(-27);
 	}
@@ -70,7 +71,7 @@ public class CuadricSolver {
 		S.self_multiply(-1f);
 		Stmp = new Complex(S);
 		Stmp.self_multiply(S);
-		Stmp.self_multiply(4f);
+		Stmp.self_multiply(-4f);
 		Stmp.self_add(-2*p,0f);
 		gfirst = (Stmp.add(S.divideOtherByThis(-q)));
 		gfirst.self_sqrt();
@@ -87,10 +88,10 @@ public class CuadricSolver {
 		glast.self_sqrt();
 		glast.self_multiply(0.5f);
 		SOL[2] = new Complex(-tmp, 0);
-		SOL[2].self_add(S);
+		SOL[2].self_add(S.multiply(-1f));
 		SOL[2].self_add(glast);
 		SOL[3] = new Complex(-tmp, 0);
-		SOL[3].self_add(S);
+		SOL[3].self_add(S.multiply(-1f));
 		SOL[3].self_add(glast.multiply(-1f));	
 		
 		best_solution = -1;
