@@ -112,7 +112,7 @@ public class PowerAvailability {
 			}
 		}
 		
-		if((this.field_zone | _other.field_zone) == 0) {
+		if((this.field_zone & _other.field_zone) == 0) {
 			return false;
 		}
 		
