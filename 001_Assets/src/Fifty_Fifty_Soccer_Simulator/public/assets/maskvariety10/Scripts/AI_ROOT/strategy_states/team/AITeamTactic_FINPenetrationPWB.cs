@@ -16,6 +16,7 @@ public class AITeamTactic_FINPenetrationPWB: AITeamTactic_FINPenetration {
 		else strategy_start_pwb_index = ai_controlled_player.index;
 		finisher_player_index = strategy_start_pwb_index;
 		setPlayerStrategy( FINISH_STRATEGY );
+		ai_timer = change_finisher_max_time;
 	}
 
 	override public void setStrategies(){
