@@ -15,6 +15,7 @@ public class AITeamTactic_FINPenetrationPWB_MortalPass: AITeamTactic_FINPenetrat
 		if( matchControl.player_with_ball != -1 ) strategy_start_pwb_index = matchControl.player_with_ball;
 		else strategy_start_pwb_index = ai_controlled_player.index;
 		finisher_player_index = strategy_start_pwb_index;
+		ai_timer = change_finisher_max_time;
 		setPlayerStrategy( FINISH_STRATEGY );
 	}
 
