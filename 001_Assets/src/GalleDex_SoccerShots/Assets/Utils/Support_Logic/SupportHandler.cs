@@ -61,7 +61,7 @@ public class SupportHandler{
 		if(matchControl.gameControl.game_mode == GameControl.GAME_MODE_TUTORIAL
 		   && player_control.index != matchControl.player_with_ball){
 			
-			if(mode != MODE_TWB_FOLLOW_PASS_TARGET){	
+			if(matchControl.player_with_ball != 11 && mode != MODE_TWB_FOLLOW_PASS_TARGET){	
 				setSupportMode(MODE_TUTORIAL_TWB_STAND_NEAR_PWB, 0, 0);
 			}
 			else if(matchControl.player_with_ball == 11 && mode != MODE_TWB_FOLLOW_PASS_TARGET){
