@@ -144,7 +144,8 @@ public class TrainBodyMenuHandler : MonoBehaviour {
     }
     
     public virtual void renderSkillTitleAndVals(int _index, string _val,Rect _current_val_draw_rect,Rect _plus_val_draw_rect) {
-		GUI.Label(_current_val_draw_rect, skill_title[_index], matchControl.default_white_left_style);		
+		GUI.Label(_current_val_draw_rect, (_index==0) ? STR_SKILL1_NAME : (_index==1) ? STR_SKILL2_NAME : skill_title[_index], matchControl.default_white_left_style);		
+		GUI.Label(_current_val_draw_rect, _val, matchControl.default_white_right_style);		
 		GUI.Label(_plus_val_draw_rect, "+", matchControl.default_white_left_style);		
 		GUI.Label(_plus_val_draw_rect,LanguageHandler.digit_str[skill_plus_val[_index]],matchControl.default_white_right_style);
     }
