@@ -48,7 +48,6 @@ public class HiPassData {
 		setPassReceptor(_pass_receptor);
 		setPos(_pos);
 
-		pass_receptor = null;
 		deflected = false;
 
 		setStateReady();
