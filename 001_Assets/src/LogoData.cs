@@ -99,7 +99,7 @@ public class LogoData
 	{
 		_matchControl.buildPixelsArrayLogo(_logo_id, _for_uniform, _league_logo);
 		_texture.SetPixels(_matchControl.pixels_array_uniform_logo, 0);
-		_texture.Apply(false);
+		_texture.Apply(true);
 		_matchControl.pixels_array_uniform_logo = null;
 	}
 
