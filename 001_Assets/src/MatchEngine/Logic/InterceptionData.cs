@@ -78,6 +78,12 @@ public class InterceptionData {
 
 			interception_point = new SimpleVector(pass_data.start_pos.x + _save_aux.x, pass_data.start_pos.y + _save_aux.y);
 		}
+		else if (pass_data.dir_vector.x == 0) {
+			interception_point = new SimpleVector(pass_data.start_pos.x, player_interceptor_control.posY());
+		}
+		else if (pass_data.dir_vector.y == 0) {
+			interception_point = new SimpleVector(player_interceptor_control.posX(), pass_data.start_pos.y);
+		}
 		else {
 			float _ball_linear_m	= pass_data.dir_vector.y / pass_data.dir_vector.x;
 			float _ball_linear_b	= pass_data.start_pos.y - (pass_data.start_pos.x * _ball_linear_m);
@@ -120,7 +126,7 @@ public class InterceptionData {
 		ball_time_to_interception_point = _time;
 	}
 	public virtual void calcBallTimeToInterceptionPoint() {
-		ball_time_to_interception_point = pass_data.pass_travel_time;
+		ball_time_to_interception_point = pass_data.pass_preparation_time + (ball_dist_to_interception_point / pass_data.pass_travel_speed);
 		Debug.Log("intercept.ball_time = " + pass_data.pass_preparation_time + " + " + ball_dist_to_interception_point + " / " + pass_data.pass_travel_speed + " = " + ball_time_to_interception_point);
 	}
 
