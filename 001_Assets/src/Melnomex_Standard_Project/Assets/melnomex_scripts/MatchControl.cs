@@ -258,7 +258,13 @@ public partial class MatchControl : MonoBehaviour {
 			for (i = start_x; i != end_x; i += x_inc) {
 				old_pixel = j*256+i;
 				if (pixels_array_uniform_logo[old_pixel].a != 0) {
-					movePixel(old_pixel+256*translate_points_y+translate_points_x,old_pixel);
+					int new_x = i+translate_points_x;
+					int new_y = j+translate_points_y;
+					if (new_x >= 0 && new_x < 256 && new_y >= 0 && new_y < 256) {
+						movePixel(new_y*256+new_x,old_pixel);
+					} else {
+						pixels_array_uniform_logo[old_pixel].a = 0;
+					}
 				}
 			}
 		}
