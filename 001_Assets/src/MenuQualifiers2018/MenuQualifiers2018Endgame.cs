@@ -189,7 +189,7 @@ public class MenuQualifiers2018Endgame : MenuLatam2015Endgame{
 
     matchControl.qualifiers2018.setEarnedTPByMatch(
       matchControl.qualifiers2018.selected_match,
-      Mathf.Max(_match_xp,_total_xp)
+      Mathf.Max(_match_xp,_match_xp + _total_xp)
     );
 
     total_strings = _count;
