@@ -72,6 +72,7 @@ public class BaseChanger {
 	{
 		
 		startBuildingPeb();
+		if (M_builder[0] == 0f) addMultpliedRow(0, 1, 1f);
 		multRow(0, 1/M_builder[0]);
 		addMultpliedRow(1, 0, -M_builder[4]);
 		multRow(1, 1/M_builder[5]);
