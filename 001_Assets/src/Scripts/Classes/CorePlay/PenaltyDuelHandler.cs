@@ -71,7 +71,7 @@ public class PenaltyDuelHandler
         shoot_accuracy_probability = (1 - (0.5f + 0.5f * goalkeeper.player_stats_control.saveSkill()));
         shoot_accuracy_threshold = Random.value;
 
-        if (shoot_accuracy_threshold <= shoot_accuracy_probability_next)
+        if (shoot_accuracy_threshold <= shoot_accuracy_probability)
         {
             save_accuracy_id = SAVE_ACCURACY_PUNCH;
         }
