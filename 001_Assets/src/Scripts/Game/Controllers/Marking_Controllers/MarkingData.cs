@@ -276,10 +276,10 @@ public class MarkingData {
         int index;
 
         calcFilteredSpacesBetweenPlayers(space_between_players);
-        if (filtered_space_between_players.Length == 0) {
+        if (fsbp_length == 0) {
             unmarking_pos = new SimpleVector(UnityEngine.Random.Range(player_control.getField_basePosX() - 0.15f * matchControl.base_dist_between_players[player_control.linea_global], player_control.getField_basePosX() + 0.15f * matchControl.base_dist_between_players[player_control.linea_global]), player_control.getField_basePosY() - player_control.teamSign() + 3 * UnityEngine.Random.value * player_control.teamSign());
         } else {
-            index = Mathf.RoundToInt((filtered_space_between_players.Length - 1) * UnityEngine.Random.value);
+            index = Mathf.RoundToInt((fsbp_length - 1) * UnityEngine.Random.value);
             selected_space_between_players = filtered_space_between_players[index];
             unmarking_pos = new SimpleVector(selected_space_between_players.getRandomInnerPoint(0.6f), getUnmarkingPosY(filtered_space_between_players[index], space_between_players));
         }
@@ -291,7 +291,7 @@ public class MarkingData {
         int i;
         wider_space = getWiderSpace(space_between_players);
         fsbp_length = 0;
-        for (i = 0; i < (space_between_players.Length); i++) {
+        for (i = 0; i < sbp_length; i++) {
             if (!(space_between_players[i].space_width <= 0.75f * wider_space.space_width)) {
                 filtered_space_between_players[fsbp_length] = space_between_players[i];
                 fsbp_length++;
@@ -348,7 +348,7 @@ public class MarkingData {
             pos_x_start = new SimpleVector(-MatchControl.getFIELD_HALF_WIDTH(), player_control.getField_basePosY());
             x_start_ok = false;
         }
-        if (space_with_next_rival_index < _space_between_players.Length) {
+        if (space_with_next_rival_index < sbp_length) {
             pos_x_end = new SimpleVector(_space_between_players[space_with_next_rival_index].player_on_x_end.posX(), _space_between_players[space_with_next_rival_index].player_on_x_end.posY());
             x_end_ok = true;
         } else {
@@ -375,7 +375,7 @@ public class MarkingData {
 
     public virtual int getSpaceIndexInsideList(SpaceBetweenPlayersData _space, SpaceBetweenPlayersData[] _list) {
         int i;
-        for (i = 0; i < (_list.Length); i++) {
+        for (i = 0; i < sbp_length; i++) {
             if (_list[i].equals(_space)) {
                 return i;
             }
@@ -396,7 +396,7 @@ public class MarkingData {
 
     public virtual int findSpaceWithNextRivalIndex(int _start_index, SpaceBetweenPlayersData[] _space_between_players) {
         int i = _start_index;
-        while (i < _space_between_players.Length) {
+        while (i < sbp_length) {
             if ((_space_between_players[i].player_on_x_end != null) && (_space_between_players[i].player_on_x_end.team != player_control.team)) {
                 return i;
             }
@@ -411,11 +411,11 @@ public class MarkingData {
         float wider_pace_width = 0;
         int? wider_pace_index = null;
 
-        if (space_between_players.Length == 0) {
+        if (sbp_length == 0) {
             return null;
         }
 
-        for (i = 0; i < space_between_players.Length; i++) {
+        for (i = 0; i < sbp_length; i++) {
             wp_w = space_between_players[i].space_width;
             if (!wider_pace_index.HasValue || !(wp_w <= wider_pace_width)) {
                 wider_pace_width = wp_w;
@@ -437,7 +437,7 @@ public class MarkingData {
         for (i = 0; i < 22; i++) {
             if (player_control.index != i) {
                 aux_player = matchControl.players[i];
-                if (!aux_player.isGK()) {
+                if (!aux_player.isGK() && apl_length < space_between_players.Length - 1) {
                     if (!(aux_player.posY() * player_control.teamSign() >= (player_control.posY() + d_f * player_control.teamSign()) * player_control.teamSign())) {
                         if (!(aux_player.posY() * player_control.teamSign() <= (player_control.posY() - d_t * player_control.teamSign()) * player_control.teamSign())) {
                             aligned_players_list[apl_length] = aux_player;
@@ -447,8 +447,8 @@ public class MarkingData {
                 }
             }
         }
-        for (i = 0; i < aligned_players_list.Length; i++) {
-            for (j = i + 1; j < aligned_players_list.Length; j++) {
+        for (i = 0; i < apl_length; i++) {
+            for (j = i + 1; j < apl_length; j++) {
                 if (aligned_players_list[i].posX() > aligned_players_list[j].posX()) {
                     aux_player = aligned_players_list[i];
                     aligned_players_list[i] = aligned_players_list[j];
@@ -461,16 +461,16 @@ public class MarkingData {
     public virtual void calcSpaceBetweenAlignedPlayers(PlayerControl[] aligned_players_list) {
         int i;
 
-        if (aligned_players_list.Length == 0) {
+        if (apl_length == 0) {
             space_between_players[0] = new SpaceBetweenPlayersData(player_control, -MatchControl.getFIELD_HALF_WIDTH(), MatchControl.getFIELD_HALF_WIDTH());
             sbp_length = 1;
         } else {
-            sbp_length = aligned_players_list.Length + 1;
+            sbp_length = apl_length + 1;
             space_between_players[0] = new SpaceBetweenPlayersData(player_control, -MatchControl.getFIELD_HALF_WIDTH(), aligned_players_list[0]);
             for (i = 1; i < sbp_length - 1; i++) {
                 space_between_players[i] = new SpaceBetweenPlayersData(player_control, aligned_players_list[i - 1], aligned_players_list[i]);
             }
-            space_between_players[sbp_length - 1] = new SpaceBetweenPlayersData(player_control, aligned_players_list[aligned_players_list.Length - 1], MatchControl.getFIELD_HALF_WIDTH());
+            space_between_players[sbp_length - 1] = new SpaceBetweenPlayersData(player_control, aligned_players_list[apl_length - 1], MatchControl.getFIELD_HALF_WIDTH());
         }
     }
 
