@@ -677,11 +677,11 @@ public partial class MatchControl : MonoBehaviour
         {
             if ((this.next_linea[lineIndex] != -1))
             {
-                mediumPointY = (0.5f * (this.lineaY[lineIndex] + this.lineaY[this.next_linea[lineIndex]]) * teamSign);
+                mediumPointY = (0.5f * (this.lineaY[lineIndex] + this.lineaY[this.next_linea[lineIndex]]));
             }
             else
             {
-                mediumPointY = (this.zona_fw_lineaY[lineIndex] * teamSign);
+                mediumPointY = (this.zona_fw_lineaY[lineIndex]);
             }
             if (((this.num_jugadores_linea[lineIndex] == 0) || !((ballRefPos.y * teamSign) <= (mediumPointY * teamSign))))
             {
