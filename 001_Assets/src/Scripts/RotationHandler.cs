@@ -62,7 +62,7 @@ public class RotationHandler {
 	}
 	
 	public virtual void beginTween(float _end_angle, float _start_time, float _duration, float _delay) {
-		start_rotation = new Quaternion(end_rotation.x, end_rotation.y, end_rotation.z, end_rotation.w);
+		start_rotation = new Quaternion(current_rotation.x, current_rotation.y, current_rotation.z, current_rotation.w);
 		setRotationEnd(_end_angle);
 		
 		if(Single.IsNaN(start_angle) || Single.IsNaN(end_angle)) {
