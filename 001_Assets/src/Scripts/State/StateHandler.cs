@@ -51,7 +51,7 @@ public partial class StateHandler
 			
 			
 			// select the animation...
-			catch_rotation_offset = GameUtils.temp_simple_vector;
+			catch_rotation_offset = GameUtils.temp_simple_vector2;
 			catch_rotation_offset.Set( player_control.reception_data.ball_contact_point.x - player_control.posX(), player_control.reception_data.ball_contact_point.y - player_control.posY() );
 			
 			catch_rotation_offset.transformSimpleVectorToOrientationSpace(plane_speed_orientation);
