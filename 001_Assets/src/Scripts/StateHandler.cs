@@ -278,7 +278,7 @@ public partial class StateHandler {
 	// ##################################################  STATES END  ########################################################################
     public bool  isInEndGameState() {
 
-		return estado >= ESTADO_ENDGAME_CELEBRA && estado >= ESTADO_ENDGAME_CAMPEON_FREE;
+		return estado >= ESTADO_ENDGAME_CELEBRA && estado <= ESTADO_ENDGAME_CAMPEON_FREE;
 
 	} // end of is_in_celebration
 
