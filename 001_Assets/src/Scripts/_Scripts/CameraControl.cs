@@ -2807,7 +2807,7 @@ public class CameraControl : MonoBehaviour {
 		fx_zoom_speed 	= _speed;
 		fx_start_zoom 	= _start_zoom;
 		fx_final_zoom	= _final_zoom;
-		fx_zoom			= fx_start_zoom;
+		fx_zoom			= 0f;
 		has_fx_zoom		= true;
 	}
 	
@@ -2903,7 +2903,7 @@ public class CameraControl : MonoBehaviour {
 			// Y
 			viewport_ray = scene_camera.ScreenPointToRay(new Vector3(Screen.width, 0.5f * Screen.height, 0f));
 			if( Physics.Raycast(viewport_ray, out viewport_hit, Mathf.Infinity, ClicHandler.CLIC_FLAGS_FIELD))
-				cam_viewport_size[_f_mode].y = 2.0f * Mathf.Abs(viewport_hit.point.y - posY());
+				cam_viewport_size[_f_mode].y = 2.0f * Mathf.Abs(viewport_hit.point.z - posY());
 		}
 		else
 		{
@@ -2914,7 +2914,7 @@ public class CameraControl : MonoBehaviour {
 			// Y
 			viewport_ray = scene_camera.ScreenPointToRay(new Vector3(0.5f * Screen.width, 0f, 0f));
 			if( Physics.Raycast(viewport_ray, out viewport_hit, Mathf.Infinity, ClicHandler.CLIC_FLAGS_FIELD))			
-				cam_viewport_size[_f_mode].y = 2.0f * Mathf.Abs(viewport_hit.point.y - posY());
+				cam_viewport_size[_f_mode].y = 2.0f * Mathf.Abs(viewport_hit.point.z - posY());
 		}
 		
 		
