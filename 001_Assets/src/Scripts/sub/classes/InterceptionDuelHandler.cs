@@ -201,14 +201,13 @@ public class InterceptionDuelHandler {
 					} else if ( !opt_orientation.equals(teammate_orientation) ) {
 						//CASE 3. TEAMMATE HAS WORSE CHANCES..
 						
-						temp_simple_vector.setOrientationFromStartPosToEndPos(p.posX(), p.posY(), (float)pass_anticipation_point.x, (float)pass_anticipation_point.y);
 						orientationInBallAxis = (SimpleVector)orientation_in_ball_axis;
-						orientationInBallAxis.Set( temp_simple_vector );
+						orientationInBallAxis.setOrientationFromStartPosToEndPos(p.posX(), p.posY(), (float)pass_anticipation_point.x, (float)pass_anticipation_point.y);
 						orientationInBallAxis.transformOrientationAnglesToOrientationSpace(teammate_orientation);
 						if (orientationInBallAxis.y == 1) {
 							opt_index = (int)p.index;
 							opt_to_ball_dist = player_to_ball_dist;
-							opt_orientation.Set( temp_simple_vector );
+							opt_orientation.setOrientationFromStartPosToEndPos(p.posX(), p.posY(), (float)pass_anticipation_point.x, (float)pass_anticipation_point.y);
 						}
 					}
 				}
