@@ -249,6 +249,7 @@ public class AIPlayerTactic_PWBFindLOSForPassToTeammate : AIPlayerTactic_STUBGoE
         }
         else {
             new_target_move = GameUtils.temp_simple_vector;
+            new_target_move.x = 0; new_target_move.y = 0;
             current_player_to_current_ball_concact_point_orientation = GameUtils.temp_simple_vector2;
             current_player_to_current_ball_concact_point_orientation.setOrientationFromStartPosToEndPos(ai_controlled_player.posX(), ai_controlled_player.posY(), getPlayerControlObject().possible_target_player_data_default.pass_target_pos.x, getPlayerControlObject().possible_target_player_data_default.pass_target_pos.y);
 
