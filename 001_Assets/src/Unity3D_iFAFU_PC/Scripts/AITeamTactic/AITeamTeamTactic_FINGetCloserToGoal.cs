@@ -48,6 +48,7 @@ public virtual void configureTactic()
 
   updateAiControlledPlayer();
 
+  get_closer_to_goal_diagonal_center = false;
   rivals_near_goal = getTeamControlObject().findFinalizationRivals_Sorted();
 
 
