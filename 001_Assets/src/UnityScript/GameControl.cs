@@ -202,6 +202,16 @@ public partial class GameControl : UnityEngine.MonoBehaviour
                             createMainMenu();
                         }
                     }
+                    else
+                    {
+                        matchControl.qualifiers2018.user_won_tournament = true;
+                        createMainMenu();
+                    }
+                }
+                else
+                {
+                    matchControl.qualifiers2018.user_won_tournament = true;
+                    createMainMenu();
                 }
             } else createMainMenu();
         } else createQualifiers2018InfoContainer();
