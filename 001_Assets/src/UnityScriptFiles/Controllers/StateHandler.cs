@@ -342,8 +342,9 @@ public partial class StateHandler  {
 							sendDeflectPass_Free();
 							ball_control.enableTrailRendering();
 						} else {
-							matchControl.getPlayerWithBallControl().state_handler.
-								setState( ESTADO_DESEQUILIBRADO_QUITE );
+							if ( matchControl.player_with_ball!=-1 )
+								matchControl.getPlayerWithBallControl().state_handler.
+									setState( ESTADO_DESEQUILIBRADO_QUITE );
 							matchControl.setPlayerWithBall( player_control.index, BallDribblingHandler.BALL_CONTROL_DRIBBLING );
 							matchControl.pwb_assisted_by = null;
 							if ( player_control.getPlayerIndexForStats()==14 ) {
