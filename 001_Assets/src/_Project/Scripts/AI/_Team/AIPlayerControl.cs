@@ -470,6 +470,7 @@ public class AIPlayerControl
                 }
             }
         }
+        if (best == -1) best = 0;
         if (best2 != -1 && UnityEngine.Random.value < 0.3f) best = best2;
 
         possible_target_player_data_translated.setup(possible_target_players_list[best], possible_target_players_list[best].posX(), possible_target_players_list[best].posY());
@@ -674,7 +675,7 @@ public class AIPlayerControl
 
                 if (_mode == BPTP_MODE_CENTER)
                 {
-                    quick_pass_change_dist = SimpleVector.magnitudePow2(target_pos.x - matchControl.ball_control.posX(), target_pos.y - matchControl.ball_control.posY());
+                    quick_pass_change_dist = SimpleVector.magnitude(target_pos.x - matchControl.ball_control.posX(), target_pos.y - matchControl.ball_control.posY());
                     if (quick_pass_change_dist < PassData.MAX_QUICK_PASS_LOW_DIST + 2
                             && quick_pass_change_dist > PassData.MAX_QUICK_PASS_LOW_DIST - 5)
                     {
@@ -779,6 +780,7 @@ public class AIPlayerControl
 
             if (rival_dist < closest_rival_dist)
             {
+                closest_rival_dist = rival_dist;
                 _result.y = i;
                 continue;
             }
@@ -1618,8 +1620,8 @@ public class AIPlayerControl
                 if (!hi_pass_target_found)
                 {
                     hi_pass_target_found = true;
-                    indexes_list[0] = i;
-                    num_selected_targets = 1;
+                    clearIndexesList();
+                    num_selected_targets = 0;
                 }
                 current_target_is_hi_pass_target = true;
             }
@@ -1635,8 +1637,8 @@ public class AIPlayerControl
                     if (!hi_pass_target_found)
                     {
                         hi_pass_target_found = true;
-                        indexes_list[0] = i;
-                        num_selected_targets = 1;
+                        clearIndexesList();
+                        num_selected_targets = 0;
                     }
                     current_target_is_hi_pass_target = true;
                 }
@@ -1649,8 +1651,8 @@ public class AIPlayerControl
                         if (!ground_target_found)
                         {
                             ground_target_found = true;
-                            indexes_list[0] = i;
-                            num_selected_targets = 1;
+                            clearIndexesList();
+                            num_selected_targets = 0;
                         }
                         current_target_is_hi_pass_target = true;
                     }
@@ -1966,8 +1968,8 @@ public class AIPlayerControl
                 if (!ground_target_found)
                 {
                     ground_target_found = true;
-                    indexes_list[0] = i;
-                    num_selected_targets = 1;
+                    clearIndexesList();
+                    num_selected_targets = 0;
                 }
                 current_target_is_ground_target = true;
             }
@@ -1981,8 +1983,8 @@ public class AIPlayerControl
                 if (!air_target_found)
                 {
                     air_target_found = true;
-                    indexes_list[0] = i;
-                    num_selected_targets = 1;
+                    clearIndexesList();
+                    num_selected_targets = 0;
                 }
                 current_target_is_ground_target = true;
             }
@@ -1994,8 +1996,8 @@ public class AIPlayerControl
                 if (!other_tg_found)
                 {
                     other_tg_found = true;
-                    indexes_list[0] = i;
-                    num_selected_targets = 1;
+                    clearIndexesList();
+                    num_selected_targets = 0;
                 }
                 current_target_is_ground_target = true;
             }
@@ -2243,8 +2245,8 @@ public class AIPlayerControl
         }
 
         if ((_rival_defender_data.rival_defender.isRunning() || _rival_defender_data.rival_defender.index == ai_tactic.main_rival.index)
-            && _rival_defender_data.rival_dist_to_pwb_pow2 < AIPlayerTactic_STUBGoEvadeRivals.EVADE_RUNNING_RIVAL_ADD_POSSIBLE_TRAY_DIST
-                || !_rival_defender_data.rival_defender.isRunning() && !(_rival_defender_data.rival_dist_to_pwb_pow2 >= AIPlayerTactic_STUBGoEvadeRivals.EVADE_RIVAL_ADD_POSSIBLE_TRAY_DIST))
+            && _rival_defender_data.rival_dist_to_pwb_pow2 < AIPlayerTactic_STUBGoEvadeRivals.EVADE_RUNNING_RIVAL_ADD_POSSIBLE_TRAY_DIST_POW2
+                || !_rival_defender_data.rival_defender.isRunning() && !(_rival_defender_data.rival_dist_to_pwb_pow2 >= AIPlayerTactic_STUBGoEvadeRivals.EVADE_RIVAL_ADD_POSSIBLE_TRAY_DIST_POW2))
         {
             SimpleVector rival_control_orientation = null;
             SimpleVector player_to_target_orientation = null;
@@ -2273,7 +2275,7 @@ public class AIPlayerControl
                 }
                 else if (player_to_opponent_orientation.y == 0)
                 {
-                    registerRivalDefender_GridTranslatedPos_IfCloserThanCurrent(_rival_defender_data, _pwb_control, rival_control_orientation, (int)-player_to_opponent_orientation.x, 1, 1.2f, _pwb_to_target_orientation, clockwise);
+                    registerRivalDefender_GridTranslatedPos_IfCloserThanCurrent(_rival_defender_data, _pwb_control, rival_control_orientation, (int)-player_to_opponent_orientation.x, -1, 1.2f, _pwb_to_target_orientation, clockwise);
                     registerRivalDefender_GridTranslatedPos_IfCloserThanCurrent(_rival_defender_data, _pwb_control, rival_control_orientation, (int)-player_to_opponent_orientation.x, 0, 1.2f, _pwb_to_target_orientation, clockwise);
                     registerRivalDefender_GridTranslatedPos_IfCloserThanCurrent(_rival_defender_data, _pwb_control, rival_control_orientation, (int)-player_to_opponent_orientation.x, 1, 1.2f, _pwb_to_target_orientation, clockwise);
                 }
