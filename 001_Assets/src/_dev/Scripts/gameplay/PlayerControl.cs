@@ -396,8 +396,10 @@ public class PlayerControl : MonoBehaviour {
 	public virtual void dropBodyTexture () {
 		//destroy body material
 		Texture last_texture = null;
-		last_texture = mesh_renderer.materials[0].mainTexture;
-		mesh_renderer.materials[0] = new Material(Shader.Find(LanguageHandler.PlayersBodyShaderDefault));
+		Material[] new_materials = mesh_renderer.materials;
+		last_texture = new_materials[0].mainTexture;
+		new_materials[0] = new Material(Shader.Find(LanguageHandler.PlayersBodyShaderDefault));
+		mesh_renderer.materials = new_materials;
 		UnityEngine.Object.Destroy(last_texture);
 	}
 
