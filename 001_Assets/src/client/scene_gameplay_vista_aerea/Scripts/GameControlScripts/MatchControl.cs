@@ -81,9 +81,9 @@ public partial class MatchControl : MonoBehaviour {
 		else{
 			//Complicated case:
 			_goal_area_corner_1 = GameUtils.temp_simple_vector;
-			_goal_area_corner_1.Set(MatchControl.GOAL_AREA_HALF_SIZE_X + _area_mod_size - _SOFT_DIST, -getFIELD_HALF_HEIGHT() + MatchControl.GOAL_AREA_HALF_SIZE_Y + _area_mod_size - _SOFT_DIST);
+			_goal_area_corner_1.Set(MatchControl.GOAL_AREA_HALF_SIZE_X + _area_mod_size - _SOFT_DIST, -getFIELD_HALF_HEIGHT() + MatchControl.GOAL_AREA_SIZE_Y + _area_mod_size - _SOFT_DIST);
 			_goal_area_corner_2 = GameUtils.temp_simple_vector2;
-			_goal_area_corner_2.Set(UnityEngine.Mathf.Abs(_point_x), _point_y);
+			_goal_area_corner_2.Set(UnityEngine.Mathf.Abs(_point_x), _point_y * _mult_y_factor);
 			return (_goal_area_corner_1.distPow2To(_goal_area_corner_2) < _SOFT_DIST * _SOFT_DIST);
 		}
 	}
