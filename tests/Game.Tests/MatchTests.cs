@@ -87,7 +87,7 @@ public class MatchTests
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
-	// the friendly of seed 1 ends level after extra time: the penalty shoot-out, one penalty of each team a round (the
+	// the friendly of seed 2 ends level after extra time: the penalty shoot-out, one penalty of each team a round (the
 	// shooters from the last player of the line-up back), each penalty ending scored or missed (over the line, or saved
 	// and the ball stopped), until one team cannot be caught; its winner is shown on the end menu
 	[Fact]
@@ -99,7 +99,7 @@ public class MatchTests
 		int failed = 0;
 		int[] scored = new int[2];
 
-		toPreGameMenu(1);
+		toPreGameMenu(2);
 		Assert.Equal(MatchControl.FINISH_MODE_PENALES, mc.match_finish_mode);
 		jugar();
 		shootout = mc.penalty_shootout_handler;

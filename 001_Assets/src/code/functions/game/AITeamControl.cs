@@ -349,7 +349,7 @@ public class AITeamControl
 		i=_strategy_chance_list.Length-1;
 		aux=1-_strategy_chance_list[i].chance;
 
-		while ((r>aux) && i>0)	{
+		while ((r<=aux) && i>0)	{
 			i--;
 			aux-=_strategy_chance_list[i].chance;
 		}
@@ -785,14 +785,14 @@ public class AITeamControl
 		gap_border=limitGapBorder(pwb_player.posX()-FIND_FINALIZATION_DF_GAP_XZONE_HALF_WIDTH);
 		player_rival_x=limitGapBorder(matchControl.playerAI[team].found_players_list[0].posX());
 		biggest_gap_width=player_rival_x-gap_border;
-		biggest_gap_pos=0.5f*(player_rival_x-gap_border);
+		biggest_gap_pos=0.5f*(player_rival_x+gap_border);
 		for (i=0;i<_rivals_found_count-1;i++)	{
 			gap_border=limitGapBorder(matchControl.playerAI[team].found_players_list[i].posX());
 			player_rival_x=limitGapBorder(matchControl.playerAI[team].found_players_list[i+1].posX());
 			gap_width=player_rival_x-gap_border;
 			if (gap_width>biggest_gap_width)	{
 				biggest_gap_width=gap_width;
-				biggest_gap_pos=0.5f*(player_rival_x-gap_border);
+				biggest_gap_pos=0.5f*(player_rival_x+gap_border);
 			}
 		}
 		
@@ -801,7 +801,7 @@ public class AITeamControl
 		gap_width=player_rival_x-gap_border;
 		if (gap_width>biggest_gap_width)	{
 			biggest_gap_width=gap_width;
-			biggest_gap_pos=0.5f*(player_rival_x-gap_border);
+			biggest_gap_pos=0.5f*(player_rival_x+gap_border);
 		}
 
 		
