@@ -286,6 +286,7 @@ public class TapHandler
 		
 		if(closer_to_clic_point_id == -1)
 		{
+			cancelTap();
 			return;
 		}
 		
@@ -309,6 +310,8 @@ public class TapHandler
 			startTap_ChangePlayer( auxPlayerControl );
 		else if ( matchControl.estado_cobro == MatchControl.ESTADO_COBRO_NO )
 			startTap_Tackle();
+		else
+			cancelTap();
 	}
 	
 	public virtual void startTap_Tackle()
