@@ -89,7 +89,7 @@ public virtual void findLowBounceDuelingPlayers(){
 		if(i != -1){
 			player =	matchControl.getPlayer(i);
 
-			player.divided_action_handler.start(trayectory_data.getHeightID_FromCurrentMode());
+			player.divided_action_handler.start(matchControl.ball_control.trayectory_data.getHeightID_FromCurrentMode());
 		
 			twb_controlled = matchControl.getTeamControlledPlayer(player.team);
 		
