@@ -108,8 +108,8 @@ public class ColombiaLatamTr2015_Stats: STUBTeam_Stats
 				             new Color(0.0627f,0.023f,0.545f),       // warmup_bottom_color
 				             -0.0425f,
 				             0,
-				             UniformData.MAIN_COLOR_INDEX_YELLOW,			// main_color
-				             UniformData.COLOR_CODE_YELLOW                // main_color_code
+				             UniformData.MAIN_COLOR_INDEX_RED,			// main_color
+				             UniformData.COLOR_CODE_RED                // main_color_code
 				             ),
 
 			STUBTeam_Stats.default_uniform3,
