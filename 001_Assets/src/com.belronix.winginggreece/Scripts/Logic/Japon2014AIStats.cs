@@ -123,7 +123,7 @@ public class Japon2014AIStats {//Japon 2014 AI Stats.
 					_playerStats);																	
 				_arrDribbling.Add(PowerData.getDribleBici());					
 				_arrAttackSpeed.Add(PowerData.getAtacanteVeloz());		
-				_arrSpecialPassesGround.Add(PowerData.getRemateEspecial());			
+				_arrSpecialShootsGround.Add(PowerData.getRemateEspecial());			
 			}else if (RuntimeServices.EqualityOperator(_player_index, 8)) { //MF.
 				Teams.calcPlayerStats(
 					"Kishitaku", 
@@ -139,7 +139,7 @@ public class Japon2014AIStats {//Japon 2014 AI Stats.
 					0.86f,
 					_playerStats);											
 				_arrDribbling.Add(PowerData.getDribleBici());	
-				_arrSpecialPassesGround.Add(PowerData.getRemateEspecial());			
+				_arrSpecialShootsGround.Add(PowerData.getRemateEspecial());			
 			}else if (RuntimeServices.EqualityOperator(_player_index, 10)) { //FW. DELANTERO.
 				Teams.calcPlayerStats(
 					"Okazomo", 
