@@ -86,4 +86,28 @@ public class ControlsTests
 		tapWorld(teammate.transform.position);
 		Assert.Same(teammate, mc.getUserTeamControlledPlayer());
 	}
+
+	// seed 3: during the rival's throw-in a tap on the thrower is given up, and a tap on a teammate after the throw is taken
+	[Fact]
+	public void ATapOnTheRivalThrowerIsGivenUpAndTheNextTapIsTaken()
+	{
+		toPlay(3);
+		PlayerControl last = mc.getPlayerFromTeam(0, 7);
+		freeBall();
+		last.setPosXY(MatchControl.FIELD_HALF_WIDTH - 3, 10);
+		mc.ball_control.setPosXYStop(MatchControl.FIELD_HALF_WIDTH - 2, 10);
+		mc.setLastPlayerToTouchBall(last.index);
+		mc.ball_control.sendDeflect(last, new Vector3(1, 0, 0.2f).normalized);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_SAQUE_DE_BANDA && mc.estado_cobro == MatchControl.ESTADO_COBRO_PREPARADO, 900));
+		tapWorld(mc.getPlayerWithBallControl().transform.position);
+		Engine.RunFrame();
+		Assert.Equal(TapHandler.TAP_STATE_DISABLED, mc.tap_handler.tap_state);
+
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_NO, 900));
+		PlayerControl teammate = mc.getPlayerFromTeam(0, 9);
+		if (teammate == mc.getUserTeamControlledPlayer()) teammate = mc.getPlayerFromTeam(0, 10);
+		tapWorld(teammate.transform.position);
+		Assert.Same(teammate, mc.getUserTeamControlledPlayer());
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
 }

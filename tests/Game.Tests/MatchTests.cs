@@ -329,6 +329,23 @@ public class MatchTests
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
+	// at the whistle that ends a half (COBRO_FIN_PARTIDO) the end-game states hold against any other, and a player caught
+	// in another state, such as a reception, still takes one
+	[Fact]
+	public void AtTheWhistleOfAHalfOnlyTheEndGameStatesHold()
+	{
+		toPlay(3);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_FIN_PARTIDO, 3000));
+		StateHandler state = mc.getPlayerFromTeam(0, 5).state_handler;
+		state.estado = StateHandler.ESTADO_RECIBE_GROUND_STAND_R;
+		Assert.False(state.isInEndGameState());
+		state.setState(StateHandler.ESTADO_ENDGAME_MIDTIME);
+		Assert.Equal(StateHandler.ESTADO_ENDGAME_MIDTIME, state.estado);
+		state.setState(StateHandler.ESTADO_NORMAL);
+		Assert.Equal(StateHandler.ESTADO_ENDGAME_MIDTIME, state.estado);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
 	// the end of a half ends the match by the finish mode: after the second half, after extra time if still level, or
 	// after the penalty shoot-out (a friendly keeps FINISH_MODE_PENALES)
 	[Fact]

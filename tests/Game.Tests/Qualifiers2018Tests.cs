@@ -25,12 +25,14 @@ public class Qualifiers2018Tests
 		startProgram(prefs, _server, 3);
 	}
 
-	// a new tournament of _button's mode: the first team shown, the default difficulty, to its main menu
-	static void newTournament(string _button)
+	// a new tournament of _button's mode: the first team shown (of the league _next_leagues after the first), the default
+	// difficulty, to its main menu
+	static void newTournament(string _button, int _next_leagues = 0)
 	{
 		press(_button);
 		Engine.RunFrames(10);
 		press("OK");
+		for (int i = 0; i < _next_leagues; i++) press("LIGA >");
 		press("LISTO");
 		press("OK");
 		press("COMENZAR");
@@ -116,6 +118,9 @@ public class Qualifiers2018Tests
 		press(LanguageHandler.CHLLG_QF2018_02_NAME);
 		Assert.True(shows(LanguageHandler.NeedToUnlockChallenge_A + 2));
 		press("CERRAR");
+		// each challenge under its own name (the fifth is not the fourth's)
+		Assert.True(shows(LanguageHandler.CHLLG_QF2018_04_NAME));
+		Assert.True(shows(LanguageHandler.CHLLG_QF2018_05_NAME));
 		press("VOLVER");
 		Assert.True(shows("ENTRENAMIENTO"));
 		Assert.Equal(0, Engine.ExceptionCount);
@@ -135,6 +140,35 @@ public class Qualifiers2018Tests
 		Assert.True(shows(LanguageHandler.Qualifiers2018EndgameDetails_ResultSPMsg));
 		press("CONTINUAR");
 		Engine.RunFrames(5);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// a date played again earns only what its new result adds to the points it earned before (at least the minimum),
+	// and from then on it holds both
+	[Fact]
+	public void ADatePlayedAgainEarnsOnlyWhatItAddsToItsPoints()
+	{
+		start();
+		newTournament("CLASIFICACION");
+		Qualifiers2018Data qf = mc.qualifiers2018;
+		playNextDate();
+		press("CONTINUAR");
+		if (shows("button_442")) press("OK");
+		press("SALIR");
+		Engine.RunFrames(5);
+		int earned = qf.getEarnedTPByMatch(0), total = qf.getTotalEarnedTP();
+
+		press("POSICIONES Y CALENDARIO");
+		tap(Engine.GuiRecords.Where(r => r.TextureName == "toggle_CALENDARIO_off").First().Rect);
+		Engine.RunFrames(3);
+		press("Fecha 1: ");
+		press("CONFIRMAR");
+		Engine.RunFrames(60);
+		mc.match_finish_mode = MatchControl.FINISH_MODE_SECOND_HALF;
+		jugar();
+		Assert.True(play(() => shows("RESULTADOS"), 12000));
+		Assert.True(qf.getTotalEarnedTP() - total >= Qualifiers2018Data.MIN_TOTAL_XP);
+		Assert.Equal(earned + qf.getTotalEarnedTP() - total, qf.getEarnedTPByMatch(0));
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
@@ -221,6 +255,35 @@ public class Qualifiers2018Tests
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
+	// the styles of the three lines chosen in the strategy of the tournament's main menu are the tournament's, and its
+	// save keeps them
+	[Fact]
+	public void TheLineStylesChosenInTheStrategyAreKeptByTheSavedTournament()
+	{
+		start();
+		newTournament("CLASIFICACION");
+		press("ESTRATEGIA");
+		press("TOCA PARA CONTINUAR");
+		press("toggle_FORMACION");
+		press("DELANTERA");
+		press("MEDIO CAMPO");
+		press("DEFENSA");
+		int[] styles = new int[] { FormationData.INFO_FORMATION_DF, FormationData.INFO_FORMATION_MF, FormationData.INFO_FORMATION_FW }
+			.Select(info => mc.getTeamFormationData(0, info, FormationData.CONFIG_MODE_DEFAULT)).ToArray();
+		press("TERMINAR");
+		Assert.True(shows("ENTRENAMIENTO"));
+
+		restart();
+		press("CLASIFICACION");
+		Engine.RunFrames(10);
+		press("CARGAR PARTIDA");
+		press("CONFIRMAR");
+		Engine.RunFrames(10);
+		Qualifiers2018Data qf = mc.qualifiers2018;
+		Assert.Equal(styles, new int[] { qf.team_df_style, qf.team_mf_style, qf.team_fw_style });
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
 	[Fact]
 	public void AfterARestartTheSavedTournamentLoadsAsItWasAndCanBeErased()
 	{
@@ -292,22 +355,24 @@ public class Qualifiers2018Tests
 	}
 
 	// the last date played first in the table: phase 1 passed, and a Colombian league unlocks the Argentine one for friendlies
-	// (once: with it unlocked already, the tournament is won and the main menu follows)
+	// (once: with it unlocked already, the tournament is won and the main menu follows; so too for the Argentine league)
 	[Theory]
-	[InlineData(false)]
-	[InlineData(true)]
-	public void TheLastDateWonOnTopEndsPhaseOneAndUnlocksTheArgentineLeague(bool _unlocked)
+	[InlineData(false, 0)]
+	[InlineData(true, 0)]
+	[InlineData(true, 2)]
+	public void TheLastDateWonOnTopEndsPhaseOneAndUnlocksTheArgentineLeague(bool _unlocked, int _next_leagues)
 	{
 		start();
 		FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = _unlocked;
-		try { lastDateWonOnTop(_unlocked); }
+		try { lastDateWonOnTop(_unlocked, _next_leagues); }
 		finally { FriendlyUnlockedLeagues.friendly_unlocked_leagues[League.ARGENTINA] = false; }
 	}
 
-	static void lastDateWonOnTop(bool _unlocked)
+	static void lastDateWonOnTop(bool _unlocked, int _next_leagues)
 	{
-		newTournament("LIGAS");
+		newTournament("LIGAS", _next_leagues);
 		Qualifiers2018Data qf = mc.qualifiers2018;
+		Assert.Equal(_next_leagues == 0 ? League.COLOMBIA : League.ARGENTINA, qf.user_league);
 		for (int date = 0; date < qf.group_calendar.Length - 1; date++)
 			for (int m = 0; m < qf.num_group_matches_on_date; m++)
 				qf.group_scores[date * qf.num_group_matches_on_date + m] = qf.group_calendar[date].partidos_por_fecha[m].x == qf.user_team ? new SimpleVector(3, 0) : qf.group_calendar[date].partidos_por_fecha[m].y == qf.user_team ? new SimpleVector(0, 3) : new SimpleVector(1, 1);

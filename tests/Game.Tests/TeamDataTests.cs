@@ -41,6 +41,19 @@ public class TeamDataTests
 		}
 	}
 
+	// each team's second uniform is classed by its own colour, apart from the first one's, so that a clash of colours
+	// between the teams gives it (Chile's second uniform is blue)
+	[Fact]
+	public void EachTeamsSecondUniformIsClassedApartFromItsFirst()
+	{
+		for (int id = 0; id < Teams.TEAM_COUNT; id++)
+		{
+			UniformData[] uniforms = Teams.getTeamUniformDataList(id);
+			Assert.True(uniforms[0].uniform_main_color_index != uniforms[1].uniform_main_color_index, Teams.team_names[id]);
+		}
+		Assert.Equal(UniformData.MAIN_COLOR_INDEX_BLUE, Teams.getTeamUniformDataList(Teams.TEAM_LATAM2015_CHILE)[1].uniform_main_color_index);
+	}
+
 	[Fact]
 	public void PlayerStatsFollowProfileAndLevel()
 	{
