@@ -87,7 +87,7 @@ public class MatchTests
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
-	// the friendly of seed 1 ends level after extra time: the penalty shoot-out, one penalty of each team a round (the
+	// the friendly of seed 2 ends level after extra time: the penalty shoot-out, one penalty of each team a round (the
 	// shooters from the last player of the line-up back), each penalty ending scored or missed (over the line, or saved
 	// and the ball stopped), until one team cannot be caught; its winner is shown on the end menu
 	[Fact]
@@ -99,7 +99,7 @@ public class MatchTests
 		int failed = 0;
 		int[] scored = new int[2];
 
-		toPreGameMenu(1);
+		toPreGameMenu(2);
 		Assert.Equal(MatchControl.FINISH_MODE_PENALES, mc.match_finish_mode);
 		jugar();
 		shootout = mc.penalty_shootout_handler;
@@ -326,6 +326,23 @@ public class MatchTests
 		Assert.Equal(1 - kickoff_team, mc.cobro_team);
 		Engine.RunFrames(1);
 		Assert.True(shows(LanguageHandler.ClockText_SecondHalf));
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// at the whistle that ends a half (COBRO_FIN_PARTIDO) the end-game states hold against any other, and a player caught
+	// in another state, such as a reception, still takes one
+	[Fact]
+	public void AtTheWhistleOfAHalfOnlyTheEndGameStatesHold()
+	{
+		toPlay(3);
+		Assert.True(play(() => mc.cobro == MatchControl.COBRO_FIN_PARTIDO, 3000));
+		StateHandler state = mc.getPlayerFromTeam(0, 5).state_handler;
+		state.estado = StateHandler.ESTADO_RECIBE_GROUND_STAND_R;
+		Assert.False(state.isInEndGameState());
+		state.setState(StateHandler.ESTADO_ENDGAME_MIDTIME);
+		Assert.Equal(StateHandler.ESTADO_ENDGAME_MIDTIME, state.estado);
+		state.setState(StateHandler.ESTADO_NORMAL);
+		Assert.Equal(StateHandler.ESTADO_ENDGAME_MIDTIME, state.estado);
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
