@@ -68,14 +68,14 @@ public class Ambato_Stats : STUBTeam_Stats
     public static PlayerStats getPlayerStats(int _player_index, int _team_level)
     {
         PlayerStats result = new PlayerStats();
-        Array array = new Array();
-        Array array2 = new Array();
-        Array array3 = new Array();
-        Array array4 = new Array();
-        Array array5 = new Array();
-        Array array6 = new Array();
-        Array array7 = new Array();
-        Array array8 = new Array();
+        Array special_passes_ground = new Array();
+        Array special_shoots_ground = new Array();
+        Array special_shoots_air = new Array();
+        Array special_tackles = new Array();
+        Array special_attack_speed = new Array();
+        Array special_defense_speed = new Array();
+        Array special_dribbling = new Array();
+        Array special_attack_boost = new Array();
         result.hair_model = Teams.HAIR_TYPE_DEFAULT;
         result.hair_texture = LanguageHandler.HairTextureIndexDefault;
         result.skin = 1;
@@ -147,14 +147,14 @@ public class Ambato_Stats : STUBTeam_Stats
         {
             Teams.calcPlayerStats("Ortega", 18, Teams.PROFILE_GK_STOPPER, _team_level + 1, result);
         }
-        result.special_passes_ground = array.ToBuiltin(typeof(PowerData)) as PowerData[];
-        result.special_shoots_ground = array2.ToBuiltin(typeof(PowerData)) as PowerData[];
-        result.special_shoots_air = array3.ToBuiltin(typeof(PowerData)) as PowerData[];
-        result.special_tackles = array4.ToBuiltin(typeof(PowerData)) as PowerData[];
-        result.special_attack_speed = array5.ToBuiltin(typeof(PowerData)) as PowerData[];
-        result.special_defense_speed = array6.ToBuiltin(typeof(PowerData)) as PowerData[];
-        result.special_dribbling = array7.ToBuiltin(typeof(PowerData)) as PowerData[];
-        result.special_attack_boost = array8.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_passes_ground = special_passes_ground.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_shoots_ground = special_shoots_ground.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_shoots_air = special_shoots_air.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_tackles = special_tackles.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_attack_speed = special_attack_speed.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_defense_speed = special_defense_speed.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_dribbling = special_dribbling.ToBuiltin(typeof(PowerData)) as PowerData[];
+        result.special_attack_boost = special_attack_boost.ToBuiltin(typeof(PowerData)) as PowerData[];
         Teams.calcPlayerStatsLevel(result);
         Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("getPlayerStats (Ambato) p: ", _player_index), " : "), result.player_name));
         return result;

@@ -65,14 +65,14 @@ public class JamaicaLatamTr2015_Stats : STUBTeam_Stats
 	public static PlayerStats getPlayerStats(int _player_index, int _team_level)
 	{
 		PlayerStats playerStats = new PlayerStats();
-		List<PowerData> list = new List<PowerData>();
-		List<PowerData> list2 = new List<PowerData>();
-		List<PowerData> list3 = new List<PowerData>();
-		List<PowerData> list4 = new List<PowerData>();
-		List<PowerData> list5 = new List<PowerData>();
-		List<PowerData> list6 = new List<PowerData>();
-		List<PowerData> list7 = new List<PowerData>();
-		List<PowerData> list8 = new List<PowerData>();
+		List<PowerData> special_passes_ground = new List<PowerData>();
+		List<PowerData> special_shoots_ground = new List<PowerData>();
+		List<PowerData> special_shoots_air = new List<PowerData>();
+		List<PowerData> special_tackles = new List<PowerData>();
+		List<PowerData> special_attack_speed = new List<PowerData>();
+		List<PowerData> special_defense_speed = new List<PowerData>();
+		List<PowerData> special_dribbling = new List<PowerData>();
+		List<PowerData> special_attack_boost = new List<PowerData>();
 		playerStats.hair_model = Teams.HAIR_TYPE_DEFAULT;
 		playerStats.hair_texture = LanguageHandler.HairTextureIndexDefault;
 		playerStats.skin = 2;
@@ -88,7 +88,7 @@ public class JamaicaLatamTr2015_Stats : STUBTeam_Stats
 		else if (_player_index == 2)
 		{
 			Teams.calcPlayerStats("Summers", 3, Teams.PROFILE_DF_CENTER, _team_level + 2, playerStats);
-			list4.Add(PowerData.getPower(PowerData.SPECIAL_ID_TACKLE_L0));
+			special_tackles.Add(PowerData.getPower(PowerData.SPECIAL_ID_TACKLE_L0));
 		}
 		else if (_player_index == 3)
 		{
@@ -121,7 +121,7 @@ public class JamaicaLatamTr2015_Stats : STUBTeam_Stats
 		else if (_player_index == 10)
 		{
 			Teams.calcPlayerStats("Fletcher", 9, Teams.PROFILE_FW_SHOOTER, _team_level + 2, playerStats);
-			list2.Add(PowerData.getPower(PowerData.SPECIAL_ID_SHOOT_L0));
+			special_shoots_ground.Add(PowerData.getPower(PowerData.SPECIAL_ID_SHOOT_L0));
 		}
 		else if (_player_index == 11)
 		{
@@ -143,14 +143,14 @@ public class JamaicaLatamTr2015_Stats : STUBTeam_Stats
 		{
 			Teams.calcPlayerStats("Olsen", 19, Teams.PROFILE_GK_STOPPER, _team_level + 1, playerStats);
 		}
-		playerStats.special_passes_ground = (PowerData[])list.ToArray();
-		playerStats.special_shoots_ground = (PowerData[])list2.ToArray();
-		playerStats.special_shoots_air = (PowerData[])list3.ToArray();
-		playerStats.special_tackles = (PowerData[])list4.ToArray();
-		playerStats.special_attack_speed = (PowerData[])list5.ToArray();
-		playerStats.special_defense_speed = (PowerData[])list6.ToArray();
-		playerStats.special_dribbling = (PowerData[])list7.ToArray();
-		playerStats.special_attack_boost = (PowerData[])list8.ToArray();
+		playerStats.special_passes_ground = special_passes_ground.ToArray();
+		playerStats.special_shoots_ground = special_shoots_ground.ToArray();
+		playerStats.special_shoots_air = special_shoots_air.ToArray();
+		playerStats.special_tackles = special_tackles.ToArray();
+		playerStats.special_attack_speed = special_attack_speed.ToArray();
+		playerStats.special_defense_speed = special_defense_speed.ToArray();
+		playerStats.special_dribbling = special_dribbling.ToArray();
+		playerStats.special_attack_boost = special_attack_boost.ToArray();
 		Teams.calcPlayerStatsLevel(playerStats);
 		return playerStats;
 	}

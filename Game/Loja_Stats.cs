@@ -67,14 +67,14 @@ public class Loja_Stats : STUBTeam_Stats
 	public static PlayerStats getPlayerStats(int _player_index, int _team_level)
 	{
 		PlayerStats playerStats = new PlayerStats();
-		Array array = new Array();
-		Array array2 = new Array();
-		Array array3 = new Array();
-		Array array4 = new Array();
-		Array array5 = new Array();
-		Array array6 = new Array();
-		Array array7 = new Array();
-		Array array8 = new Array();
+		Array special_passes_ground = new Array();
+		Array special_shoots_ground = new Array();
+		Array special_shoots_air = new Array();
+		Array special_tackles = new Array();
+		Array special_attack_speed = new Array();
+		Array special_defense_speed = new Array();
+		Array special_dribbling = new Array();
+		Array special_attack_boost = new Array();
 		playerStats.hair_model = Teams.HAIR_TYPE_DEFAULT;
 		playerStats.hair_texture = LanguageHandler.HairTextureIndexDefault;
 		playerStats.skin = 1;
@@ -119,7 +119,7 @@ public class Loja_Stats : STUBTeam_Stats
 								{
 									Teams.calcPlayerStats("Vaca", 10, Teams.PROFILE_MF_DEFENDER, (float)(_team_level + 3), playerStats);
 									playerStats.skin = Teams.SKIN_TYPE_DARK;
-									array4.Add(PowerData.getPower(PowerData.SPECIAL_ID_PASS_L0));
+									special_tackles.Add(PowerData.getPower(PowerData.SPECIAL_ID_PASS_L0));
 								}
 								else
 								{
@@ -190,14 +190,14 @@ public class Loja_Stats : STUBTeam_Stats
 				}
 			}
 		}
-		playerStats.special_passes_ground = (array.ToBuiltin(typeof(PowerData)) as PowerData[]);
-		playerStats.special_shoots_ground = (array2.ToBuiltin(typeof(PowerData)) as PowerData[]);
-		playerStats.special_shoots_air = (array3.ToBuiltin(typeof(PowerData)) as PowerData[]);
-		playerStats.special_tackles = (array4.ToBuiltin(typeof(PowerData)) as PowerData[]);
-		playerStats.special_attack_speed = (array5.ToBuiltin(typeof(PowerData)) as PowerData[]);
-		playerStats.special_defense_speed = (array6.ToBuiltin(typeof(PowerData)) as PowerData[]);
-		playerStats.special_dribbling = (array7.ToBuiltin(typeof(PowerData)) as PowerData[]);
-		playerStats.special_attack_boost = (array8.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_passes_ground = (special_passes_ground.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_shoots_ground = (special_shoots_ground.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_shoots_air = (special_shoots_air.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_tackles = (special_tackles.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_attack_speed = (special_attack_speed.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_defense_speed = (special_defense_speed.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_dribbling = (special_dribbling.ToBuiltin(typeof(PowerData)) as PowerData[]);
+		playerStats.special_attack_boost = (special_attack_boost.ToBuiltin(typeof(PowerData)) as PowerData[]);
 		Teams.calcPlayerStatsLevel(playerStats);
 		return playerStats;
 	}

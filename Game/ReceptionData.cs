@@ -931,13 +931,13 @@ if (ball_control.is_quick_pass_globito) {
 	}
 
 	public virtual void updateBallContactPoint_TrayectoryEffect() {
-		Vector3 vector3;
+		Vector3 effect_translation;
 		if (ball_control.parabolic_motion_control.trayectory_effect_type != ParabolicMotionControl.TRAYECTORY_EFFECT_TYPE_NO) {
 			//----adding trayectory effect translation ----
-			vector3 = ball_control.parabolic_motion_control.getTrayectoryEffectTranslation(ball_time_to_contact_point);
-			ball_contact_point.x += vector3.x;
-			ball_contact_point.y += vector3.y;
-			ball_contact_point.z += vector3.z;
+			effect_translation = ball_control.parabolic_motion_control.getTrayectoryEffectTranslation(ball_time_to_contact_point);
+			ball_contact_point.x += effect_translation.x;
+			ball_contact_point.y += effect_translation.y;
+			ball_contact_point.z += effect_translation.z;
 		}
 	}
 
