@@ -5,7 +5,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_MF, _configuration_mode) == FormationData.FORMATION_MF_LINEA)
     {
       this.prev_linea[7 * team + 4] = 7 * team + 1;
-      this.dist_lineaY[7 * team + 4] = 23F * (float) (1 - 2 * team);
+      this.dist_lineaY[7 * team + 4] = 23F * (1 - 2 * team);
     }
     else
     {
@@ -13,16 +13,16 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
       if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_MF, _configuration_mode) == FormationData.FORMATION_MF_ROMBO || this.getTeamFormationData(team, FormationData.INFO_FORMATION_MF, _configuration_mode) == FormationData.FORMATION_MF_X)
       {
         if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_FW, _configuration_mode) == FormationData.FORMATION_FW_LINEA)
-          this.dist_lineaY[7 * team + 4] = 31.5f * (float) (1 - 2 * team);
+          this.dist_lineaY[7 * team + 4] = 31.5f * (1 - 2 * team);
         else
-          this.dist_lineaY[7 * team + 4] = 27.25f * (float) (1 - 2 * team);
+          this.dist_lineaY[7 * team + 4] = 27.25f * (1 - 2 * team);
       }
       else if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_MF, _configuration_mode) == FormationData.FORMATION_MF_SWEEPER)
-        this.dist_lineaY[7 * team + 4] = 23F * (float) (1 - 2 * team);
+        this.dist_lineaY[7 * team + 4] = 23F * (1 - 2 * team);
       else if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_FW, _configuration_mode) == FormationData.FORMATION_FW_LINEA)
-        this.dist_lineaY[7 * team + 4] = 28.6f * (float) (1 - 2 * team);
+        this.dist_lineaY[7 * team + 4] = 28.6f * (1 - 2 * team);
       else
-        this.dist_lineaY[7 * team + 4] = 25.8f * (float) (1 - 2 * team);
+        this.dist_lineaY[7 * team + 4] = 25.8f * (1 - 2 * team);
     }
     if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_FW, _configuration_mode) != FormationData.FORMATION_FW_LINEA)
       this.next_linea[7 * team + 4] = 7 * team + 5;
@@ -75,7 +75,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     {
       this.prev_linea[7 * team + 5] = 7 * team + 4;
       this.next_linea[7 * team + 5] = 7 * team + 6;
-      this.dist_lineaY[7 * team + 5] = 34.4f * (float) (1 - 2 * team);
+      this.dist_lineaY[7 * team + 5] = 34.4f * (1 - 2 * team);
       this.first_line_player[7 * team + 5] = this.first_line_player[this.prev_linea[7 * team + 5]] + this.num_jugadores_linea[this.prev_linea[7 * team + 5]];
       if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_FW, _configuration_mode) == FormationData.FORMATION_FW_A)
         this.num_jugadores_linea[7 * team + 5] = 2;
@@ -88,7 +88,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
       this.next_linea[7 * team + 5] = 7 * team + 6;
       this.first_line_player[7 * team + 5] = -1;
       this.num_jugadores_linea[7 * team + 5] = 0;
-      this.dist_lineaY[7 * team + 5] = 23F * (float) (1 - 2 * team);
+      this.dist_lineaY[7 * team + 5] = 23F * (1 - 2 * team);
     }
     this.calcBaseDistBetweenPlayersForLine(7 * team + 5);
     this.setFormationDataForPlayersOnLinea(team, 5);
@@ -96,7 +96,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
 
   public virtual void configForwardLine02(int team, int _configuration_mode)
   {
-    this.dist_lineaY[7 * team + 6] = 40F * (float) (1 - 2 * team);
+    this.dist_lineaY[7 * team + 6] = 40F * (1 - 2 * team);
     if (this.getTeamFormationData(team, FormationData.INFO_FORMATION_FW, _configuration_mode) == FormationData.FORMATION_FW_LINEA)
       this.prev_linea[7 * team + 6] = 7 * team + 4;
     else
@@ -124,22 +124,22 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
 
   public virtual void configPlayersTeamPositions(int _team)
   {
-    int index = 0;
-    int num2 = 0;
-    while (index < 7)
+    int linea = 0;
+    int substitute = 0;
+    while (linea < 7)
     {
-      if (this.num_jugadores_linea[index + 7 * _team] > 0)
+      if (this.num_jugadores_linea[linea + 7 * _team] > 0)
       {
-        for (int index1 = 0; index1 < this.num_jugadores_linea[index + 7 * _team]; ++index1)
-          this.players[this.first_line_player[index + 7 * _team] + index1].setTeamPosition(this.first_line_player[index + 7 * _team] + index1, _team, index, index1);
+        for (int lado = 0; lado < this.num_jugadores_linea[linea + 7 * _team]; ++lado)
+          this.players[this.first_line_player[linea + 7 * _team] + lado].setTeamPosition(this.first_line_player[linea + 7 * _team] + lado, _team, linea, lado);
       }
-      ++index;
+      ++linea;
     }
     this.players[11 * _team].setTeamPosition(11 * _team, _team, -1, 0);
-    while (num2 < 5)
+    while (substitute < 5)
     {
-      this.players[22 + 5 * _team + num2].setTeamPosition(22 + 5 * _team + num2, _team, -1, 0);
-      ++num2;
+      this.players[22 + 5 * _team + substitute].setTeamPosition(22 + 5 * _team + substitute, _team, -1, 0);
+      ++substitute;
     }
   }
 
@@ -151,18 +151,18 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     }
     else
     {
-      float fieldWidth = 0.95f * getFIELD_WIDTH();
-      this.base_dist_between_players[_linea_global] = fieldWidth / ((float) this.num_jugadores_linea[_linea_global] + 1f);
+      float field_width = 0.95f * getFIELD_WIDTH();
+      this.base_dist_between_players[_linea_global] = field_width / (this.num_jugadores_linea[_linea_global] + 1f);
     }
   }
 
   public virtual void setFormationDataForPlayersOnLinea(int _team, int _linea)
   {
-    int num = 0;
-    while (num < this.num_jugadores_linea[7 * _team + _linea])
+    int lado = 0;
+    while (lado < this.num_jugadores_linea[7 * _team + _linea])
     {
-      this.players[this.first_line_player[7 * _team + _linea] + num].setFormationData(this.first_line_player[7 * _team + _linea] + num, _linea, num);
-      ++num;
+      this.players[this.first_line_player[7 * _team + _linea] + lado].setFormationData(this.first_line_player[7 * _team + _linea] + lado, _linea, lado);
+      ++lado;
     }
   }
 
@@ -286,17 +286,17 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     int _style1,
     int _style2)
   {
-    int formationData1 = this.getTeamFormationData(_team, _formation_info_estilo_index, this.current_team_formation_config[_team]);
-    int formationData2 = this.getTeamFormationData(_team, _formation_info_estilo_index, _new_team_formation_config);
-    return (_style1 == formationData2 && _style2 == formationData1 || _style1 == formationData1 && _style2 == formationData2 ? 1 : 0) != 0;
+    int current_style = this.getTeamFormationData(_team, _formation_info_estilo_index, this.current_team_formation_config[_team]);
+    int new_style = this.getTeamFormationData(_team, _formation_info_estilo_index, _new_team_formation_config);
+    return (_style1 == new_style && _style2 == current_style || _style1 == current_style && _style2 == new_style ? 1 : 0) != 0;
   }
 
   public virtual void calcTeamOnFinalizationZone()
   {
-    SimpleVector ballRefPos = this.getBallRefPos();
-    if ((double) ballRefPos.y > (double) MatchControl.START_FINALIZATION_Y_POS)
+    SimpleVector ball_ref_pos = this.getBallRefPos();
+    if (ball_ref_pos.y > MatchControl.START_FINALIZATION_Y_POS)
       this.setTeamOnFinalizationZone(0);
-    else if ((double) ballRefPos.y < -(double) MatchControl.START_FINALIZATION_Y_POS)
+    else if (ball_ref_pos.y < -MatchControl.START_FINALIZATION_Y_POS)
       this.setTeamOnFinalizationZone(1);
     else
       this.setTeamOnFinalizationZone(-1);
@@ -313,8 +313,8 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
   {
     if (this.player_with_ball != -1)
     {
-      PlayerControl playerWithBallControl = this.getPlayerWithBallControl();
-      _result.Set(playerWithBallControl.posX(), playerWithBallControl.posY());
+      PlayerControl pwb_control = this.getPlayerWithBallControl();
+      _result.Set(pwb_control.posX(), pwb_control.posY());
     }
     else
       _result.Set(this.ball_control.trayectory_data.fall_pos);
@@ -322,24 +322,24 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
 
   public virtual void calculateLines(int ref_line)
   {
-    int num1 = 0;
+    int team_sign = 0;
     float y;
     if (this.team_with_ball == 0)
-      num1 = 1;
+      team_sign = 1;
     else
-      num1 = -1;
+      team_sign = -1;
     if (this.cobro != 0)
       y = 0.0f;
     else if (this.player_with_ball != -1)
       y = this.force_advance_lines_dist[this.team_with_ball] + this.players[this.player_with_ball].posY();
     else
       y = this.quick_pass_target_control.posY();
-    if ((double) ((float) num1 * y) < (double) MatchControl.MIN_FORWARD_FACTOR_Y_POS || this.cobro == MatchControl.COBRO_SAQUE_INICIAL || this.cobro == MatchControl.COBRO_SAQUE_GOAL)
+    if (team_sign * y < MatchControl.MIN_FORWARD_FACTOR_Y_POS || this.cobro == MatchControl.COBRO_SAQUE_INICIAL || this.cobro == MatchControl.COBRO_SAQUE_GOAL)
       this.fw_factor = 0.0f;
-    else if ((double) ((float) num1 * y) > (double) MatchControl.MAX_FORWARD_FACTOR_Y_POS)
+    else if (team_sign * y > MatchControl.MAX_FORWARD_FACTOR_Y_POS)
       this.fw_factor = MatchControl.MAX_FORWARD_FACTOR;
     else
-      this.fw_factor = MatchControl.MAX_FORWARD_FACTOR * ((float) num1 * y - MatchControl.MIN_FORWARD_FACTOR_Y_POS) / (MatchControl.MAX_FORWARD_FACTOR_Y_POS - MatchControl.MIN_FORWARD_FACTOR_Y_POS);
+      this.fw_factor = MatchControl.MAX_FORWARD_FACTOR * (team_sign * y - MatchControl.MIN_FORWARD_FACTOR_Y_POS) / (MatchControl.MAX_FORWARD_FACTOR_Y_POS - MatchControl.MIN_FORWARD_FACTOR_Y_POS);
     this.lineaY[1 + ref_line] = this.lineaY[0 + ref_line] + this.force_advance_lines_dist[this.team_with_ball] + this.dist_lineaY[1 + ref_line];
     if (this.cobro != MatchControl.COBRO_SAQUE_DE_BANDA)
     {
@@ -353,7 +353,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
             this.lineaY[1] = this.lineaY[0] + this.dist_lineaY[1] + this.fw_factor * this.getDefaultNextLineDist(1);
           }
         }
-        else if ((double) this.lineaY[1] < -(double) MatchControl.DEFENSE_RETURN_LIMIT_WITH_BALL)
+        else if (this.lineaY[1] < -MatchControl.DEFENSE_RETURN_LIMIT_WITH_BALL)
         {
           this.lineaY[0] = -MatchControl.DEFENSE_RETURN_LIMIT_WITH_BALL - this.dist_lineaY[1] - this.fw_factor * this.getDefaultNextLineDist(0);
           this.lineaY[1] = this.lineaY[0] + this.dist_lineaY[1] + this.fw_factor * this.getDefaultNextLineDist(1);
@@ -367,14 +367,14 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
           this.lineaY[8] = this.lineaY[7] + this.dist_lineaY[8] + this.fw_factor * this.getDefaultNextLineDist(8);
         }
       }
-      else if ((double) this.lineaY[8] > (double) MatchControl.DEFENSE_RETURN_LIMIT_WITH_BALL)
+      else if (this.lineaY[8] > MatchControl.DEFENSE_RETURN_LIMIT_WITH_BALL)
       {
         this.lineaY[7] = MatchControl.DEFENSE_RETURN_LIMIT_WITH_BALL - this.dist_lineaY[8] - this.fw_factor * this.getDefaultNextLineDist(7);
         this.lineaY[8] = this.lineaY[7] + this.dist_lineaY[8] + this.fw_factor * this.getDefaultNextLineDist(8);
       }
-      if ((double) ((float) num1 * this.lineaY[1 + ref_line]) > (double) MatchControl.DEFENSE_ADVANCE_LIMIT)
+      if (team_sign * this.lineaY[1 + ref_line] > MatchControl.DEFENSE_ADVANCE_LIMIT)
       {
-        this.lineaY[1 + ref_line] = (float) num1 * MatchControl.DEFENSE_ADVANCE_LIMIT;
+        this.lineaY[1 + ref_line] = team_sign * MatchControl.DEFENSE_ADVANCE_LIMIT;
         this.lineaY[0 + ref_line] = this.lineaY[1 + ref_line] - this.dist_lineaY[1 + ref_line] - this.fw_factor * this.getDefaultNextLineDist(1 + ref_line);
       }
     }
@@ -384,24 +384,24 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     this.lineaY[2 + ref_line] = this.lineaY[0 + ref_line] + this.force_advance_lines_dist[this.team_with_ball] + this.dist_lineaY[2 + ref_line] + this.fw_factor * this.getDefaultNextLineDist(2 + ref_line);
     this.lineaY[3 + ref_line] = this.lineaY[0 + ref_line] + this.force_advance_lines_dist[this.team_with_ball] + this.dist_lineaY[3 + ref_line] + this.fw_factor * this.getDefaultNextLineDist(3 + ref_line);
     this.lineaY[4 + ref_line] = this.lineaY[0 + ref_line] + this.force_advance_lines_dist[this.team_with_ball] + this.dist_lineaY[4 + ref_line] + this.fw_factor * this.getDefaultNextLineDist(4 + ref_line);
-    if ((double) ((float) num1 * this.lineaY[2 + ref_line]) > (double) ((float) num1 * this.lineaY[6 + ref_line]) - 8.0)
-      this.lineaY[2 + ref_line] = this.lineaY[6 + ref_line] - (float) num1 * 8f;
-    if ((double) ((float) num1 * this.lineaY[3 + ref_line]) > (double) ((float) num1 * this.lineaY[6 + ref_line]) - 8.0)
-      this.lineaY[3 + ref_line] = this.lineaY[6 + ref_line] - (float) num1 * 8f;
-    if ((double) ((float) num1 * this.lineaY[4 + ref_line]) > (double) ((float) num1 * this.lineaY[6 + ref_line]) - 8.0)
-      this.lineaY[4 + ref_line] = this.lineaY[6 + ref_line] - (float) num1 * 8f;
-    float num3 = 0.9f;
-    float num4 = num3 / MatchControl.MAX_FORWARD_FACTOR;
-    if ((double) this.fw_factor == 0.0)
-      this.retreat_factor = num3;
-    else if ((double) this.fw_factor == (double) MatchControl.MAX_FORWARD_FACTOR)
+    if ((double) (team_sign * this.lineaY[2 + ref_line]) > (double) (team_sign * this.lineaY[6 + ref_line]) - 8.0)
+      this.lineaY[2 + ref_line] = this.lineaY[6 + ref_line] - team_sign * 8f;
+    if ((double) (team_sign * this.lineaY[3 + ref_line]) > (double) (team_sign * this.lineaY[6 + ref_line]) - 8.0)
+      this.lineaY[3 + ref_line] = this.lineaY[6 + ref_line] - team_sign * 8f;
+    if ((double) (team_sign * this.lineaY[4 + ref_line]) > (double) (team_sign * this.lineaY[6 + ref_line]) - 8.0)
+      this.lineaY[4 + ref_line] = this.lineaY[6 + ref_line] - team_sign * 8f;
+    float max_retreat_factor = 0.9f;
+    float retreat_slope = max_retreat_factor / MatchControl.MAX_FORWARD_FACTOR;
+    if (this.fw_factor == 0f)
+      this.retreat_factor = max_retreat_factor;
+    else if (this.fw_factor == MatchControl.MAX_FORWARD_FACTOR)
       this.retreat_factor = 0.0f;
     else
-      this.retreat_factor = num4 * (MatchControl.MAX_FORWARD_FACTOR - this.fw_factor);
+      this.retreat_factor = retreat_slope * (MatchControl.MAX_FORWARD_FACTOR - this.fw_factor);
     if (this.lines_broken == 1 - this.team_with_ball)
       this.lineaY[8 - ref_line] = this.break_return_limit;
     else
-      this.lineaY[8 - ref_line] = this.lineaY[6 + ref_line] + (float) num1 * 5f;
+      this.lineaY[8 - ref_line] = this.lineaY[6 + ref_line] + team_sign * 5f;
     this.lineaY[7 - ref_line] = this.lineaY[8 - ref_line] - this.dist_lineaY[8 - ref_line];
     this.lineaY[8 - ref_line] = this.lineaY[7 - ref_line] + this.dist_lineaY[8 - ref_line];
     if (this.team_with_ball == 1)
@@ -435,9 +435,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     }
     if (this.num_jugadores_linea[9 - ref_line] != 0)
     {
-      float num5 = 2f;
-      float num6 = 5f;
-      this.lineaY[9 - ref_line] = this.lineaY[4 + ref_line] + num5 * (float) num1 + num6 * (float) num1 * this.retreat_factor;
+      this.lineaY[9 - ref_line] = this.lineaY[4 + ref_line] + 2f * team_sign + 5f * team_sign * this.retreat_factor;
       if (this.team_with_ball == 1)
       {
         if ((double) this.lineaY[9 - ref_line] < (double) this.lineaY[8 - ref_line] + 5.0)
@@ -450,9 +448,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     }
     else if (this.num_jugadores_linea[10 - ref_line] != 0)
     {
-      float num5 = 2f;
-      float num6 = 5f;
-      this.lineaY[10 - ref_line] = this.lineaY[4 + ref_line] + num5 * (float) num1 + num6 * (float) num1 * this.retreat_factor;
+      this.lineaY[10 - ref_line] = this.lineaY[4 + ref_line] + 2f * team_sign + 5f * team_sign * this.retreat_factor;
       if (this.team_with_ball == 1)
       {
         if ((double) this.lineaY[10 - ref_line] < (double) this.lineaY[8 - ref_line] + 5.0)
@@ -464,9 +460,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     }
     else
     {
-      float num5 = 1f;
-      float num6 = 1f;
-      this.lineaY[11 - ref_line] = this.lineaY[4 + ref_line] + num5 * (float) num1 + num6 * (float) num1 * this.retreat_factor;
+      this.lineaY[11 - ref_line] = this.lineaY[4 + ref_line] + 1f * team_sign + 1f * team_sign * this.retreat_factor;
       if (this.team_with_ball == 1)
       {
         if ((double) this.lineaY[11 - ref_line] < (double) this.lineaY[8 - ref_line] + 5.0)
@@ -475,15 +469,15 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
       else if ((double) this.lineaY[11 - ref_line] > (double) this.lineaY[8 - ref_line] - 5.0)
         this.lineaY[11 - ref_line] = this.lineaY[8 - ref_line] - 5f;
     }
-    this.lineaY[13 - ref_line] = this.lineaY[1 + ref_line] + 8f * this.retreat_factor * (float) num1;
-    if ((double) (this.lineaY[13 - ref_line] * (float) num1) > (double) ((this.lineaY[11 - ref_line] - 8f * (float) num1) * (float) num1))
-      this.lineaY[13 - ref_line] = this.lineaY[11 - ref_line] - 8f * (float) num1;
-    float num7 = 0.15f * MatchControl.FIELD_HALF_HEIGHT;
-    if ((double) (this.lineaY[13 - ref_line] * (float) num1) > (double) num7)
-      this.lineaY[13 - ref_line] = (float) num1 * num7;
-    this.lineaY[12 - ref_line] = this.lineaY[13 - ref_line] - this.getDefaultNextLineDist(12 - ref_line) + (num3 - this.retreat_factor) * 4f * (float) num1;
-    if ((double) (this.lineaY[12 - ref_line] * (float) num1) > (double) ((this.lineaY[11 - ref_line] - 8f * (float) num1) * (float) num1))
-      this.lineaY[12 - ref_line] = this.lineaY[11 - ref_line] - 8f * (float) num1;
+    this.lineaY[13 - ref_line] = this.lineaY[1 + ref_line] + 8f * this.retreat_factor * team_sign;
+    if (this.lineaY[13 - ref_line] * team_sign > (this.lineaY[11 - ref_line] - 8f * team_sign) * team_sign)
+      this.lineaY[13 - ref_line] = this.lineaY[11 - ref_line] - 8f * team_sign;
+    float rival_fw_limit_y = 0.15f * MatchControl.FIELD_HALF_HEIGHT;
+    if (this.lineaY[13 - ref_line] * team_sign > rival_fw_limit_y)
+      this.lineaY[13 - ref_line] = team_sign * rival_fw_limit_y;
+    this.lineaY[12 - ref_line] = this.lineaY[13 - ref_line] - this.getDefaultNextLineDist(12 - ref_line) + (max_retreat_factor - this.retreat_factor) * 4f * team_sign;
+    if (this.lineaY[12 - ref_line] * team_sign > (this.lineaY[11 - ref_line] - 8f * team_sign) * team_sign)
+      this.lineaY[12 - ref_line] = this.lineaY[11 - ref_line] - 8f * team_sign;
     this.helper_check_team_offside(1 - this.team_with_ball);
     this.df_expansion_factor = this.retreat_factor;
     this.df_expansion_factor = 1f - this.df_expansion_factor;
@@ -506,7 +500,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
       this.offside_line[1] = this.players[12].posY();
       for (int index = 13; index < 22; ++index)
       {
-        if ((double) this.players[index].posY() > (double) this.offside_line[1])
+        if (this.players[index].posY() > this.offside_line[1])
           this.offside_line[1] = this.players[index].posY();
       }
       for (int index = 5; index < 7; ++index)
@@ -520,7 +514,7 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
       this.offside_line[0] = this.players[1].posY();
       for (int index = 2; index < 11; ++index)
       {
-        if ((double) this.players[index].posY() < (double) this.offside_line[0])
+        if (this.players[index].posY() < this.offside_line[0])
           this.offside_line[0] = this.players[index].posY();
       }
       for (int index = 12; index < 14; ++index)
@@ -533,26 +527,26 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
 
   public virtual void forceAdvanceLines(int _team)
   {
-    int num = 1 - 2 * _team;
-    this.force_advance_lines_dist[_team] = (float) ((double) this.force_advance_lines_dist[_team] + (double) UnityEngine.Time.deltaTime * 7.5 * (double) GameUtils.COS45 * (double) num);
-    if ((double) this.force_advance_lines_dist[_team] > 15.0)
+    int team_sign = 1 - 2 * _team;
+    this.force_advance_lines_dist[_team] = (float) ((double) this.force_advance_lines_dist[_team] + (double) UnityEngine.Time.deltaTime * 7.5 * (double) GameUtils.COS45 * (double) team_sign);
+    if (this.force_advance_lines_dist[_team] > 15f)
       this.force_advance_lines_dist[_team] = 15f;
-    else if ((double) this.force_advance_lines_dist[_team] < -15.0)
+    else if (this.force_advance_lines_dist[_team] < -15f)
       this.force_advance_lines_dist[_team] = -15f;
     this.force_advance_lines_time = 3f;
   }
 
   public virtual void forceRetreatLines(int _team)
   {
-    int num = 1 - 2 * _team;
-    if ((double) this.force_advance_lines_time > 0.0)
+    int team_sign = 1 - 2 * _team;
+    if (this.force_advance_lines_time > 0f)
       this.force_advance_lines_time -= UnityEngine.Time.deltaTime;
     else
     {
-      if ((double) this.force_advance_lines_dist[_team] * (double) num <= 0.0)
+      if ((double) this.force_advance_lines_dist[_team] * (double) team_sign <= 0.0)
         return;
-      this.force_advance_lines_dist[_team] = (float) ((double) this.force_advance_lines_dist[_team] - (double) UnityEngine.Time.deltaTime * 7.5 * (double) GameUtils.COS45 * (double) num);
-      if ((double) this.force_advance_lines_dist[_team] * (double) num >= 0.0)
+      this.force_advance_lines_dist[_team] = (float) ((double) this.force_advance_lines_dist[_team] - (double) UnityEngine.Time.deltaTime * 7.5 * (double) GameUtils.COS45 * (double) team_sign);
+      if ((double) this.force_advance_lines_dist[_team] * (double) team_sign >= 0.0)
         return;
       this.force_advance_lines_dist[_team] = 0.0f;
     }
