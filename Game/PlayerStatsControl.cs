@@ -406,8 +406,8 @@ public class PlayerStatsControl : MonoBehaviour
 		playerStatsControl.addPowerOwner(this.special_dribbling);
 		playerStatsControl.addPowerOwner(this.special_attack_boost);
 		ExceptionHandler.extra_msg = "PStats.453\n";
-		int num = this.special_passes_ground.Length + this.special_shoots_ground.Length + this.special_shoots_air.Length + this.special_tackles.Length + this.special_attack_speed.Length + this.special_defense_speed.Length + this.special_dribbling.Length + this.special_attack_boost.Length;
-		if (num > 0)
+		int powers_count = this.special_passes_ground.Length + this.special_shoots_ground.Length + this.special_shoots_air.Length + this.special_tackles.Length + this.special_attack_speed.Length + this.special_defense_speed.Length + this.special_dribbling.Length + this.special_attack_boost.Length;
+		if (powers_count > 0)
 		{
 			this.has_special_powers = true;
 		}
@@ -417,16 +417,16 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float calcStat(float _raw_stat, float _training_stat)
 	{
-		float num = default(float);
-		num = 0.01f * _raw_stat + 0.2f * _training_stat;
-		return num;
+		float stat = default(float);
+		stat = 0.01f * _raw_stat + 0.2f * _training_stat;
+		return stat;
 	}
 
 	private void addPowerOwner(PowerData[] _power_list)
 	{
-		for (int num = 0; num < _power_list.Length; num++)
+		for (int i = 0; i < _power_list.Length; i++)
 		{
-			_power_list[num].setOwnerPlayer(this.player_control);
+			_power_list[i].setOwnerPlayer(this.player_control);
 		}
 	}
 
@@ -555,7 +555,7 @@ public class PlayerStatsControl : MonoBehaviour
 					{
 						playerStatsControl.updateMoralAmmount(0.33f * this.matchControl.getDeltaTime() * this.matchControl.match_time_scale_factor * PlayerStatsControl.DEFAULT_MORAL_CHANGE_RATE);
 					}
-					if (this.default_position == PlayerStats.FIELD_POSITION_FW && this.player_control.posY() * (float)this.player_control.teamSign() > MatchControl.getFIELD_HALF_HEIGHT() - MatchControl.GOAL_AREA_SIZE_Y - 10f)
+					if (this.default_position == PlayerStats.FIELD_POSITION_FW && this.player_control.posY() * this.player_control.teamSign() > MatchControl.getFIELD_HALF_HEIGHT() - MatchControl.GOAL_AREA_SIZE_Y - 10f)
 					{
 						playerStatsControl.updateMoralAmmount(0.33f * this.matchControl.getDeltaTime() * this.matchControl.match_time_scale_factor * PlayerStatsControl.DEFAULT_MORAL_CHANGE_BY_ACTION);
 					}
@@ -565,7 +565,7 @@ public class PlayerStatsControl : MonoBehaviour
 					SimpleVector temp_simple_vector = default(SimpleVector);
 					temp_simple_vector = GameUtils.temp_simple_vector;
 					this.matchControl.assignBallRefPos(temp_simple_vector);
-					if (this.player_control.team != this.matchControl.team_with_ball && temp_simple_vector.y * (float)this.player_control.teamSign() < 0f)
+					if (this.player_control.team != this.matchControl.team_with_ball && temp_simple_vector.y * this.player_control.teamSign() < 0f)
 					{
 						playerStatsControl.updateMoralAmmount(0.33f * this.matchControl.getDeltaTime() * this.matchControl.match_time_scale_factor * PlayerStatsControl.DEFAULT_MORAL_CHANGE_BY_ACTION);
 					}
@@ -742,22 +742,22 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float defensiveCatchBaseSkill0100()
 	{
-		return (float)this.skill0100(0.3f * this.dribbling + 0.6f * this.intercept);
+		return this.skill0100(0.3f * this.dribbling + 0.6f * this.intercept);
 	}
 
 	public virtual float clearingPassBaseSkill0100()
 	{
-		return (float)this.skill0100(0.3f * this.pass + 0.6f * this.intercept);
+		return this.skill0100(0.3f * this.pass + 0.6f * this.intercept);
 	}
 
 	public virtual float markingBaseSkill0100()
 	{
-		return (float)this.skill0100(this.marking);
+		return this.skill0100(this.marking);
 	}
 
 	public virtual float unmarkingBaseSkill0100()
 	{
-		return (float)this.skill0100(this.unmarking);
+		return this.skill0100(this.unmarking);
 	}
 
 	public virtual int skill0100(float _skill)
@@ -812,9 +812,9 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float saveSkill()
 	{
-		float num = default(float);
-		num = this.doSkillMath(this.save);
-		return num;
+		float save_skill = default(float);
+		save_skill = this.doSkillMath(this.save);
+		return save_skill;
 	}
 
 	public virtual float defensiveCatchSkill()
@@ -839,15 +839,15 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float doSkillMath(float _base_skill)
 	{
-		float num = default(float);
-		float num2 = default(float);
-		num2 = this.currentHealth01();
-		num = _base_skill;
-		if (num2 < 0.5f)
+		float skill = default(float);
+		float health = default(float);
+		health = this.currentHealth01();
+		skill = _base_skill;
+		if (health < 0.5f)
 		{
-			num -= 0.5f * (0.5f - num2);
+			skill -= 0.5f * (0.5f - health);
 		}
-		return num;
+		return skill;
 	}
 
 	public virtual float speedSkillToSpeedFactor()
@@ -862,28 +862,28 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float do_skillToSpeedFactor(float _skill)
 	{
-		float num = default(float);
-		float num2 = default(float);
-		num2 = this.currentHealth01();
+		float effective_skill = default(float);
+		float health = default(float);
+		health = this.currentHealth01();
 		_skill -= 0.3f;
-		if (num2 < 0.5f)
+		if (health < 0.5f)
 		{
-			num = 2f * num2 * _skill;
+			effective_skill = 2f * health * _skill;
 		}
 		else
 		{
-			num = _skill;
+			effective_skill = _skill;
 		}
-		return 0.7f + 0.6f * num;
+		return 0.7f + 0.6f * effective_skill;
 	}
 
 	public virtual float getAIDifficultySkillBonus()
 	{
-		float num = default(float);
-		float num2 = default(float);
+		float ai_bonus = default(float);
+		float result = default(float);
 		if (this.matchControl.user_interface[this.player_control.team].controlled_by != UserInterface.CONTROL_AI)
 		{
-			num2 = 0f;
+			result = 0f;
 		}
 		else
 		{
@@ -891,120 +891,120 @@ public class PlayerStatsControl : MonoBehaviour
 			{
 				if (this.matchControl.carrera.current_competition.season == 0)
 				{
-					num = -0.05f;
+					ai_bonus = -0.05f;
 				}
 				else if (this.matchControl.carrera.current_competition.season == 1)
 				{
-					num = 0f;
+					ai_bonus = 0f;
 				}
 				else if (this.matchControl.carrera.current_competition.season == 2)
 				{
-					num = 0.0175f;
+					ai_bonus = 0.0175f;
 				}
 				else
 				{
-					num = 0.035f + 0.00875f * UnityBuiltins.parseFloat(this.matchControl.carrera.current_competition.season - 3);
+					ai_bonus = 0.035f + 0.00875f * UnityBuiltins.parseFloat(this.matchControl.carrera.current_competition.season - 3);
 				}
 			}
 			else if (this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_QUALIFIERS2018)
 			{
 				if (this.matchControl.qualifiers2018.selected_match < 4)
 				{
-					num = -0.01f * UnityBuiltins.parseFloat(4 - this.matchControl.qualifiers2018.selected_match);
+					ai_bonus = -0.01f * UnityBuiltins.parseFloat(4 - this.matchControl.qualifiers2018.selected_match);
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 19)
 				{
-					num = 0f;
+					ai_bonus = 0f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 31)
 				{
-					num = 0.0175f;
+					ai_bonus = 0.0175f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 58)
 				{
-					num = 0.0437f;
+					ai_bonus = 0.0437f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 78)
 				{
-					num = 0.0525f;
+					ai_bonus = 0.0525f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 111)
 				{
-					num = 0.0612f;
+					ai_bonus = 0.0612f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 149)
 				{
-					num = 0.07f;
+					ai_bonus = 0.07f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 182)
 				{
-					num = 0.0787f;
+					ai_bonus = 0.0787f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 232)
 				{
-					num = 0.0875f;
+					ai_bonus = 0.0875f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 288)
 				{
-					num = 0.0962f;
+					ai_bonus = 0.0962f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 334)
 				{
-					num = 0.105f;
+					ai_bonus = 0.105f;
 				}
 				else if (this.matchControl.qualifiers2018.selected_match <= 419)
 				{
-					num = 0.113f;
+					ai_bonus = 0.113f;
 				}
 				else
 				{
-					num = 0.122f;
+					ai_bonus = 0.122f;
 				}
-				num += this.matchControl.current_ai_bonus_progression - 0.025f * (float)(MatchControl.DIFFICULTY_NORMAL - this.matchControl.game_difficulty);
+				ai_bonus += this.matchControl.current_ai_bonus_progression - 0.025f * (MatchControl.DIFFICULTY_NORMAL - this.matchControl.game_difficulty);
 			}
 			if (this.matchControl.game_difficulty == MatchControl.DIFFICULTY_TUTORIAL)
 			{
-				num -= 0.025f;
+				ai_bonus -= 0.025f;
 			}
-			num2 = num;
+			result = ai_bonus;
 		}
-		return num2;
+		return result;
 	}
 
 	public virtual float defense_skill_with_run_flag()
 	{
-		float num = this.doSkillMath(this.defense);
-		return (!this.player_control.tactical_motion_handler.return_to_real_time_data.is_running) ? num : (0.5f * num);
+		float defense_skill = this.doSkillMath(this.defense);
+		return (!this.player_control.tactical_motion_handler.return_to_real_time_data.is_running) ? defense_skill : (0.5f * defense_skill);
 	}
 
 	public virtual float shoot_precision_penalization_by_distance()
 	{
-		float num = 1.2f * MatchControl.GOAL_AREA_SIZE_Y;
-		float num2 = 2f * MatchControl.GOAL_AREA_SIZE_Y;
-		float num3 = 0f;
-		float num4 = 0.5f;
-		float num5 = default(float);
-		float num6 = default(float);
-		float num7 = default(float);
-		num7 = this.shootSkill();
-		num5 = this.player_control.getPlaneDistToShootTarget();
-		if (num5 >= num)
+		float min_dist = 1.2f * MatchControl.GOAL_AREA_SIZE_Y;
+		float max_dist = 2f * MatchControl.GOAL_AREA_SIZE_Y;
+		float min_penalty = 0f;
+		float max_penalty = 0.5f;
+		float dist = default(float);
+		float dist_factor = default(float);
+		float shoot_skill = default(float);
+		shoot_skill = this.shootSkill();
+		dist = this.player_control.getPlaneDistToShootTarget();
+		if (dist >= min_dist)
 		{
-			if (num5 <= num2)
+			if (dist <= max_dist)
 			{
-				num6 = Mathf.Clamp(num5, num, num2);
-				num6 = (num6 - num) / (num2 - num);
-				float num8 = num3 + (num4 - num3) * num6;
-				return num8 - num7;
+				dist_factor = Mathf.Clamp(dist, min_dist, max_dist);
+				dist_factor = (dist_factor - min_dist) / (max_dist - min_dist);
+				float penalty = min_penalty + (max_penalty - min_penalty) * dist_factor;
+				return penalty - shoot_skill;
 			}
-			return num4 - num7;
+			return max_penalty - shoot_skill;
 		}
-		return num3;
+		return min_penalty;
 	}
 
 	public virtual float getCurrentMaxSpeed()
 	{
-		float num = default(float);
+		float max_speed = default(float);
 		float result = default(float);
 		if (this.matchControl.cinematic_handler.cinematic_id != 0)
 		{
@@ -1014,21 +1014,21 @@ public class PlayerStatsControl : MonoBehaviour
 		{
 			if (this.matchControl.player_with_ball == this.player_control.index)
 			{
-				num = this.getDribblingSpeed();
+				max_speed = this.getDribblingSpeed();
 			}
 			else if (this.player_control.runIntention)
 			{
-				num = PlayerStatsControl.BASE_SPEED + PlayerStatsControl.PLAYER_RUN_SPEED_SEED_INCREMENT + PlayerStatsControl.DEFAULT_SPEED_RUN_INCREMENT * (this.speedSkillToSpeedFactor() / 1.3f);
+				max_speed = PlayerStatsControl.BASE_SPEED + PlayerStatsControl.PLAYER_RUN_SPEED_SEED_INCREMENT + PlayerStatsControl.DEFAULT_SPEED_RUN_INCREMENT * (this.speedSkillToSpeedFactor() / 1.3f);
 				if (this.matchControl.team_with_ball != this.player_control.team && this.matchControl.getTeamControlledPlayerIndex(this.player_control.team) == this.player_control.index && this.player_control.player_stats_control.isAtMaxMoral() && this.player_control.player_stats_control.special_defense_speed.Length > 0)
 				{
-					num += this.player_control.player_stats_control.special_defense_speed[0].getSimpleSkillBonus(this.matchControl);
+					max_speed += this.player_control.player_stats_control.special_defense_speed[0].getSimpleSkillBonus(this.matchControl);
 				}
 			}
 			else
 			{
-				num = PlayerStatsControl.BASE_SPEED;
+				max_speed = PlayerStatsControl.BASE_SPEED;
 			}
-			result = num;
+			result = max_speed;
 		}
 		return result;
 	}
@@ -1084,58 +1084,58 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual bool hasPower(int _power_id)
 	{
-		for (int num = 0; num < this.special_passes_ground.Length; num++)
+		for (int i = 0; i < this.special_passes_ground.Length; i++)
 		{
-			if (this.special_passes_ground[num].special_id == _power_id)
+			if (this.special_passes_ground[i].special_id == _power_id)
 			{
 				return true;
 			}
 		}
-		for (int num = 0; num < this.special_shoots_ground.Length; num++)
+		for (int i = 0; i < this.special_shoots_ground.Length; i++)
 		{
-			if (this.special_shoots_ground[num].special_id == _power_id)
+			if (this.special_shoots_ground[i].special_id == _power_id)
 			{
 				return true;
 			}
 		}
-		for (int num = 0; num < this.special_shoots_air.Length; num++)
+		for (int i = 0; i < this.special_shoots_air.Length; i++)
 		{
-			if (this.special_shoots_air[num].special_id == _power_id)
+			if (this.special_shoots_air[i].special_id == _power_id)
 			{
 				return true;
 			}
 		}
-		for (int num = 0; num < this.special_tackles.Length; num++)
+		for (int i = 0; i < this.special_tackles.Length; i++)
 		{
-			if (this.special_tackles[num].special_id == _power_id)
+			if (this.special_tackles[i].special_id == _power_id)
 			{
 				return true;
 			}
 		}
-		for (int num = 0; num < this.special_attack_speed.Length; num++)
+		for (int i = 0; i < this.special_attack_speed.Length; i++)
 		{
-			if (this.special_attack_speed[num].special_id == _power_id)
+			if (this.special_attack_speed[i].special_id == _power_id)
 			{
 				return true;
 			}
 		}
-		for (int num = 0; num < this.special_defense_speed.Length; num++)
+		for (int i = 0; i < this.special_defense_speed.Length; i++)
 		{
-			if (this.special_defense_speed[num].special_id == _power_id)
+			if (this.special_defense_speed[i].special_id == _power_id)
 			{
 				return true;
 			}
 		}
-		for (int num = 0; num < this.special_dribbling.Length; num++)
+		for (int i = 0; i < this.special_dribbling.Length; i++)
 		{
-			if (this.special_dribbling[num].special_id == _power_id)
+			if (this.special_dribbling[i].special_id == _power_id)
 			{
 				return true;
 			}
 		}
-		for (int num = 0; num < this.special_attack_boost.Length; num++)
+		for (int i = 0; i < this.special_attack_boost.Length; i++)
 		{
-			if (this.special_attack_boost[num].special_id == _power_id)
+			if (this.special_attack_boost[i].special_id == _power_id)
 			{
 				return true;
 			}
@@ -1272,7 +1272,7 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual bool removePower(PowerData _power)
 	{
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array new_powers_list = new UnityScript.Lang.Array();
 		if (_power == null)
 		{
 			return false;
@@ -1281,64 +1281,64 @@ public class PlayerStatsControl : MonoBehaviour
 		{
 			if (this.special_dribbling.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_dribbling, _power.special_id);
-				this.special_dribbling = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_dribbling, _power.special_id);
+				this.special_dribbling = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		if (_power.type == PowerData.TYPE_PASS)
 		{
 			if (this.special_passes_ground.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_passes_ground, _power.special_id);
-				this.special_passes_ground = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_passes_ground, _power.special_id);
+				this.special_passes_ground = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		if (_power.type == PowerData.TYPE_SHOOT)
 		{
 			if (this.special_shoots_ground.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_shoots_ground, _power.special_id);
-				this.special_shoots_ground = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_shoots_ground, _power.special_id);
+				this.special_shoots_ground = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		if (_power.type == PowerData.TYPE_AIR_SHOOT)
 		{
 			if (this.special_shoots_air.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_shoots_air, _power.special_id);
-				this.special_shoots_air = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_shoots_air, _power.special_id);
+				this.special_shoots_air = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		if (_power.type == PowerData.TYPE_ATTACK_SPEED)
 		{
 			if (this.special_attack_speed.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_attack_speed, _power.special_id);
-				this.special_attack_speed = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_attack_speed, _power.special_id);
+				this.special_attack_speed = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		if (_power.type == PowerData.TYPE_DEFENSE_SPEED)
 		{
 			if (this.special_defense_speed.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_defense_speed, _power.special_id);
-				this.special_defense_speed = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_defense_speed, _power.special_id);
+				this.special_defense_speed = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		if (_power.type == PowerData.TYPE_TACKLE)
 		{
 			if (this.special_tackles.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_tackles, _power.special_id);
-				this.special_tackles = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_tackles, _power.special_id);
+				this.special_tackles = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		if (_power.type == PowerData.TYPE_ATTACK_LEADERSHIP)
 		{
 			if (this.special_attack_boost.Length > 0)
 			{
-				this.fillNewPowersListExcluding(array, this.special_attack_boost, _power.special_id);
-				this.special_attack_boost = array.ToBuiltin(typeof(PowerData)) as PowerData[];
+				this.fillNewPowersListExcluding(new_powers_list, this.special_attack_boost, _power.special_id);
+				this.special_attack_boost = new_powers_list.ToBuiltin(typeof(PowerData)) as PowerData[];
 			}
 		}
 		return false;
@@ -1346,11 +1346,11 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual void fillNewPowersListExcluding(UnityScript.Lang.Array _new_powers_list, PowerData[] _current_powers_list, int _exclude_special_id)
 	{
-		for (int num = 0; num < _current_powers_list.Length; num++)
+		for (int i = 0; i < _current_powers_list.Length; i++)
 		{
-			if (_current_powers_list[num].special_id != _exclude_special_id)
+			if (_current_powers_list[i].special_id != _exclude_special_id)
 			{
-				_new_powers_list.Add(_current_powers_list[num]);
+				_new_powers_list.Add(_current_powers_list[i]);
 			}
 		}
 	}
@@ -1394,75 +1394,75 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual int getSlotForPowerOfType(int _type)
 	{
-		int num = 0;
+		int slot = 0;
 		if (_type == PowerData.TYPE_DRIBBLING)
 		{
 			if (this.special_dribbling.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
-		num += this.special_dribbling.Length;
+		slot += this.special_dribbling.Length;
 		if (_type == PowerData.TYPE_PASS)
 		{
 			if (this.special_passes_ground.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
-		num += this.special_passes_ground.Length;
+		slot += this.special_passes_ground.Length;
 		if (_type == PowerData.TYPE_SHOOT)
 		{
 			if (this.special_shoots_ground.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
-		num += this.special_shoots_ground.Length;
+		slot += this.special_shoots_ground.Length;
 		if (_type == PowerData.TYPE_AIR_SHOOT)
 		{
 			if (this.special_shoots_air.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
-		num += this.special_shoots_air.Length;
+		slot += this.special_shoots_air.Length;
 		if (_type == PowerData.TYPE_ATTACK_SPEED)
 		{
 			if (this.special_attack_speed.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
-		num += this.special_attack_speed.Length;
+		slot += this.special_attack_speed.Length;
 		if (_type == PowerData.TYPE_DEFENSE_SPEED)
 		{
 			if (this.special_defense_speed.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
-		num += this.special_defense_speed.Length;
+		slot += this.special_defense_speed.Length;
 		if (_type == PowerData.TYPE_TACKLE)
 		{
 			if (this.special_tackles.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
-		num += this.special_tackles.Length;
+		slot += this.special_tackles.Length;
 		if (_type == PowerData.TYPE_ATTACK_LEADERSHIP)
 		{
 			if (this.special_attack_boost.Length > 0)
 			{
-				return num;
+				return slot;
 			}
 			return -1;
 		}
@@ -1540,38 +1540,38 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual bool getPowersCount(int _type)
 	{
-		int num = default(int);
+		int count = default(int);
 		if (_type == PowerData.TYPE_DRIBBLING)
 		{
-			num += this.special_dribbling.Length;
+			count += this.special_dribbling.Length;
 		}
 		if (_type == PowerData.TYPE_PASS)
 		{
-			num += this.special_passes_ground.Length;
+			count += this.special_passes_ground.Length;
 		}
 		if (_type == PowerData.TYPE_SHOOT)
 		{
-			num += this.special_shoots_ground.Length;
+			count += this.special_shoots_ground.Length;
 		}
 		if (_type == PowerData.TYPE_AIR_SHOOT)
 		{
-			num += this.special_shoots_air.Length;
+			count += this.special_shoots_air.Length;
 		}
 		if (_type == PowerData.TYPE_ATTACK_SPEED)
 		{
-			num += this.special_attack_speed.Length;
+			count += this.special_attack_speed.Length;
 		}
 		if (_type == PowerData.TYPE_DEFENSE_SPEED)
 		{
-			num += this.special_defense_speed.Length;
+			count += this.special_defense_speed.Length;
 		}
 		if (_type == PowerData.TYPE_TACKLE)
 		{
-			num += this.special_tackles.Length;
+			count += this.special_tackles.Length;
 		}
 		if (_type == PowerData.TYPE_ATTACK_LEADERSHIP)
 		{
-			num += this.special_attack_boost.Length;
+			count += this.special_attack_boost.Length;
 		}
 		return false;
 	}
@@ -1585,68 +1585,68 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual PowerData getPowerInSlot(int _slot)
 	{
-		int num = default(int);
-		num = -1;
+		int slot = default(int);
+		slot = -1;
 		if (this.special_dribbling.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_dribbling[0];
 			}
 		}
 		if (this.special_passes_ground.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_passes_ground[0];
 			}
 		}
 		if (this.special_shoots_ground.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_shoots_ground[0];
 			}
 		}
 		if (this.special_shoots_air.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_shoots_air[0];
 			}
 		}
 		if (this.special_attack_speed.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_attack_speed[0];
 			}
 		}
 		if (this.special_defense_speed.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_defense_speed[0];
 			}
 		}
 		if (this.special_tackles.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_tackles[0];
 			}
 		}
 		if (this.special_attack_boost.Length > 0)
 		{
-			num++;
-			if (num == _slot)
+			slot++;
+			if (slot == _slot)
 			{
 				return this.special_attack_boost[0];
 			}
@@ -1661,15 +1661,15 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual void addPowerModifiersFromPowerData_DuelMode(PowerData _power_data)
 	{
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-		for (int num = 0; num < _power_data.power_modifiers.Length; num++)
+		UnityScript.Lang.Array immediate_modifiers = new UnityScript.Lang.Array();
+		for (int i = 0; i < _power_data.power_modifiers.Length; i++)
 		{
-			if (_power_data.power_modifiers[num].inmediate)
+			if (_power_data.power_modifiers[i].inmediate)
 			{
-				array.Add(_power_data.power_modifiers[num]);
+				immediate_modifiers.Add(_power_data.power_modifiers[i]);
 			}
 		}
-		this.addPowerModifiers(array.ToBuiltin(typeof(PowerModifier)) as PowerModifier[]);
+		this.addPowerModifiers(immediate_modifiers.ToBuiltin(typeof(PowerModifier)) as PowerModifier[]);
 	}
 
 	public virtual void addPowerModifiers(PowerModifier[] _new_power_modifiers)
@@ -1684,15 +1684,15 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float getModifierAmmountForPower(PowerData _self_power, PowerData _rival_power)
 	{
-		float num = 0f;
-		for (int num2 = 0; num2 < this.active_power_modifiers.Length; num2++)
+		float total_modifier = 0f;
+		for (int i = 0; i < this.active_power_modifiers.Length; i++)
 		{
-			if (this.active_power_modifiers[num2].isAplicable(_self_power, _rival_power))
+			if (this.active_power_modifiers[i].isAplicable(_self_power, _rival_power))
 			{
-				num += this.active_power_modifiers[num2].val;
+				total_modifier += this.active_power_modifiers[i].val;
 			}
 		}
-		return num + _self_power.skill_value_alteration;
+		return total_modifier + _self_power.skill_value_alteration;
 	}
 
 	public virtual float getMaxNoRotatingPassAngle()
@@ -1707,25 +1707,25 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual bool passAngleNeedsRotation(SimpleVector _target_pos, bool _is_shoot)
 	{
-		SimpleVector simpleVector = null;
-		SimpleVector simpleVector2 = null;
-		float num = default(float);
-		float num2 = default(float);
+		SimpleVector orientation = null;
+		SimpleVector local_orientation = null;
+		float rotation_angle = default(float);
+		float max_angle = default(float);
 		this.player_control.posXYToTemp();
-		simpleVector = GameUtils.getOrientationFromStartPosToEndPos(this.player_control.temp_pos_xy, _target_pos);
-		simpleVector2 = GameUtils.transformOrientationAnglesToOrientationSpace(simpleVector, this.player_control.anglesXY);
-		num = RotationHandler.dirXY_to_RotationAngle((int)simpleVector2.x, (int)simpleVector2.y);
-		num2 = ((!_is_shoot) ? this.getMaxNoRotatingPassAngle() : this.getMaxNoRotatingShootAngle());
-		return Mathf.Abs(num) > num2;
+		orientation = GameUtils.getOrientationFromStartPosToEndPos(this.player_control.temp_pos_xy, _target_pos);
+		local_orientation = GameUtils.transformOrientationAnglesToOrientationSpace(orientation, this.player_control.anglesXY);
+		rotation_angle = RotationHandler.dirXY_to_RotationAngle((int)local_orientation.x, (int)local_orientation.y);
+		max_angle = ((!_is_shoot) ? this.getMaxNoRotatingPassAngle() : this.getMaxNoRotatingShootAngle());
+		return Mathf.Abs(rotation_angle) > max_angle;
 	}
 
 	public virtual void startAttackBoostIfPossible()
 	{
 		if (this.isAtMaxMoral())
 		{
-			for (int num = 0; num < this.special_attack_boost.Length; num++)
+			for (int i = 0; i < this.special_attack_boost.Length; i++)
 			{
-				if (this.special_attack_boost[num].special_id == PowerData.SPECIAL_ID_ATTACK_BOOST_CPU_L0)
+				if (this.special_attack_boost[i].special_id == PowerData.SPECIAL_ID_ATTACK_BOOST_CPU_L0)
 				{
 					this.do_specialAttackBoostCpuL0();
 				}
@@ -1735,27 +1735,27 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual void do_specialAttackBoostCpuL0()
 	{
-		PlayerControl playerControl = null;
-		bool flag = false;
+		PlayerControl teammate = null;
+		bool boost_given = false;
 		AutoDropFxHandler autoDropFxHandler = null;
 		if (this.attack_boost_creator_delay > 0f)
 		{
 			return;
 		}
-		if (this.player_control.posY() * (float)this.player_control.teamSign() < 0.333f * MatchControl.getFIELD_HALF_HEIGHT())
+		if (this.player_control.posY() * this.player_control.teamSign() < 0.333f * MatchControl.getFIELD_HALF_HEIGHT())
 		{
 			return;
 		}
-		for (int num = 0; num < 11; num += 2)
+		for (int player_index = 0; player_index < 11; player_index += 2)
 		{
-			playerControl = this.matchControl.getPlayerFromTeam(this.player_control.team, num);
-			if (playerControl.card != PlayerControl.RED_CARD && playerControl.index != this.player_control.index && this.player_control.getDistToPlayerPow2_ByControl(playerControl) < 81f)
+			teammate = this.matchControl.getPlayerFromTeam(this.player_control.team, player_index);
+			if (teammate.card != PlayerControl.RED_CARD && teammate.index != this.player_control.index && this.player_control.getDistToPlayerPow2_ByControl(teammate) < 81f)
 			{
-				playerControl.player_stats_control.addAttackBoost(PowerData.SPECIAL_ID_ATTACK_BOOST_CPU_L0);
-				flag = true;
+				teammate.player_stats_control.addAttackBoost(PowerData.SPECIAL_ID_ATTACK_BOOST_CPU_L0);
+				boost_given = true;
 			}
 		}
-		if (flag)
+		if (boost_given)
 		{
 			this.matchControl.startSlowMotion_SpecialShootFX();
 		}
@@ -1766,7 +1766,7 @@ public class PlayerStatsControl : MonoBehaviour
 		((Component)autoDropFxHandler).transform.localPosition = new Vector3(0f, 0f, 0f);
 		autoDropFxHandler.particle_system.Emit(1);
 		this.matchControl.globalSoundControl.playPowerActivatedFX();
-		if (!flag)
+		if (!boost_given)
 		{
 			this.attack_boost_creator_delay = 0f;
 		}
@@ -1791,29 +1791,29 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float getDefenseSkill()
 	{
-		float num = default(float);
-		num = this.defenseSkill();
+		float defense_skill = default(float);
+		defense_skill = this.defenseSkill();
 		if (this.matchControl.getTeamWithoutBallControlledPlayerIndex() == this.player_control.index && this.isAtMaxMoral() && this.special_tackles.Length > 0)
 		{
 			if (!this.player_control.getUserInterface().is_trying_to_tackle)
 			{
-				num += this.special_tackles[0].getSimpleSkillBonus(this.matchControl);
+				defense_skill += this.special_tackles[0].getSimpleSkillBonus(this.matchControl);
 			}
 			else
 			{
-				num = 0.9f;
+				defense_skill = 0.9f;
 			}
 		}
 		else if (this.player_control.state_handler.isInGKTackleState())
 		{
-			num += PowerData.GK_SALIDA_TACKLE_BONUS;
+			defense_skill += PowerData.GK_SALIDA_TACKLE_BONUS;
 		}
 		else if (this.player_control.state_handler.estado == StateHandler.ESTADO_TACKLE_R)
 		{
-			num = 0.9f;
+			defense_skill = 0.9f;
 		}
-		num += this.getAIDifficultySkillBonus();
-		return num;
+		defense_skill += this.getAIDifficultySkillBonus();
+		return defense_skill;
 	}
 
 	public virtual bool canTakeBallFromRival()
@@ -1830,7 +1830,7 @@ public class PlayerStatsControl : MonoBehaviour
 		else
 		{
 			this.calcTakeBallFromRivalDuelResult();
-			result = ((double)this.take_ball_duel_result > 0.0);
+			result = (this.take_ball_duel_result > 0f);
 		}
 		return result;
 	}
@@ -1847,11 +1847,11 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual void calcTakeBallFromRivalDuelResult()
 	{
-		PlayerControl playerControl = null;
-		float num = default(float);
-		float num2 = default(float);
-		bool flag = false;
-		bool flag2 = false;
+		PlayerControl ball_owner = null;
+		float tackle_skill = default(float);
+		float ball_owner_skill = default(float);
+		bool ball_owner_in_action = false;
+		bool can_use_dribbling_power = false;
 		if (this.has_take_ball_duel_result)
 		{
 			return;
@@ -1860,67 +1860,67 @@ public class PlayerStatsControl : MonoBehaviour
 		{
 			if (this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_TUTORIAL && (this.matchControl.tutorial_phase == MatchControl.TUTORIAL_PHASE_TAKE_BALL || this.matchControl.tutorial_phase == MatchControl.TUTORIAL_PHASE_TACKLE || (this.matchControl.tutorial_phase == MatchControl.TUTORIAL_PHASE_CHARGE && this.player_control.state_handler.extra_flag != 1)))
 			{
-				num = 3f;
+				tackle_skill = 3f;
 			}
 			else
 			{
-				num = this.getDefenseSkill();
+				tackle_skill = this.getDefenseSkill();
 				if (this.matchControl.getTeamWithoutBallControlledPlayer().state_handler.inChargeState() && this.player_control.index != this.matchControl.getTeamWithBallControlledPlayerIndex())
 				{
-					num += PlayerStatsControl.CHARGING_DF_SKILL_BONUS;
+					tackle_skill += PlayerStatsControl.CHARGING_DF_SKILL_BONUS;
 				}
 				if (this.player_control.player_stats_control.isAtMaxMoral() && this.player_control.player_stats_control.special_tackles.Length > 0 && this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_CARRERA && this.matchControl.carrera.current_competition.season <= 1 && this.matchControl.user_interface[this.player_control.team].controlled_by != UserInterface.CONTROL_AI)
 				{
-					num += 0.5f;
+					tackle_skill += 0.5f;
 				}
 			}
-			playerControl = this.matchControl.getPlayerWithBallControl();
-			if (playerControl.state_handler.isGroundPassingOrPrePassing() || this.matchControl.quick_pass_count[1 - this.player_control.team] > 0)
+			ball_owner = this.matchControl.getPlayerWithBallControl();
+			if (ball_owner.state_handler.isGroundPassingOrPrePassing() || this.matchControl.quick_pass_count[1 - this.player_control.team] > 0)
 			{
-				num2 = playerControl.player_stats_control.passSkill();
-				if (playerControl.player_stats_control.isAtMaxMoral() && playerControl.player_stats_control.special_passes_ground.Length > 0)
+				ball_owner_skill = ball_owner.player_stats_control.passSkill();
+				if (ball_owner.player_stats_control.isAtMaxMoral() && ball_owner.player_stats_control.special_passes_ground.Length > 0)
 				{
-					num2 += playerControl.player_stats_control.special_passes_ground[0].getSimpleSkillBonus(this.matchControl);
-					if (this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_CARRERA && this.matchControl.carrera.current_competition.season <= 1 && this.matchControl.user_interface[playerControl.team].controlled_by != UserInterface.CONTROL_AI)
+					ball_owner_skill += ball_owner.player_stats_control.special_passes_ground[0].getSimpleSkillBonus(this.matchControl);
+					if (this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_CARRERA && this.matchControl.carrera.current_competition.season <= 1 && this.matchControl.user_interface[ball_owner.team].controlled_by != UserInterface.CONTROL_AI)
 					{
-						num2 += 0.5f;
+						ball_owner_skill += 0.5f;
 					}
 				}
-				flag = true;
+				ball_owner_in_action = true;
 			}
-			else if (playerControl.state_handler.isGroundShooting() || this.matchControl.trying_to_shoot[this.player_control.team])
+			else if (ball_owner.state_handler.isGroundShooting() || this.matchControl.trying_to_shoot[this.player_control.team])
 			{
-				num2 = playerControl.player_stats_control.shootSkill();
-				if (playerControl.player_stats_control.isAtMaxMoral() && playerControl.player_stats_control.special_shoots_ground.Length > 0)
+				ball_owner_skill = ball_owner.player_stats_control.shootSkill();
+				if (ball_owner.player_stats_control.isAtMaxMoral() && ball_owner.player_stats_control.special_shoots_ground.Length > 0)
 				{
-					num2 += playerControl.player_stats_control.special_shoots_ground[0].getSimpleSkillBonus(this.matchControl);
-					if (this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_CARRERA && this.matchControl.carrera.current_competition.season <= 1 && this.matchControl.user_interface[playerControl.team].controlled_by != UserInterface.CONTROL_AI)
+					ball_owner_skill += ball_owner.player_stats_control.special_shoots_ground[0].getSimpleSkillBonus(this.matchControl);
+					if (this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_CARRERA && this.matchControl.carrera.current_competition.season <= 1 && this.matchControl.user_interface[ball_owner.team].controlled_by != UserInterface.CONTROL_AI)
 					{
-						num2 += 0.5f;
+						ball_owner_skill += 0.5f;
 					}
 				}
-				flag = true;
+				ball_owner_in_action = true;
 			}
-			else if (playerControl.state_handler.isGroundPassCatching())
+			else if (ball_owner.state_handler.isGroundPassCatching())
 			{
-				num2 = playerControl.player_stats_control.unmarkingSkill();
-				flag = true;
+				ball_owner_skill = ball_owner.player_stats_control.unmarkingSkill();
+				ball_owner_in_action = true;
 			}
-			else if (playerControl.state_handler.isSkillDribbling() || ((playerControl.motion_handler.speed_x != 0 || playerControl.motion_handler.speed_y != 0) && (!playerControl.state_handler.isInStartingMiniDribblingState() || playerControl.state_handler.state_post_contacted) && playerControl.state_handler.estado != StateHandler.ESTADO_MINI_DRIBLE_RUNNING_SLOWDOWN_STOP_BALL && playerControl.state_handler.estado != StateHandler.ESTADO_MINI_DRIBLE_STOP_BALL))
+			else if (ball_owner.state_handler.isSkillDribbling() || ((ball_owner.motion_handler.speed_x != 0 || ball_owner.motion_handler.speed_y != 0) && (!ball_owner.state_handler.isInStartingMiniDribblingState() || ball_owner.state_handler.state_post_contacted) && ball_owner.state_handler.estado != StateHandler.ESTADO_MINI_DRIBLE_RUNNING_SLOWDOWN_STOP_BALL && ball_owner.state_handler.estado != StateHandler.ESTADO_MINI_DRIBLE_STOP_BALL))
 			{
-				num2 = playerControl.ball_dribbling_handler.getCurrentDribblingSkill();
-				if (playerControl.player_stats_control.isAtMaxMoral() && playerControl.player_stats_control.special_dribbling.Length > 0)
+				ball_owner_skill = ball_owner.ball_dribbling_handler.getCurrentDribblingSkill();
+				if (ball_owner.player_stats_control.isAtMaxMoral() && ball_owner.player_stats_control.special_dribbling.Length > 0)
 				{
-					flag2 = true;
+					can_use_dribbling_power = true;
 				}
-				flag = true;
+				ball_owner_in_action = true;
 				if (this.matchControl.gameControl.game_mode == GameControl.GAME_MODE_TUTORIAL && this.matchControl.tutorial_phase == MatchControl.TUTORIAL_PHASE_DRIBBLING)
 				{
-					num2 = 3f;
+					ball_owner_skill = 3f;
 				}
 			}
-			num2 += playerControl.player_stats_control.getAIDifficultySkillBonus();
-			if (playerControl.state_handler.inTrickRivalState())
+			ball_owner_skill += ball_owner.player_stats_control.getAIDifficultySkillBonus();
+			if (ball_owner.state_handler.inTrickRivalState())
 			{
 				this.can_recalc_take_ball_duel_result = false;
 			}
@@ -1928,24 +1928,24 @@ public class PlayerStatsControl : MonoBehaviour
 			{
 				this.can_recalc_take_ball_duel_result = true;
 			}
-			if (flag)
+			if (ball_owner_in_action)
 			{
-				if (num == 0f && num2 == 0f)
+				if (tackle_skill == 0f && ball_owner_skill == 0f)
 				{
 					this.take_ball_duel_result = 0.05f;
 				}
 				else
 				{
-					this.take_ball_duel_result = num - num2;
-					if (flag2)
+					this.take_ball_duel_result = tackle_skill - ball_owner_skill;
+					if (can_use_dribbling_power)
 					{
 						if (this.take_ball_duel_result > 0f || UnityEngine.Random.value < 0.3f)
 						{
-							num2 += playerControl.player_stats_control.special_dribbling[0].getSimpleSkillBonus(this.matchControl);
-							this.take_ball_duel_result = num - num2;
+							ball_owner_skill += ball_owner.player_stats_control.special_dribbling[0].getSimpleSkillBonus(this.matchControl);
+							this.take_ball_duel_result = tackle_skill - ball_owner_skill;
 							if (!(this.take_ball_duel_result > 0f))
 							{
-								playerControl.ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(this.player_control, true);
+								ball_owner.ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(this.player_control, true);
 							}
 						}
 					}
@@ -1969,7 +1969,7 @@ public class PlayerStatsControl : MonoBehaviour
 	public virtual bool canCutBall()
 	{
 		this.calcCutBallDuelResult();
-		return (double)this.take_ball_duel_result > 0.0;
+		return this.take_ball_duel_result > 0f;
 	}
 
 	public virtual float getCutBallDuelResult()
@@ -1986,13 +1986,13 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual void calcCutBallDuelResult()
 	{
-		float num = 0.2f;
-		PlayerControl playerControl = null;
-		float num2 = default(float);
-		float num3 = default(float);
-		bool flag = false;
-		bool flag2 = false;
-		float num5 = default(float);
+		float gk_air_duel_bonus = 0.2f;
+		PlayerControl rival = null;
+		float cut_skill = default(float);
+		float rival_skill = default(float);
+		bool is_air_duel = false;
+		bool is_ground_deflection = false;
+		float random_variation = default(float);
 		if (this.has_take_ball_duel_result)
 		{
 			return;
@@ -2005,156 +2005,156 @@ public class PlayerStatsControl : MonoBehaviour
 		}
 		else
 		{
-			playerControl = this.matchControl.getTeamControlledPlayer(1 - this.player_control.team);
-			flag = (this.matchControl.ball_control.is_quick_pass_globito && this.player_control.state_handler.estado != StateHandler.ESTADO_INTERCEPTION_GLOBITO_CLOSE_RANGE);
-			flag2 = (this.matchControl.ball_control.deflected && this.player_control.reception_data.height_id == ReceptionData.HEIGHT_ID_GROUND);
+			rival = this.matchControl.getTeamControlledPlayer(1 - this.player_control.team);
+			is_air_duel = (this.matchControl.ball_control.is_quick_pass_globito && this.player_control.state_handler.estado != StateHandler.ESTADO_INTERCEPTION_GLOBITO_CLOSE_RANGE);
+			is_ground_deflection = (this.matchControl.ball_control.deflected && this.player_control.reception_data.height_id == ReceptionData.HEIGHT_ID_GROUND);
 			if (this.player_control.state_handler.estado == StateHandler.ESTADO_INTERCEPTION_HANDS_LOW_GK || this.player_control.state_handler.estado == StateHandler.ESTADO_INTERCEPTION_HANDS_MED_GK || this.player_control.state_handler.estado == StateHandler.ESTADO_INTERCEPTION_HANDS_SUPERHI_GK || this.player_control.state_handler.next_estado == StateHandler.ESTADO_INTERCEPTION_HANDS_LOW_GK || this.player_control.state_handler.next_estado == StateHandler.ESTADO_INTERCEPTION_HANDS_MED_GK || this.player_control.state_handler.next_estado == StateHandler.ESTADO_INTERCEPTION_HANDS_SUPERHI_GK)
 			{
-				num2 = this.player_control.player_stats_control.saveSkill();
-				if (flag)
+				cut_skill = this.player_control.player_stats_control.saveSkill();
+				if (is_air_duel)
 				{
-					num2 += this.player_control.player_stats_control.jump + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS + num;
+					cut_skill += this.player_control.player_stats_control.jump + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS + gk_air_duel_bonus;
 				}
 			}
-			else if (flag2)
+			else if (is_ground_deflection)
 			{
-				num2 = ((this.player_control.state_handler.estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_GROUND || this.player_control.state_handler.next_estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_GROUND) ? (this.player_control.player_stats_control.clearSkill() + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS) : this.player_control.player_stats_control.defenseSkill());
-				if (this.matchControl.ball_control.is_quick_pass_globito && (double)this.player_control.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
+				cut_skill = ((this.player_control.state_handler.estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_GROUND || this.player_control.state_handler.next_estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_GROUND) ? (this.player_control.player_stats_control.clearSkill() + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS) : this.player_control.player_stats_control.defenseSkill());
+				if (this.matchControl.ball_control.is_quick_pass_globito && this.player_control.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
 				{
-					num2 += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
+					cut_skill += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
 				}
 			}
-			else if (flag)
+			else if (is_air_duel)
 			{
-				num2 = ((this.player_control.state_handler.estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_CABEZAZO || this.player_control.state_handler.next_estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_CABEZAZO) ? (this.player_control.player_stats_control.clearSkill() + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS) : this.player_control.player_stats_control.defenseSkill());
-				if (this.matchControl.ball_control.is_quick_pass_globito && (double)this.player_control.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
+				cut_skill = ((this.player_control.state_handler.estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_CABEZAZO || this.player_control.state_handler.next_estado == StateHandler.ESTADO_SEND_QUICK_PASS_INTERCEPTION_CABEZAZO) ? (this.player_control.player_stats_control.clearSkill() + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS) : this.player_control.player_stats_control.defenseSkill());
+				if (this.matchControl.ball_control.is_quick_pass_globito && this.player_control.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
 				{
-					num2 += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
+					cut_skill += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
 				}
-				num2 += this.player_control.player_stats_control.jump;
+				cut_skill += this.player_control.player_stats_control.jump;
 			}
 			else
 			{
-				num2 = this.player_control.player_stats_control.interceptSkill();
+				cut_skill = this.player_control.player_stats_control.interceptSkill();
 				if (this.matchControl.ball_control.is_shoot && this.matchControl.ball_control.is_air_shoot)
 				{
-					num2 += this.player_control.player_stats_control.jump;
+					cut_skill += this.player_control.player_stats_control.jump;
 				}
 			}
-			if (!this.matchControl.ball_control.is_shoot && (this.matchControl.trying_to_shoot[playerControl.team] || playerControl.state_handler.isGroundShooting() || playerControl.state_handler.estado == StateHandler.ESTADO_SHOOT_CABEZAZO || playerControl.state_handler.estado == StateHandler.ESTADO_SHOOT_TIJERA || playerControl.state_handler.estado == StateHandler.ESTADO_SHOOT_CABEZAZO_PALOMITA || playerControl.state_handler.estado == StateHandler.ESTADO_SHOOT_CHILENA || playerControl.state_handler.next_estado == StateHandler.ESTADO_SHOOT_CABEZAZO || playerControl.state_handler.next_estado == StateHandler.ESTADO_SHOOT_TIJERA || playerControl.state_handler.next_estado == StateHandler.ESTADO_SHOOT_CABEZAZO_PALOMITA || playerControl.state_handler.next_estado == StateHandler.ESTADO_SHOOT_CHILENA))
+			if (!this.matchControl.ball_control.is_shoot && (this.matchControl.trying_to_shoot[rival.team] || rival.state_handler.isGroundShooting() || rival.state_handler.estado == StateHandler.ESTADO_SHOOT_CABEZAZO || rival.state_handler.estado == StateHandler.ESTADO_SHOOT_TIJERA || rival.state_handler.estado == StateHandler.ESTADO_SHOOT_CABEZAZO_PALOMITA || rival.state_handler.estado == StateHandler.ESTADO_SHOOT_CHILENA || rival.state_handler.next_estado == StateHandler.ESTADO_SHOOT_CABEZAZO || rival.state_handler.next_estado == StateHandler.ESTADO_SHOOT_TIJERA || rival.state_handler.next_estado == StateHandler.ESTADO_SHOOT_CABEZAZO_PALOMITA || rival.state_handler.next_estado == StateHandler.ESTADO_SHOOT_CHILENA))
 			{
-				if (this.matchControl.ball_control.deflected && playerControl.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
+				if (this.matchControl.ball_control.deflected && rival.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
 				{
-					num3 = -1f;
+					rival_skill = -1f;
 				}
 				else
 				{
-					num3 = playerControl.player_stats_control.shootSkill();
-					num3 += playerControl.player_stats_control.getAIDifficultySkillBonus();
+					rival_skill = rival.player_stats_control.shootSkill();
+					rival_skill += rival.player_stats_control.getAIDifficultySkillBonus();
 					if (!this.matchControl.ball_control.is_quick_pass_globito)
 					{
-						playerControl.player_stats_control.calcPowersActivation(false);
-						if (playerControl.player_stats_control.hasActivatedGroundShootPower())
+						rival.player_stats_control.calcPowersActivation(false);
+						if (rival.player_stats_control.hasActivatedGroundShootPower())
 						{
-							num3 += playerControl.player_stats_control.special_shoots_ground[0].getSimpleSkillBonus(this.matchControl);
+							rival_skill += rival.player_stats_control.special_shoots_ground[0].getSimpleSkillBonus(this.matchControl);
 						}
 					}
 					else
 					{
-						playerControl.player_stats_control.calcPowersActivation(true);
-						if (playerControl.player_stats_control.hasActivatedAirShootPower())
+						rival.player_stats_control.calcPowersActivation(true);
+						if (rival.player_stats_control.hasActivatedAirShootPower())
 						{
-							num3 += playerControl.player_stats_control.special_shoots_air[0].getSimpleSkillBonus(this.matchControl);
+							rival_skill += rival.player_stats_control.special_shoots_air[0].getSimpleSkillBonus(this.matchControl);
 						}
-						if (flag2)
+						if (is_ground_deflection)
 						{
-							num3 += PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
+							rival_skill += PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
 						}
 						else
 						{
-							num3 += playerControl.player_stats_control.jump + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
+							rival_skill += rival.player_stats_control.jump + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
 						}
 					}
 				}
 			}
-			else if (this.matchControl.quick_pass_count[playerControl.team] > 0 || playerControl.state_handler.isGroundPassing() || playerControl.state_handler.estado == StateHandler.ESTADO_SEND_QUICK_PASS_CABEZAZO || playerControl.state_handler.next_estado == StateHandler.ESTADO_SEND_QUICK_PASS_CABEZAZO)
+			else if (this.matchControl.quick_pass_count[rival.team] > 0 || rival.state_handler.isGroundPassing() || rival.state_handler.estado == StateHandler.ESTADO_SEND_QUICK_PASS_CABEZAZO || rival.state_handler.next_estado == StateHandler.ESTADO_SEND_QUICK_PASS_CABEZAZO)
 			{
-				if (this.matchControl.ball_control.deflected && playerControl.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
+				if (this.matchControl.ball_control.deflected && rival.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
 				{
-					num3 = -1f;
+					rival_skill = -1f;
 				}
 				else
 				{
-					num3 = playerControl.player_stats_control.passSkill();
-					num3 += playerControl.player_stats_control.getAIDifficultySkillBonus();
+					rival_skill = rival.player_stats_control.passSkill();
+					rival_skill += rival.player_stats_control.getAIDifficultySkillBonus();
 					if (!this.matchControl.ball_control.is_quick_pass_globito)
 					{
-						if (playerControl.player_stats_control.isAtMaxMoral() && playerControl.player_stats_control.special_passes_ground.Length > 0)
+						if (rival.player_stats_control.isAtMaxMoral() && rival.player_stats_control.special_passes_ground.Length > 0)
 						{
-							num3 += playerControl.player_stats_control.special_passes_ground[0].getSimpleSkillBonus(this.matchControl);
+							rival_skill += rival.player_stats_control.special_passes_ground[0].getSimpleSkillBonus(this.matchControl);
 						}
 					}
-					else if (flag2)
+					else if (is_ground_deflection)
 					{
-						num3 += PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
+						rival_skill += PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
 					}
 					else
 					{
-						num3 += playerControl.player_stats_control.jump + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
+						rival_skill += rival.player_stats_control.jump + PlayerStatsControl.PVP_AIR_DUEL_ACTION_BONUS;
 					}
 				}
 			}
-			else if (flag2)
+			else if (is_ground_deflection)
 			{
-				if (this.matchControl.ball_control.deflected && playerControl.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
+				if (this.matchControl.ball_control.deflected && rival.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
 				{
-					num3 = -1f;
+					rival_skill = -1f;
 				}
 				else
 				{
-					num3 = playerControl.player_stats_control.dribblingSkill();
-					num3 += playerControl.player_stats_control.getAIDifficultySkillBonus();
-					if (this.matchControl.ball_control.is_quick_pass_globito && this.matchControl.ball_control.deflected && (double)playerControl.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
+					rival_skill = rival.player_stats_control.dribblingSkill();
+					rival_skill += rival.player_stats_control.getAIDifficultySkillBonus();
+					if (this.matchControl.ball_control.is_quick_pass_globito && this.matchControl.ball_control.deflected && rival.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
 					{
-						num3 += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
+						rival_skill += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
 					}
 				}
 			}
-			else if (flag)
+			else if (is_air_duel)
 			{
-				if (this.matchControl.ball_control.deflected && playerControl.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
+				if (this.matchControl.ball_control.deflected && rival.reception_data.range_mode == ReceptionData.OUT_OF_RANGE)
 				{
-					num3 = -1f;
+					rival_skill = -1f;
 				}
 				else
 				{
-					num3 = playerControl.player_stats_control.dribblingSkill();
-					num3 += playerControl.player_stats_control.getAIDifficultySkillBonus();
+					rival_skill = rival.player_stats_control.dribblingSkill();
+					rival_skill += rival.player_stats_control.getAIDifficultySkillBonus();
 					if (this.matchControl.ball_control.is_quick_pass_globito)
 					{
-						num3 += playerControl.player_stats_control.jump;
+						rival_skill += rival.player_stats_control.jump;
 					}
-					if (this.matchControl.ball_control.is_quick_pass_globito && this.matchControl.ball_control.deflected && (double)playerControl.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
+					if (this.matchControl.ball_control.is_quick_pass_globito && this.matchControl.ball_control.deflected && rival.motion_handler.getSpeedXYMagnitudePow2() < Mathf.Pow(PlayerStatsControl.BASE_SPEED, 2f))
 					{
-						num3 += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
+						rival_skill += PlayerStatsControl.PVP_AIR_DUEL_DF_STANDING_BONUS;
 					}
 				}
 			}
 			else
 			{
-				num3 = this.matchControl.ball_control.pass_skill;
+				rival_skill = this.matchControl.ball_control.pass_skill;
 				if (this.matchControl.ball_control.is_shoot)
 				{
-					num3 -= 0.05f;
+					rival_skill -= 0.05f;
 					if (this.matchControl.ball_control.is_special)
 					{
-						num3 -= this.matchControl.ball_control.skill_bonus;
+						rival_skill -= this.matchControl.ball_control.skill_bonus;
 					}
 				}
 			}
-			this.take_ball_duel_result = num2 - num3;
-			num5 = -0.025f + 0.05f * UnityEngine.Random.value;
-			this.take_ball_duel_result += num5;
+			this.take_ball_duel_result = cut_skill - rival_skill;
+			random_variation = -0.025f + 0.05f * UnityEngine.Random.value;
+			this.take_ball_duel_result += random_variation;
 			this.has_take_ball_duel_result = true;
 		}
 	}
@@ -2182,53 +2182,52 @@ public class PlayerStatsControl : MonoBehaviour
 
 	public virtual float getShootSpeedMagnitude(bool _is_air_shoot)
 	{
-		float num = default(float);
-		float num2 = default(float);
-		float num3 = default(float);
-		float num4 = default(float);
-		float num5 = default(float);
-		num5 = 7.407f;
-		num4 = this.currentHealth01();
-		num2 = this.shootSkill();
-		num2 += this.getAIDifficultySkillBonus();
+		float shoot_skill = default(float);
+		float extra_speed = default(float);
+		float health = default(float);
+		float speed_factor = default(float);
+		speed_factor = 7.407f;
+		health = this.currentHealth01();
+		shoot_skill = this.shootSkill();
+		shoot_skill += this.getAIDifficultySkillBonus();
 		if (this.isAtMaxMoral() && this.special_shoots_ground.Length > 0)
 		{
-			num2 += this.special_shoots_ground[0].getSimpleSkillBonus(this.matchControl);
+			shoot_skill += this.special_shoots_ground[0].getSimpleSkillBonus(this.matchControl);
 		}
-		num3 = num5 * (num2 - 0.375f);
+		extra_speed = speed_factor * (shoot_skill - 0.375f);
 		if (_is_air_shoot)
 		{
-			num3 -= 1f;
+			extra_speed -= 1f;
 		}
-		num3 = Mathf.Clamp(num3, 0f, 5f);
-		return BallControl.SHOOT_BASE_SPEED + num3;
+		extra_speed = Mathf.Clamp(extra_speed, 0f, 5f);
+		return BallControl.SHOOT_BASE_SPEED + extra_speed;
 	}
 
 	public virtual bool canBlockFreeKick_Barrera(float _contact_time)
 	{
 		PlayerControl playerControl = null;
-		float num = default(float);
-		float num2 = default(float);
-		float num3 = default(float);
-		num3 = this.player_control.reception_data.ball_contact_h_pos;
-		if (num3 > 2f)
+		float intercept_skill = default(float);
+		float pass_skill = default(float);
+		float contact_height = default(float);
+		contact_height = this.player_control.reception_data.ball_contact_h_pos;
+		if (contact_height > 2f)
 		{
 			return false;
 		}
-		num2 = this.player_control.matchControl.ball_control.pass_skill;
-		num = this.interceptSkill();
-		return num > num2;
+		pass_skill = this.player_control.matchControl.ball_control.pass_skill;
+		intercept_skill = this.interceptSkill();
+		return intercept_skill > pass_skill;
 	}
 
 	public virtual int getNumPenaltyOptions()
 	{
-		PlayerControl playerControl = null;
-		float num = default(float);
-		playerControl = this.matchControl.getPlayerFromTeam(1 - this.player_control.team, 0);
-		num = this.shoot - playerControl.player_stats_control.saveSkill();
-		if (num <= 0.2f)
+		PlayerControl rival_gk = null;
+		float skill_advantage = default(float);
+		rival_gk = this.matchControl.getPlayerFromTeam(1 - this.player_control.team, 0);
+		skill_advantage = this.shoot - rival_gk.player_stats_control.saveSkill();
+		if (skill_advantage <= 0.2f)
 		{
-			if (num <= 0f)
+			if (skill_advantage <= 0f)
 			{
 				return 2;
 			}
