@@ -52,7 +52,7 @@ public class AITeamSupportControl
 		ai_delay -= matchControl.getDeltaTime();
 		
 		selectTeamSupportStrategy();
-		if(!((double)(ai_delay) > (double)0))
+		if(!(ai_delay > 0))
 		{
 			ai_delay = (float)0.75;
 		}
@@ -65,7 +65,7 @@ public class AITeamSupportControl
 			help_pwb_penetration_activated = false;
 		}
 		
-		if((double)(ai_delay) > (double)0 || matchControl.estado_cobro != MatchControl.ESTADO_COBRO_NO)
+		if(ai_delay > 0 || matchControl.estado_cobro != MatchControl.ESTADO_COBRO_NO)
 		return;
 		
 		if(matchControl.team_with_ball != team)
@@ -177,7 +177,7 @@ public class AITeamSupportControl
 			
 			pwb_ref_pos = matchControl.getBallRefPos();
 			
-			return !((double)(pwb_ref_pos.y * ai_team_sign) <= (double)((midfield_linea_y - (_ref_dist * ai_team_sign)) * ai_team_sign));
+			return !(pwb_ref_pos.y * ai_team_sign <= (midfield_linea_y - (_ref_dist * ai_team_sign)) * ai_team_sign);
 		}
 		return false;
 	}
@@ -289,7 +289,7 @@ public class AITeamSupportControl
 		
 		last_midfield_linea_global_index = matchControl.next_linea[7 * team + 1];
 		
-		is_closer = (double)(pwb_ref_pos.y * ai_team_sign) < (double)(matchControl.lineaY[last_midfield_linea_global_index] * ai_team_sign);
+		is_closer = pwb_ref_pos.y * ai_team_sign < matchControl.lineaY[last_midfield_linea_global_index] * ai_team_sign;
 			
 		return is_closer;
 	}

@@ -475,36 +475,36 @@ public partial class MatchControl : UnityEngine.MonoBehaviour
     }
     public virtual bool tutorialForbidsAutoTakeBall()
     {
-        bool flag = gameControl.game_mode == GameControl.GAME_MODE_TUTORIAL;
-        if (flag)
+        bool forbids = gameControl.game_mode == GameControl.GAME_MODE_TUTORIAL;
+        if (forbids)
         {
-            flag = !(tutorial_phase == TUTORIAL_PHASE_DRIBBLING);
+            forbids = !(tutorial_phase == TUTORIAL_PHASE_DRIBBLING);
         }
-        if (flag)
+        if (forbids)
         {
-            flag = !(tutorial_phase == TUTORIAL_PHASE_CHARGE);
+            forbids = !(tutorial_phase == TUTORIAL_PHASE_CHARGE);
         }
-        if (flag)
+        if (forbids)
         {
-            flag = !(tutorial_phase == TUTORIAL_PHASE_MORAL02);
+            forbids = !(tutorial_phase == TUTORIAL_PHASE_MORAL02);
         }
-        if (flag)
+        if (forbids)
         {
-            flag = !(tutorial_phase == TUTORIAL_PHASE_MORAL03);
+            forbids = !(tutorial_phase == TUTORIAL_PHASE_MORAL03);
         }
-        if (flag)
+        if (forbids)
         {
-            flag = !(tutorial_phase == TUTORIAL_PHASE_POWERS);
+            forbids = !(tutorial_phase == TUTORIAL_PHASE_POWERS);
         }
-        if (flag)
+        if (forbids)
         {
-            flag = !(tutorial_phase == TUTORIAL_PHASE_END);
+            forbids = !(tutorial_phase == TUTORIAL_PHASE_END);
         }
-        if (flag)
+        if (forbids)
         {
-            flag = tutorial_timer > -5;
+            forbids = tutorial_timer > -5;
         }
-        return flag;
+        return forbids;
     }
     public virtual void handleTackleParticles()
     {
