@@ -50,6 +50,15 @@ public class Qualifiers2018Tests
 		Assert.True(play(() => shows("RESULTADOS") || shows(LanguageHandler.Qualifiers2018EndgameDetails_ResultSPMsg), 12000));
 	}
 
+	// from the end menu of a date back to the tournament's main menu (past the challenge's box, if it shows)
+	static void endMenuToMainMenu()
+	{
+		press("CONTINUAR");
+		if (shows("button_442")) press("OK");
+		press("SALIR");
+		Engine.RunFrames(5);
+	}
+
 	[Fact]
 	public void ANewQualifiersTournamentGoesFromTheTeamAndConfigToItsMainMenu()
 	{
@@ -152,10 +161,7 @@ public class Qualifiers2018Tests
 		newTournament("CLASIFICACION");
 		Qualifiers2018Data qf = mc.qualifiers2018;
 		playNextDate();
-		press("CONTINUAR");
-		if (shows("button_442")) press("OK");
-		press("SALIR");
-		Engine.RunFrames(5);
+		endMenuToMainMenu();
 		int earned = qf.getEarnedTPByMatch(0), total = qf.getTotalEarnedTP();
 
 		press("POSICIONES Y CALENDARIO");
@@ -198,10 +204,7 @@ public class Qualifiers2018Tests
 
 		// the points of a match and its challenge
 		playNextDate();
-		press("CONTINUAR");
-		if (shows("button_442")) press("OK");
-		press("SALIR");
-		Engine.RunFrames(5);
+		endMenuToMainMenu();
 		qf.addTotalEarnedTP(6);
 		int tp = qf.getTotalEarnedTP();
 		openTraining();
@@ -229,10 +232,7 @@ public class Qualifiers2018Tests
 		for (int date = 0; date < 3; date++)
 		{
 			playNextDate();
-			press("CONTINUAR");
-			if (shows("button_442")) press("OK");
-			press("SALIR");
-			Engine.RunFrames(5);
+			endMenuToMainMenu();
 		}
 		Assert.Equal(3, qf.getTotalEarnedSP());
 		press("ENTRENAMIENTO");
@@ -290,10 +290,7 @@ public class Qualifiers2018Tests
 		start();
 		newTournament("CLASIFICACION");
 		playNextDate();
-		press("CONTINUAR");
-		if (shows("button_442")) press("OK");
-		press("SALIR");
-		Engine.RunFrames(5);
+		endMenuToMainMenu();
 		string saved = mc.qualifiers2018.ToString();
 
 		restart();
