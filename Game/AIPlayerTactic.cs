@@ -142,7 +142,7 @@ public class AIPlayerTactic {
 	[System.NonSerialized]
     public static int PWB_QUICKPASS_TO_PENALTY_POINT = 4032;
 	[System.NonSerialized]
-    public static int TWB_COBRO_SAQUE_DE_META_QUICKPASS_LONG = 4032;
+    public static int TWB_COBRO_SAQUE_DE_META_QUICKPASS_LONG = 4033;
 
 	[System.NonSerialized]
     public static int PWB_SHOOT_TO_BEST_TARGET = 5000;

@@ -501,9 +501,9 @@ public partial class StateHandler
 				{
 					matchControl.getPlayerWithBallControl().posXYToTemp();
 					configureCatch_Translated(matchControl.getPlayerWithBallControl().temp_pos_xy);
+					matchControl.getPlayerWithBallControl().ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(player_control);
 				}
 				player_control.motion_handler.setSpeedMagnitude(PlayerStatsControl.DRIBBLING_RUN_SPEED);
-				matchControl.getPlayerWithBallControl().ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(player_control);
 			}
 			player_control.setRotationTweenFromSpeed();
 			player_control.setCollisionsEnabled(false);
@@ -527,9 +527,9 @@ public partial class StateHandler
 				{
 					matchControl.getPlayerWithBallControl().posXYToTemp();
 					configureCatch_Translated(matchControl.getPlayerWithBallControl().temp_pos_xy);
+					matchControl.getPlayerWithBallControl().ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(player_control);
 				}
 				player_control.motion_handler.setSpeedMagnitude(PlayerStatsControl.DRIBBLING_RUN_SPEED);
-				matchControl.getPlayerWithBallControl().ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(player_control);
 			}
 			player_control.setRotationTweenFromSpeed();
 			player_control.setCollisionsEnabled(false);
@@ -553,9 +553,9 @@ public partial class StateHandler
 				{
 					matchControl.getPlayerWithBallControl().posXYToTemp();
 					configureCatch_Translated(matchControl.getPlayerWithBallControl().temp_pos_xy);
+					matchControl.getPlayerWithBallControl().ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(player_control);
 				}
 				player_control.motion_handler.setSpeedMagnitude(PlayerStatsControl.DRIBBLING_RUN_SPEED);
-				matchControl.getPlayerWithBallControl().ball_dribbling_handler.notifyRivalIsTryingToTakeBallFail(player_control);
 			}
 			player_control.setRotationTweenFromSpeed();
 			player_control.setCollisionsEnabled(false);

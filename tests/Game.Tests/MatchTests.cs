@@ -183,8 +183,31 @@ public class MatchTests
 		{
 			Assert.Equal(MatchControl.COBRO_SAQUE_DE_META, mc.cobro);
 			Assert.Equal(new int[] { 0, 0 }, mc.score);
+			// the AI takes it with its long pass to the front lines
+			Assert.True(play(() => mc.playerAI[1].ai_tactic_id == AIPlayerTactic.TWB_COBRO_SAQUE_DE_META_QUICKPASS_LONG, 1500));
+			Assert.IsType<AIPlayerTactic_TWBCobroSaqueDeMetaQuickpassLong>(mc.playerAI[1].ai_tactic);
 		}
 		Assert.Equal(1, mc.cobro_team);
+		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	// a tackle, or a keeper's rush out, that does not win the ball while nobody holds it goes on without a holder to tell
+	static readonly int[] tackle_states = { StateHandler.ESTADO_TACKLE_R, StateHandler.ESTADO_SALIDA_GK_R, StateHandler.ESTADO_SALIDA_GK_L };
+
+	[Theory]
+	[InlineData(4, 0)]	// a defender's tackle
+	[InlineData(0, 1)]	// the keeper's rush out, to the right
+	[InlineData(0, 2)]	// and to the left
+	public void ATackleWithTheBallFreeGoesOnWithoutAHolder(int _player, int _state)
+	{
+		PlayerControl player;
+
+		toPlay(3);
+		freeBall();
+		player = mc.getPlayerFromTeam(1, _player);
+		player.state_handler.setState(tackle_states[_state]);
+		Assert.Equal(tackle_states[_state], player.state_handler.estado);
+		Engine.RunFrames(30);
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
