@@ -139,7 +139,10 @@ public class CrowdControl : MonoBehaviour {
 		i = 0;
 		while(i < vertices.Length){
 			emmiter_index = getRandomEmiterIndex();
-			crowd_character_emmiters[emmiter_index].locateNextSortingParticle(vertices[i].x * this.transform.localScale.x, vertices[i].z * this.transform.localScale.z, vertices[i].y * this.transform.localScale.y);
+			n = 0;
+			// an emitter that is full hands the vertex on to the next one
+			while(n < num_character_groups && !crowd_character_emmiters[(emmiter_index + n) % num_character_groups].locateNextSortingParticle(vertices[i].x * this.transform.localScale.x, vertices[i].z * this.transform.localScale.z, vertices[i].y * this.transform.localScale.y))
+				n++;
 			i++;
 		}
 		
@@ -159,11 +162,11 @@ public class CrowdControl : MonoBehaviour {
 	// Utility, activation methods
 	///////////////////////////////////
 	public virtual void activate(){
-		setActivated(false);
+		setActivated(true);
 	}
 	
 	public virtual void deactivate(){
-		setActivated(true);
+		setActivated(false);
 	}
 	
 	public virtual void setActivated(bool _activated){

@@ -135,7 +135,10 @@ public class CrowdControlMesh : MonoBehaviour {
 		i = 0;
 		while(i < vertices.Length){
 			emmiter_index = getRandomEmiterIndex();
-			crowd_character_emmiters[emmiter_index].locateNextSortingParticle(vertices[i].x, vertices[i].z, vertices[i].y);
+			n = 0;
+			// an emitter that is full hands the vertex on to the next one
+			while(n < num_character_groups && !crowd_character_emmiters[(emmiter_index + n) % num_character_groups].locateNextSortingParticle(vertices[i].x, vertices[i].z, vertices[i].y))
+				n++;
 			i++;
 		}
 		
@@ -155,11 +158,11 @@ public class CrowdControlMesh : MonoBehaviour {
 	// Utility, activation methods
 	///////////////////////////////////
 	public virtual void activate(){
-		setActivated(false);
+		setActivated(true);
 	}
 	
 	public virtual void deactivate(){
-		setActivated(true);
+		setActivated(false);
 	}
 	
 	public virtual void setActivated(bool _activated){

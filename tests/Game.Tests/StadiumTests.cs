@@ -170,4 +170,31 @@ public class StadiumTests
 		Engine.RunFrames(5);
 		Assert.NotEqual(frame, mc.bandera_tribuna01a_material.mainTextureOffset);
 	}
+
+	// a stand of two character groups, half and half: the seats are shared out so that every person of both groups sits
+	// on a seat of his own
+	[Fact]
+	public void AStandOfTwoGroupsSeatsEveryPersonOfBoth()
+	{
+		toPlay(4);
+		CrowdControl stand = mc.crowd_object.GetComponentInChildren<CrowdControl>();
+		GameObject tribuna = new GameObject("Tribuna03");
+		((MeshFilter)tribuna.AddComponent(typeof(MeshFilter))).sharedMesh = stand.GetComponent<MeshFilter>().sharedMesh;
+		tribuna.AddComponent(typeof(MeshRenderer));
+		CrowdControl two_groups = (CrowdControl)tribuna.AddComponent(typeof(CrowdControl));
+		two_groups.prefab_crowd_character_emmiter = stand.prefab_crowd_character_emmiter;
+		two_groups.num_character_groups = 2;
+		two_groups.crowd_characters_type = new int[2];
+		two_groups.crowd_characters_population_percent = new float[] { 0.5f, 0.5f };
+		Engine.RunFrames(5);
+
+		Vector3[] seats = tribuna.GetComponent<MeshFilter>().mesh.vertices;
+		Vector3[] sitting = tribuna.GetComponentsInChildren<CrowdCharactersEmmiter>().SelectMany(e =>
+		{
+			ParticleSystem.Particle[] people = new ParticleSystem.Particle[e.GetComponent<ParticleSystem>().particleCount];
+			e.GetComponent<ParticleSystem>().GetParticles(people);
+			return people.Select(q => q.position);
+		}).ToArray();
+		Assert.Equal(seats.OrderBy(v => v.x).ThenBy(v => v.y).ThenBy(v => v.z), sitting.OrderBy(v => v.x).ThenBy(v => v.y).ThenBy(v => v.z));
+	}
 }
