@@ -1299,6 +1299,10 @@ public class Competicion {
 						                                        new SimpleVector(2, UnityEngine.Random.Range(0, 2)),
 						                                        new SimpleVector(3, UnityEngine.Random.Range(0, 2)),});
 			ret.setGroupTeamsPlusLevel(new int[]{6,5});
+			ret.setEliminationRivalTeamsByDifficultyLevel(new int[]{League.COLOMBIA, League.ECUADOR},
+				new SimpleVector[]{
+					new SimpleVector(2, UnityEngine.Random.Range(0, 2)),
+					new SimpleVector(3, UnityEngine.Random.Range(0, 2)),});
 			float val = UnityEngine.Random.value;
 		}else{
 			ret.group_rival_teams = new int[2];
@@ -1369,6 +1373,10 @@ public class Competicion {
 						                                        new SimpleVector(2, UnityEngine.Random.Range(0, 2)),
 						                                        new SimpleVector(3, UnityEngine.Random.Range(0, 2)),});
 			ret.setGroupTeamsPlusLevel(new int[]{6,5});
+			ret.setEliminationRivalTeamsByDifficultyLevel(new int[]{League.COLOMBIA, League.ECUADOR},
+				new SimpleVector[]{
+					new SimpleVector(2, UnityEngine.Random.Range(0, 2)),
+					new SimpleVector(3, UnityEngine.Random.Range(0, 2)),});
 			float val = UnityEngine.Random.value;
 
 		}else{

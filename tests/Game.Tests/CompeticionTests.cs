@@ -24,4 +24,17 @@ public class CompeticionTests
 		Assert.Equal(4, copa.getCurrentRivalId());
 		Assert.Contains("7/8", copa.getSelectedMatchName());
 	}
+
+	// the regional cup and mini-league of the fourth season draw their elimination rivals too
+	[Fact]
+	public void TheFourthSeasonsRegionalTournamentsHaveTheirEliminationRivals()
+	{
+		FriendlyMatch.startProgram(FriendlyMatch.prefsTutorialDone(), null, 1);
+		foreach (Competicion copa in new Competicion[] { Competicion.getTournament0404(true), Competicion.getTournament0406(true) })
+		{
+			Assert.Equal(2, copa.elimination_teams.Length);
+			Assert.Equal(4, copa.getTotalMatches());
+			Assert.NotEmpty(copa.ToString());
+		}
+	}
 }
