@@ -330,7 +330,7 @@ public class UserCharacter{
 		int j;
 		
 		uc = new UserCharacter();
-		if(_string == null) return uc;
+		if(_string == null || _string.Length == 0) return uc;
 		split_pieces = _string.Split(char.Parse(":"));
 		if(split_pieces.Length == 0) return uc;
 		

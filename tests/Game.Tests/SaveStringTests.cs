@@ -36,6 +36,9 @@ public class SaveStringTests
 		Assert.Equal(uc.getXP(), back.getXP());
 		Assert.True(back.bought_user_powers[3]);
 		Assert.Equal(new int[] { 3, -1, -1, -1 }, back.equipped_user_powers);
+
+		// an empty save reads as a new character
+		Assert.Equal(new UserCharacter().team, UserCharacter.FromString("").team);
 	}
 
 	[Fact]
