@@ -96,7 +96,7 @@ public class CuadricSolver {
 		
 		best_solution = -1;
 		for (int w = 0; w < SOL.Length; w++) {
-			if( (SOL[w].y==0) && SOL[w].x>=0){
+			if( (Mathf.Abs(SOL[w].y) < NumericSolver.MAX_ERROR) && SOL[w].x>=0){
 				 if(best_solution== -1 || SOL[w].x < SOL[best_solution].x) best_solution = w;
 			}
 		}
