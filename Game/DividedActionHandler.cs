@@ -177,6 +177,7 @@ public class DividedActionHandler {
 				gk_contact_point = ball_control.trayectory_data.getContactPosForHPos( PassData.PASS_GK_GRAB_HEIGHT );
 
 				if ( player_control.matchControl.pointIsInsideTeamGoalArea( gk_contact_point, player_control.team ) ) {
+					gk_ball_time_from_ground_to_contact_height = ball_control.trayectory_data.getTimeFromGroundTo_XHeight( PassData.PASS_GK_GRAB_HEIGHT );
 					final_point = getFinalPointFromDistToGKContactPoint( HI_BOUNCE_RECEPTION_DIST );
 					setPlayerSpeedToFinalPoint();
 					calcRangeData();
@@ -184,7 +185,6 @@ public class DividedActionHandler {
 						Debug.Log( "configState_Follow_GK.3" );
 						fixPlayerSpeedFromRangeData();
 						configRunningAnimation();
-						gk_ball_time_from_ground_to_contact_height = ball_control.trayectory_data.getTimeFromGroundTo_XHeight( PassData.PASS_GK_GRAB_HEIGHT );
 						catch_height_configured = true;
 					}
 				}

@@ -437,9 +437,9 @@ public partial class MatchControl : MonoBehaviour
 		
 		players[11*team].setFormationData(11*team, -1, 0);
 		
-		configDefenseLines(team, FormationData.CONFIG_MODE_DEFAULT);
-		configMidfieldLines(team, FormationData.CONFIG_MODE_DEFAULT);
-		configForwardLines(team, FormationData.CONFIG_MODE_DEFAULT);
+		configDefenseLines(team, _configuration_mode);
+		configMidfieldLines(team, _configuration_mode);
+		configForwardLines(team, _configuration_mode);
 	}
 	
 	public void configDefenseLines(int team, int _configuration_mode)

@@ -59,6 +59,10 @@ public class PreGameMenu_Confirm : MonoBehaviour
 		{
 			selected_match_is_current_match = matchControl.carrera.current_competition.selectedMatchIsCurrentMatch();
 		}
+		else if (gameControl.game_mode == GameControl.GAME_MODE_CAMPAIGN)
+		{
+			selected_match_is_current_match = matchControl.current_campaign.selectedMatchIsCurrentMatch();
+		}
 	}
 
 	public virtual void setBackButtonId(int _id)

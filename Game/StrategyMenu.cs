@@ -449,7 +449,7 @@ public class StrategyMenu : StrategyStubMenu {
 
         this.matchControl.resetLineExpansion(this.team);
         this.matchControl.assignFormation(this.team, next_formation, FormationData.FORMATION_DF_LINEA, FormationData.FORMATION_MF_LINEA, FormationData.FORMATION_FW_LINEA);
-        this.matchControl.configTeamFormation(this.team, FormationData.INFO_FORMATION_GENERAL);
+        this.matchControl.configTeamFormation(this.team, FormationData.CONFIG_MODE_DEFAULT);
         this.matchControl.calcLinesExpansion(this.team);
         this.matchControl.calcFormationChangesFinalization(this.team);
         this.matchControl.configPlayersTeamPositions(this.team);
@@ -481,7 +481,7 @@ public class StrategyMenu : StrategyStubMenu {
 
         this.matchControl.resetLineExpansion(this.team);
         this.matchControl.assignFWStyle(this.team, before);
-        this.matchControl.configTeamFormation(this.team, FormationData.INFO_FORMATION_GENERAL);
+        this.matchControl.configTeamFormation(this.team, FormationData.CONFIG_MODE_DEFAULT);
         this.matchControl.calcLinesExpansion(this.team);
         this.matchControl.calcFormationChangesFinalization(this.team);
         this.matchControl.configPlayersTeamPositions(this.team);
@@ -512,7 +512,7 @@ public class StrategyMenu : StrategyStubMenu {
 
         this.matchControl.resetLineExpansion(this.team);
         this.matchControl.assignMFStyle(this.team, before);
-        this.matchControl.configTeamFormation(this.team, FormationData.INFO_FORMATION_GENERAL);
+        this.matchControl.configTeamFormation(this.team, FormationData.CONFIG_MODE_DEFAULT);
         this.matchControl.calcLinesExpansion(this.team);
         this.matchControl.calcFormationChangesFinalization(this.team);
         this.matchControl.configPlayersTeamPositions(this.team);
@@ -522,7 +522,7 @@ public class StrategyMenu : StrategyStubMenu {
     {
         this.matchControl.resetLineExpansion(this.team);
         this.matchControl.resetTeamFormation(this.team);
-        this.matchControl.configTeamFormation(this.team, FormationData.INFO_FORMATION_GENERAL);
+        this.matchControl.configTeamFormation(this.team, FormationData.CONFIG_MODE_DEFAULT);
         this.matchControl.calcLinesExpansion(this.team);
         this.matchControl.calcFormationChangesFinalization(this.team);
         this.matchControl.configPlayersTeamPositions(this.team);
@@ -554,7 +554,7 @@ public class StrategyMenu : StrategyStubMenu {
 
         this.matchControl.resetLineExpansion(this.team);
         this.matchControl.assignDFStyle(this.team, before);
-        this.matchControl.configTeamFormation(this.team, FormationData.INFO_FORMATION_GENERAL);
+        this.matchControl.configTeamFormation(this.team, FormationData.CONFIG_MODE_DEFAULT);
         this.matchControl.calcLinesExpansion(this.team);
         this.matchControl.calcFormationChangesFinalization(this.team);
         this.matchControl.configPlayersTeamPositions(this.team);
